@@ -1,0 +1,37 @@
+using UnityEngine;
+
+namespace App.Menus
+{
+    /// <summary>
+    /// Registers tutorials whose conditions chain them into a sequence and tie them to particular
+    /// levels.
+    /// </summary>
+    public class TutorialSetup : global::Tooling.ActionBase
+    {
+        public TutorialSetup() : base(null, null) { }
+        public override void Execute()
+        {
+            // The welcome tutorial runs while its own flag is false, and finishing it sets that
+            // flag so it is not shown again.
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.WelcomeTutorial(global::Text.StringTable.Lf(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarFlagCondition(global::Text.StringTable.Lf(), false, global::Social.CompareOperator.EQUAL, null) }));
+            // Every tutorial requires jK to equal a named level key. ConfirmTutorial,
+            // BuildTutorial and StackTutorial all use aN.
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.ConfirmTutorial(global::Text.StringTable.LG(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aN(), global::Social.CompareOperator.EQUAL, null), new global::Social.VarFlagCondition(global::Text.StringTable.LG(), false, global::Social.CompareOperator.EQUAL, null) }));
+            // This one requires LG set to true, so it can only follow ConfirmTutorial.
+            // StackTutorial likewise requires Lg.
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.BuildTutorial(global::Text.StringTable.Lg(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aN(), global::Social.CompareOperator.EQUAL, null), new global::Social.VarFlagCondition(global::Text.StringTable.LG(), true, global::Social.CompareOperator.EQUAL, null), new global::Social.VarFlagCondition(global::Text.StringTable.Lg(), false, global::Social.CompareOperator.EQUAL, null) }));
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.StackTutorial(global::Text.StringTable.LH(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aN(), global::Social.CompareOperator.EQUAL, null), new global::Social.VarFlagCondition(global::Text.StringTable.Lg(), true, global::Social.CompareOperator.EQUAL, null), new global::Social.VarFlagCondition(global::Text.StringTable.LH(), false, global::Social.CompareOperator.EQUAL, null) }));
+            // The level tutorials also check the level's named variable. Each one sets a counter
+            // (Ba, az, BA, BB) to 0 when it starts, so counts begin from zero.
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.RoofTutorial(global::Text.StringTable.Lh(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aO(), global::Social.CompareOperator.EQUAL, null), new global::Common.NamedVarCondition(global::Text.StringTable.aO(), null), new global::Social.VarFlagCondition(global::Text.StringTable.Lh(), false, global::Social.CompareOperator.EQUAL, null) }, new System.Collections.Generic.List<global::Social.LevelEffect> { new global::Social.InitialVarValue<int>(global::Text.StringTable.Ba(), 0) }));
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.StaffTutorial(global::Text.StringTable.LI(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aP(), global::Social.CompareOperator.EQUAL, null), new global::Common.NamedVarCondition(global::Text.StringTable.aP(), null), new global::Social.VarFlagCondition(global::Text.StringTable.LI(), false, global::Social.CompareOperator.EQUAL, null) }, new System.Collections.Generic.List<global::Social.LevelEffect> { new global::Social.InitialVarValue<int>(global::Text.StringTable.az(), 0) }));
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.PowerupTutorial(global::Text.StringTable.Li(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aQ(), global::Social.CompareOperator.EQUAL, null), new global::Common.NamedVarCondition(global::Text.StringTable.aQ(), null), new global::Social.VarFlagCondition(global::Text.StringTable.Li(), false, global::Social.CompareOperator.EQUAL, null) }, new System.Collections.Generic.List<global::Social.LevelEffect> { new global::Social.InitialVarValue<int>(global::Text.StringTable.BA(), 0) }));
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.ShopTutorial(global::Text.StringTable.LJ(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.aR(), global::Social.CompareOperator.EQUAL, null), new global::Common.NamedVarCondition(global::Text.StringTable.aR(), null), new global::Social.VarFlagCondition(global::Text.StringTable.LJ(), false, global::Social.CompareOperator.EQUAL, null) }, new System.Collections.Generic.List<global::Social.LevelEffect> { new global::Social.InitialVarValue<int>(global::Text.StringTable.BB(), 0) }));
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.MenuTutorial(global::Text.StringTable.Lj(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.VarVsVarCondition(global::Text.StringTable.jK(), global::Text.StringTable.cu(), global::Social.CompareOperator.EQUAL, null), new global::Common.NamedVarCondition(global::Text.StringTable.cu(), null), new global::Social.VarFlagCondition(global::Text.StringTable.Lj(), false, global::Social.CompareOperator.EQUAL, null) }));
+            // Becomes eligible when progress on each of the five levels (aN, aO, aP, aQ, aR) is at
+            // least 2. The first threshold is written as 2f and the rest as the integer 2.
+            Singleton<TutorialsManager>.Instance.RegisterTutorial(new global::Items.ProgressTutorial(global::Text.StringTable.LK(), new System.Collections.Generic.List<global::Social.Condition> { new global::Social.ProgressCondition(global::Text.StringTable.aN(), 2f, global::Social.CompareOperator.GREATER_THAN_OR_EQUAL, false, null, global::Social.SortOrder.FREE), new global::Social.ProgressCondition(global::Text.StringTable.aO(), 2, global::Social.CompareOperator.GREATER_THAN_OR_EQUAL, false, null, global::Social.SortOrder.FREE), new global::Social.ProgressCondition(global::Text.StringTable.aP(), 2, global::Social.CompareOperator.GREATER_THAN_OR_EQUAL, false, null, global::Social.SortOrder.FREE)
+                , new global::Social.ProgressCondition(global::Text.StringTable.aQ(), 2, global::Social.CompareOperator.GREATER_THAN_OR_EQUAL, false, null, global::Social.SortOrder.FREE), new global::Social.ProgressCondition(global::Text.StringTable.aR(), 2, global::Social.CompareOperator.GREATER_THAN_OR_EQUAL, false, null, global::Social.SortOrder.FREE) }));
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Reflection;
+
+namespace LitJson
+{
+    /// <summary>
+    /// Member metadata for LitJson. Info holds either a field or a property, and IsField says
+    /// which.
+    /// </summary>
+    internal struct PropertyMetadata
+    {
+        public MemberInfo Info;
+        public bool IsField;
+        public Type Type;
+    }
+}
+
+/// <summary>
+/// The score is a long to match ILeaderboardService.ReportScore.
+/// </summary>
+public struct LeaderboardScore
+{
+    public long score;
+    public string leaderboardId;
+}
+
+public struct ReportProgressEventStruct
+{
+    public string eventName;
+    public string achievementId;
+}
+
+public struct ReportScoreEventStruct
+{
+    public string eventName;
+    public string leaderBoardId;
+    public string scoreVarName;
+}
