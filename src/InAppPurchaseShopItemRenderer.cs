@@ -48,7 +48,7 @@ public class InAppPurchaseShopItemRenderer : ShopItemRenderer {
         }
 
         if(Singleton<EventManager>.exists){
-            Singleton<EventManager>.Instance.RemoveEventListener(PurchaseEvents.PURCHASE, _OnPurchaseComplete);
+            Singleton<EventManager>.Instance.RemoveEventListener(PurchaseEvent.PURCHASE, _OnPurchaseComplete);
             Singleton<EventManager>.Instance.RemoveEventListener 	(InAppPurchaseManager.DATA_LOADED, _OnInAppDataLoaded);
             Singleton<EventManager>.Instance.RemoveEventListener 	(InAppPurchaseManager.DATA_LOAD_FAILED, _OnInAppDataLoaded);
         }
@@ -75,7 +75,7 @@ public class InAppPurchaseShopItemRenderer : ShopItemRenderer {
 		if (_inAppPurchase.isAvailable) {
             // Listens only from the purchase attempt until the matching product completes or the
             // row is cleaned up.
-            Singleton<EventManager>.Instance.AddEventListener 	(PurchaseEvents.PURCHASE, _OnPurchaseComplete);
+            Singleton<EventManager>.Instance.AddEventListener 	(PurchaseEvent.PURCHASE, _OnPurchaseComplete);
 			_inAppPurchase.MakePurchase ();
 		}
     }
@@ -128,7 +128,7 @@ public class InAppPurchaseShopItemRenderer : ShopItemRenderer {
 
         // Purchases of other products are ignored and keep the listener in place.
         if(productId == _inAppPurchase.productId){
-            Singleton<EventManager>.Instance.RemoveEventListener(PurchaseEvents.PURCHASE, _OnPurchaseComplete);
+            Singleton<EventManager>.Instance.RemoveEventListener(PurchaseEvent.PURCHASE, _OnPurchaseComplete);
             _UpdateItemPrice();
         }
     }

@@ -410,14 +410,14 @@ namespace Social
       get;
     }
 
-    Product[] inAppPurchases
+    InAppPurchase[] inAppPurchases
     {
       get;
     }
 
     void Initialize();
 
-    void RegisterInAppPurchase(Product iap);
+    void RegisterInAppPurchase(InAppPurchase iap);
 
     void LoadData();
 
@@ -458,7 +458,7 @@ namespace Social
     /// <summary>
     /// By default this loads friends-only, all-time scores.
     /// </summary>
-    void LoadScores(string leaderboardId, Action<ScoreEntry[]> resultCallback, UserScope userScope = UserScope.FriendsOnly, TimeScope timeScope = TimeScope.AllTime);
+    void LoadScores(string leaderboardId, Action<LeaderboardScore[]> resultCallback, UserScope userScope = UserScope.FriendsOnly, TimeScope timeScope = TimeScope.AllTime);
 
     void ShowLeaderboard(string leaderboardId);
 

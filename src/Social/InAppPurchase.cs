@@ -43,7 +43,7 @@ namespace Social {
 				VarManager.Instance.SetVar(Constants.TRACK_ANALYTICS_VAR_NAME, true);
 			}
 			
-			EventManager.Instance.DispatchEvent(new PurchaseEvents(PurchaseEvents.PURCHASE, currencyCode, price, productId));
+			EventManager.Instance.DispatchEvent(new PurchaseEvent(PurchaseEvent.PURCHASE, currencyCode, price, productId));
 		}
 		
 		public virtual void UndoPurchase() { }

@@ -2,6 +2,17 @@ namespace Social {
 	public class PurchaseEvent : EventData {
 		
 		public PurchaseEvent(string name, object data = null) : base(name, data) { }
+
+		public PurchaseEvent(string name, string currencyCode, string price, string productId) : base(name, productId) {
+			this.currencyCode = currencyCode;
+			this.price = price;
+		}
+
+		public string currencyCode;
+
+		public string price;
+
+		public static string PURCHASE = "PURCHASE";
 		
 		public static string PURCHASE_STARTED = "PURCHASE_STARTED";
 		

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+/// <summary>
+/// The game's log.
+/// </summary>
+public static class NELogger
+{
+	public static void Log(object message)
+	{
+		Debug.Log(message);
+	}
+
+	public static void LogWarning(object message)
+	{
+		Debug.LogWarning(message);
+	}
+
+	public static void LogError(object message)
+	{
+		Debug.LogError(message);
+	}
+}

@@ -1,0 +1,8 @@
+namespace Social {
+	/// <summary>
+	/// A mission: completed when all its targets are.
+	/// </summary>
+	public class Achievement : ProgressItem {
+		public Achievement(string id) : base(id) { }
+	}
+}

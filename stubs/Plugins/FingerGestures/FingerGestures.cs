@@ -1,0 +1,33 @@
+// Stand-in for the FingerGestures plug-in: the host raises a swipe through Swipe; listeners get it
+// through OnGestureEvent as the plug-in delivers it.
+public class Gesture
+{
+}
+
+public class SwipeGesture : Gesture
+{
+	public FingerGestures.SwipeDirection Direction { get; internal set; }
+}
+
+public static class FingerGestures
+{
+	public enum SwipeDirection
+	{
+		Right,
+		Left,
+		Up,
+		Down,
+		UpperLeftDiagonal,
+		UpperRightDiagonal,
+		LowerRightDiagonal,
+		LowerLeftDiagonal
+	}
+
+	public static event System.Action<Gesture> OnGestureEvent;
+
+	/// <summary>Not the plug-in's: the host's way to deliver a swipe.</summary>
+	public static void Swipe(SwipeDirection direction)
+	{
+		if (OnGestureEvent != null) OnGestureEvent(new SwipeGesture { Direction = direction });
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for NGUI's UICamera: the host delivers a tap through it, as NGUI does: OnPress(true),
+// OnPress(false), then OnClick, sent to the object.
+using UnityEngine;
+
+public class UICamera : MonoBehaviour
+{
+	public static void Notify(GameObject go, string funcName, object obj)
+	{
+		if (go != null && go.activeInHierarchy) go.SendMessage(funcName, obj);
+	}
+}

@@ -1,0 +1,348 @@
+// Not a Unity type: the stand-in engine's own loop, driven by the host. It keeps the scene's objects,
+// loads scenes by name from what the host registers, runs the lifecycle messages (found by reflection
+// as Unity does), Invoke timers and coroutines on simulated time, one fixed step a frame.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public static class Engine
+	{
+		internal sealed class Timer
+		{
+			public float at;
+			public float repeat;
+			public MonoBehaviour owner;
+			public string method;
+			public Action action;
+		}
+
+		internal sealed class Routine
+		{
+			public MonoBehaviour owner;
+			public IEnumerator root;
+			public string methodName;
+			public Coroutine handle;
+			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+			public object waitFor;
+		}
+
+		internal static readonly List<GameObject> objects = new List<GameObject>();
+		private static readonly List<MonoBehaviour> _behaviours = new List<MonoBehaviour>();
+		private static readonly List<Timer> _timers = new List<Timer>();
+		private static readonly Dictionary<string, Action> _scenes = new Dictionary<string, Action>();
+		private static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
+		private static string _pendingScene;
+		private static AsyncOperation _pendingAsync;
+
+		/// <summary>Seconds of simulated time a frame.</summary>
+		public static float frameTime = 1f / 30f;
+
+		/// <summary>The data folder: PlayerPrefs and Application.persistentDataPath live here.</summary>
+		public static string dataPath = Path.Combine(Path.GetTempPath(), "game-data");
+
+		/// <summary>Where Resources.Load looks for files.</summary>
+		public static string resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+
+		/// <summary>Host names the WWW stand-in sends to another address ("gift.example" → "127.0.0.1:5001").</summary>
+		public static readonly Dictionary<string, string> hostMap = new Dictionary<string, string>();
+
+		/// <summary>Exceptions thrown by the game's messages; Unity logs them and goes on, and so does this.</summary>
+		public static readonly List<Exception> exceptions = new List<Exception>();
+
+		/// <summary>Forgets every object, timer, scene and saved preference held in memory.</summary>
+		public static void Reset()
+		{
+			foreach (GameObject go in LiveObjects()) if (go.transform.parent == null) go.DestroyNow();
+			objects.Clear();
+			_behaviours.Clear();
+			_timers.Clear();
+			_scenes.Clear();
+			exceptions.Clear();
+			hostMap.Clear();
+			_pendingScene = null;
+			_pendingAsync = null;
+			Time.Reset();
+			PlayerPrefs.Forget();
+			Resources.Forget();
+			Application.loadedLevelName = null;
+		}
+
+		public static void RegisterScene(string name, Action build) { _scenes[name] = build; }
+
+		/// <summary>Places a component as scene content: its null public fields of engine-object types get
+		/// blank placeholders (strings, arrays and lists come empty, as Unity's serialization gives them),
+		/// <paramref name="configure"/> sets what the scene would hold, then it wakes.</summary>
+		public static T Place<T>(string objectName, Action<T> configure = null) where T : Component
+		{
+			GameObject go = new GameObject(objectName);
+			go.SetActive(false);
+			T component = go.AddComponent<T>();
+			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				if (field.GetValue(component) != null) continue;
+				Type type = field.FieldType;
+				if (type == typeof(GameObject)) field.SetValue(component, GameObject.Placeholder(field.Name, false));
+				else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) field.SetValue(component, GameObject.Placeholder(field.Name, false).AddComponent(type));
+				else if (type == typeof(string)) field.SetValue(component, string.Empty);
+				else if (type.IsArray) field.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
+				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) field.SetValue(component, Activator.CreateInstance(type));
+			}
+			if (configure != null) configure(component);
+			go.SetActive(true);
+			return component;
+		}
+
+		/// <summary>Loads a registered scene now: every object not kept by DontDestroyOnLoad goes.</summary>
+		public static void LoadScene(string name)
+		{
+			Action build;
+			if (!_scenes.TryGetValue(name, out build)) throw new ArgumentException("No scene registered as " + name);
+			_pendingScene = null;
+			foreach (GameObject go in LiveObjects())
+				if (go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
+			Application.loadedLevelName = name;
+			Debug.Log("[engine] scene '" + name + "' loaded");
+			build();
+		}
+
+		internal static void RequestScene(string name) { _pendingScene = name; }
+
+		internal static AsyncOperation RequestSceneAsync(string name)
+		{
+			_pendingAsync = new AsyncOperation(name);
+			return _pendingAsync;
+		}
+
+		/// <summary>Runs one frame.</summary>
+		public static void Step()
+		{
+			Time.Advance(frameTime);
+			foreach (MonoBehaviour b in _behaviours.ToArray())
+			{
+				if (b.started || b.destroyed || !b.isActiveAndEnabled) continue;
+				b.started = true;
+				Call(b, "Start", null);
+			}
+			foreach (MonoBehaviour b in _behaviours.ToArray())
+				if (b.started && !b.destroyed && b.isActiveAndEnabled) Call(b, "Update", null);
+			RunTimers();
+			foreach (MonoBehaviour b in _behaviours.ToArray())
+				foreach (Routine r in b.routines.ToArray())
+					if (!b.destroyed && b.routines.Contains(r) && Ready(r.waitFor)) Advance(r);
+			foreach (MonoBehaviour b in _behaviours.ToArray())
+				if (b.started && !b.destroyed && b.isActiveAndEnabled) Call(b, "LateUpdate", null);
+			if (_pendingAsync != null)
+			{
+				AsyncOperation op = _pendingAsync;
+				if (op.progress < 0.9f)
+				{
+					op.progress = Math.Min(0.9f, op.progress + 0.3f);
+					Debug.Log("[engine] loading scene '" + op.sceneName + "' " + Mathf.RoundToInt(op.progress * 100) + "%");
+				}
+				else
+				{
+					_pendingAsync = null;
+					LoadScene(op.sceneName);
+					op.progress = 1f;
+					op.isDone = true;
+				}
+			}
+			if (_pendingScene != null) LoadScene(_pendingScene);
+		}
+
+		/// <summary>Runs frames for the given simulated seconds.</summary>
+		public static void Run(float seconds)
+		{
+			int frames = Math.Max(1, (int)Math.Round(seconds / frameTime));
+			for (int i = 0; i < frames; i++) Step();
+		}
+
+		/// <summary>Ends the program as Unity does: OnApplicationQuit everywhere, then the preferences are written.</summary>
+		public static void Quit()
+		{
+			foreach (MonoBehaviour b in _behaviours.ToArray()) if (!b.destroyed) Call(b, "OnApplicationQuit", null);
+			PlayerPrefs.Save();
+		}
+
+		/// <summary>An active scene object of that name, or null: no placeholder is made.</summary>
+		public static GameObject FindActive(string name)
+		{
+			return objects.Find(go => !go.destroyed && go.name == name && go.activeInHierarchy);
+		}
+
+		internal static List<GameObject> LiveObjects()
+		{
+			return objects.FindAll(go => !go.destroyed);
+		}
+
+		internal static void Awaken(Component c)
+		{
+			MonoBehaviour b = c as MonoBehaviour;
+			if (b == null || b.awoken) return;
+			b.awoken = true;
+			_behaviours.Add(b);
+			Call(b, "Awake", null);
+			if (b.enabled && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnEnable", null);
+		}
+
+		internal static void ActivityChanged(GameObject go, bool nowActive)
+		{
+			foreach (Component c in go.components.ToArray())
+			{
+				MonoBehaviour b = c as MonoBehaviour;
+				if (b == null || go.isAsset) continue;
+				if (nowActive)
+				{
+					if (!b.awoken) Awaken(b);
+					else if (b.enabled) Call(b, "OnEnable", null);
+				}
+				else if (b.awoken)
+				{
+					if (b.enabled) Call(b, "OnDisable", null);
+					b.routines.Clear();
+				}
+			}
+			foreach (Transform child in go.transform.Children())
+				if (child.gameObject.activeSelf) ActivityChanged(child.gameObject, nowActive);
+		}
+
+		internal static void EnabledChanged(MonoBehaviour b)
+		{
+			if (!b.awoken || !b.gameObject.activeInHierarchy) return;
+			Call(b, b.enabled ? "OnEnable" : "OnDisable", null);
+		}
+
+		internal static void Dispose(MonoBehaviour b, bool active)
+		{
+			if (b.awoken)
+			{
+				if (active && b.enabled) Call(b, "OnDisable", null);
+				Call(b, "OnDestroy", null);
+			}
+			_behaviours.Remove(b);
+			_timers.RemoveAll(t => t.owner == b);
+			b.routines.Clear();
+		}
+
+		/// <summary>Calls a message on a behaviour by name, private methods included, as Unity does.</summary>
+		internal static object Call(MonoBehaviour b, string methodName, object arg)
+		{
+			MethodInfo method = FindMethod(b.GetType(), methodName);
+			if (method == null) return null;
+			object[] args = method.GetParameters().Length == 0 ? null : new object[] { arg };
+			try
+			{
+				return method.Invoke(b, args);
+			}
+			catch (TargetInvocationException e)
+			{
+				exceptions.Add(e.InnerException);
+				Debug.LogException(e.InnerException);
+				return null;
+			}
+		}
+
+		private static MethodInfo FindMethod(Type type, string name)
+		{
+			string key = type.FullName + ":" + name;
+			MethodInfo found;
+			if (_methods.TryGetValue(key, out found)) return found;
+			for (Type t = type; found == null && t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			{
+				foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethod) { found = m; break; }
+			}
+			_methods[key] = found;
+			return found;
+		}
+
+		internal static void Schedule(float at, Action action, MonoBehaviour owner = null, string method = null)
+		{
+			_timers.Add(new Timer { at = at, action = action, owner = owner, method = method });
+		}
+
+		internal static void ScheduleRepeating(float at, float repeat, MonoBehaviour owner, string method)
+		{
+			_timers.Add(new Timer { at = at, repeat = repeat, owner = owner, method = method, action = () => Call(owner, method, null) });
+		}
+
+		internal static void Cancel(MonoBehaviour owner, string method)
+		{
+			_timers.RemoveAll(t => t.owner == owner && (method == null || t.method == method));
+		}
+
+		internal static bool IsScheduled(MonoBehaviour owner, string method)
+		{
+			return _timers.Exists(t => t.owner == owner && t.method == method);
+		}
+
+		private static void RunTimers()
+		{
+			while (true)
+			{
+				Timer next = null;
+				foreach (Timer t in _timers)
+					if (t.at <= Time.time + 0.0001f && (next == null || t.at < next.at)) next = t;
+				if (next == null) return;
+				if (next.repeat > 0f) next.at += next.repeat;
+				else _timers.Remove(next);
+				next.action();
+			}
+		}
+
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		{
+			Routine r = new Routine { owner = owner, root = routine, methodName = methodName, handle = new Coroutine() };
+			if (routine == null) { r.handle.done = true; return r.handle; }
+			r.stack.Push(routine);
+			owner.routines.Add(r);
+			Advance(r);
+			return r.handle;
+		}
+
+		private static bool Ready(object waitFor)
+		{
+			if (waitFor is WaitForSeconds w) return Time.time + 0.0001f >= w.until;
+			if (waitFor is AsyncOperation op) return op.isDone;
+			if (waitFor is Coroutine c) return c.done;
+			if (waitFor is WWW www) return www.WaitDone();
+			return true;
+		}
+
+		private static void Advance(Routine r)
+		{
+			while (r.stack.Count > 0)
+			{
+				IEnumerator top = r.stack.Peek();
+				bool more;
+				try
+				{
+					more = top.MoveNext();
+				}
+				catch (Exception e)
+				{
+					exceptions.Add(e);
+					Debug.LogException(e);
+					more = false;
+					r.stack.Clear();
+				}
+				if (!more)
+				{
+					if (r.stack.Count > 0) r.stack.Pop();
+					continue;
+				}
+				object current = top.Current;
+				if (current is IEnumerator nested) { r.stack.Push(nested); continue; }
+				if (current is WaitForSeconds w) w.until = Time.time + w.seconds;
+				r.waitFor = current;
+				return;
+			}
+			r.handle.done = true;
+			r.owner.routines.Remove(r);
+		}
+	}
+}

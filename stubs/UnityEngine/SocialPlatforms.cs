@@ -1,0 +1,30 @@
+// Stand-in for UnityEngine.SocialPlatforms: the types the game's leaderboard and achievement
+// services name.
+namespace UnityEngine.SocialPlatforms
+{
+	public enum UserScope
+	{
+		Global = 0,
+		FriendsOnly = 1
+	}
+
+	public enum TimeScope
+	{
+		Today = 0,
+		Week = 1,
+		AllTime = 2
+	}
+
+	public interface IUserProfile
+	{
+		string id { get; }
+	}
+
+	public interface ILocalUser : IUserProfile
+	{
+	}
+
+	public interface IAchievement
+	{
+	}
+}
