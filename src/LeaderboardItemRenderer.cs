@@ -5,7 +5,7 @@ public class LeaderboardItemRenderer : MonoBehaviour {
 	/// <summary>
 	/// With rank 0, neither the rank icon nor the rank number is shown.
 	/// </summary>
-	public void Init(LeaderboardEntry item, int rank = 0, bool isCurrentUser = false, bool isFriends = true) {
+	public void Init(LeaderboardScore item, int rank = 0, bool isCurrentUser = false, bool isFriends = true) {
 		UILabel nameLabel = ObjectFinder.FindChildByName(gameObject, "NameLabel").GetComponent<UILabel>();
 		UILabel scoreLabel = ObjectFinder.FindChildByName(gameObject, "ScoreLabel").GetComponent<UILabel>();
 		UILabel rankLabel = ObjectFinder.FindChildByName(gameObject, "RankLabel").GetComponent<UILabel>();

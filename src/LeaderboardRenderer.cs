@@ -18,14 +18,14 @@ public class LeaderboardRenderer : MenuItemRenderer
 	private const int NUM_TOP_ITEMS = 3;
 	private const int NUM_SCORES = 7;
 
-	private List<LeaderboardEntry> _scores;
+	private List<LeaderboardScore> _scores;
 	private IGameServiceAuth _pgsLeaderboardManager;
 	private string[] _defaultUsers = new string[]{ "leaderboard_demo_joe", "leaderboard_demo_scarlett", "leaderboard_demo_jamie", "leaderboard_demo_paul", "leaderboard_demo_david" };
 	private int[] _defaultScores = new int[]{ 1800, 2700, 3600, 4200, 5200 };
 	/// <summary>
 	/// Sorts by score, highest first, so index 0 is rank 1.
 	/// </summary>
-	private static System.Comparison<LeaderboardEntry> COMPARISON = (a, b) =>
+	private static System.Comparison<LeaderboardScore> COMPARISON = (a, b) =>
 	{
 		return -a.score.CompareTo (b.score);
 	};
@@ -94,9 +94,9 @@ public class LeaderboardRenderer : MenuItemRenderer
 	/// </summary>
 	private void _ShowDefault() {
 		int count = this._defaultUsers.Length;
-		LeaderboardEntry[] scores = new LeaderboardEntry[count + 1];
+		LeaderboardScore[] scores = new LeaderboardScore[count + 1];
 		for (int i = 0; i < count; ++i) {
-			LeaderboardEntry s = new LeaderboardEntry();
+			LeaderboardScore s = new LeaderboardScore();
 			s.userId = i.ToString();
 			s.score = this._defaultScores[i];
 			s.formattedScore = s.score.ToString();
@@ -104,7 +104,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 			scores[i] = s;
 		}
 
-		LeaderboardEntry me = new LeaderboardEntry();
+		LeaderboardScore me = new LeaderboardScore();
 		// NULL_USER is also the id _HandleScores matches when there is no current user, so this
 		// row is highlighted as the player's.
 		me.userId = SettingsManager.NULL_USER;
@@ -164,7 +164,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 		this._LoadScore ();
 	}
 
-	private void _HandleScores(LeaderboardEntry[] scores) {
+	private void _HandleScores(LeaderboardScore[] scores) {
 		int maxTopUsers = LeaderboardRenderer.NUM_TOP_ITEMS;
 		int maxVisibleScores = LeaderboardRenderer.NUM_SCORES;
 		// The callback can arrive after this object is destroyed, and Unity's == reports destroyed
@@ -174,12 +174,12 @@ public class LeaderboardRenderer : MenuItemRenderer
 		}
 
 		this._Clear ();
-		this._scores = new List<LeaderboardEntry> (scores);
+		this._scores = new List<LeaderboardScore> (scores);
 		this._scores.Sort (LeaderboardRenderer.COMPARISON);
 
 		// Pads to at least three rows with placeholder entries that have an empty id and score 0.
 		while (this._scores.Count < maxTopUsers) {
-			LeaderboardEntry score = new LeaderboardEntry();
+			LeaderboardScore score = new LeaderboardScore();
 			score.userId = "";
 			score.score = 0;
 			score.formattedScore = "leaderboard_empty";
@@ -196,7 +196,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 		}
 
 		for (int i = 0; i < this._scores.Count; ++i) {
-			LeaderboardEntry score = this._scores [i];
+			LeaderboardScore score = this._scores [i];
 			if (score.userId == id) {
 				currentUserIndex = i;
 				break;
@@ -204,7 +204,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 		}
 
 		for (int i = 0; i < itemsToShow; ++i) {
-			LeaderboardEntry score = this._scores [i];
+			LeaderboardScore score = this._scores [i];
 			if (score.userId == id) {
 				currentUserTop = true;
 				break;
@@ -218,7 +218,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 		// separator row, and three rows around the player.
 		if (currentUserTop || currentUserIndex == -1 || this._scores.Count < maxVisibleScores) {
 			for (int i = 0; i < itemsToShow; ++i) {
-				LeaderboardEntry score = this._scores[i];
+				LeaderboardScore score = this._scores[i];
 				GameObject item = NGUITools.AddChild(this.gameObject, ResourceManager.Instance.GetByName(LEADERBOARD_ATLAS.LEADERBOARD_ITEM));
 				// Rows are 45 units apart going down. count alternates the last flag on every
 				// other row.
@@ -228,7 +228,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 		} else {
 			int index = 0;
 			for (int i = 0; i < maxTopUsers; ++i) {
-				LeaderboardEntry score = this._scores[i];
+				LeaderboardScore score = this._scores[i];
 				GameObject item = NGUITools.AddChild(this.gameObject, ResourceManager.Instance.GetByName(LEADERBOARD_ATLAS.LEADERBOARD_ITEM));
 				item.transform.localPosition = new Vector3(0, -(index++)*45, 0);
 				item.GetComponent<LeaderboardItemRenderer>().Init(score, i+1, score.userId == id, (count++)%2 == 0);
@@ -254,7 +254,7 @@ public class LeaderboardRenderer : MenuItemRenderer
 			}
 
 			for (int i = indexStart; i <= indexEnd; ++i) {
-				LeaderboardEntry score = this._scores[i];
+				LeaderboardScore score = this._scores[i];
 				GameObject item = NGUITools.AddChild(this.gameObject, ResourceManager.Instance.GetByName(LEADERBOARD_ATLAS.LEADERBOARD_ITEM));
 				item.transform.localPosition = new Vector3(0, -(index++)*45, 0);
 				item.GetComponent<LeaderboardItemRenderer>().Init(score, i+1, score.userId == id, (count++)%2 == 0);

@@ -12,4 +12,14 @@ public class ShopItem : BaseEntry
 	}
 
 	public string varName { get; private set; }
+
+	public virtual bool locked
+	{
+		get { return false; }
+	}
+
+	public virtual string itemDescription
+	{
+		get { return string.Empty; }
+	}
 }

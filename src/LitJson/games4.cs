@@ -18,10 +18,13 @@ namespace LitJson
 /// <summary>
 /// The score is a long to match ILeaderboardService.ReportScore.
 /// </summary>
-public struct LeaderboardScore
+public class LeaderboardScore
 {
     public long score;
     public string leaderboardId;
+    public string userId;
+    public string userName;
+    public string formattedScore;
 }
 
 public struct ReportProgressEventStruct

@@ -347,7 +347,7 @@ namespace Services
   {
     void Init();
 
-    void RegisterVar();
+    void RegisterVar(string varName);
 
     bool Save(string key);
 

@@ -1043,5 +1043,8 @@ namespace Text
 		public static string worldMissionAssignedEvent() { return "worldMissionAssignedEvent"; }
 		public static string worldNamePlaceholder() { return "worldNamePlaceholder"; }
 		public static string worldUnlockedTitle() { return "worldUnlockedTitle"; }
+		public static string @if() { return "if"; }
+		public static string @in() { return "in"; }
+		public static string @is() { return "is"; }
 	}
 }

@@ -2,6 +2,7 @@
 // folder, read on first use and written by Save (and when the program quits).
 using System.Collections.Generic;
 using System.IO;
+using System.Text.Encodings.Web;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -42,7 +43,7 @@ namespace UnityEngine
 		{
 			if (_values == null) return;
 			Directory.CreateDirectory(Engine.dataPath);
-			File.WriteAllText(FilePath, JsonSerializer.Serialize(_values));
+			File.WriteAllText(FilePath, JsonSerializer.Serialize(_values, new JsonSerializerOptions { WriteIndented = true, Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
 		}
 
 		internal static void Forget() { _values = null; }

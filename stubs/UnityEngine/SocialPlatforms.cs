@@ -22,6 +22,18 @@ namespace UnityEngine.SocialPlatforms
 
 	public interface ILocalUser : IUserProfile
 	{
+		bool authenticated { get; }
+
+		void Authenticate(System.Action<bool> callback);
+	}
+
+	public interface IScore
+	{
+		string userID { get; }
+
+		long value { get; }
+
+		string formattedValue { get; }
 	}
 
 	public interface IAchievement

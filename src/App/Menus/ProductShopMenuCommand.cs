@@ -32,7 +32,7 @@ namespace App.Menus
 				products.Add(InAppPurchaseManager.Instance.GetInAppPurchaseByProductId(StringTable.BasePlayer()));
 				products.Add(InAppPurchaseManager.Instance.GetInAppPurchaseByProductId(StringTable.PotatoPlayer()));
 				products.Add(InAppPurchaseManager.Instance.GetInAppPurchaseByProductId(StringTable.WoodyPlayer()));
-				foreach (PurchaseItem product in products)
+				foreach (InAppPurchase product in products)
 				{
 					if (product != null)
 					{

@@ -1,0 +1,12 @@
+namespace Common
+{
+	/// <summary>
+	/// A divider line of a menu; shop lists leave it out.
+	/// </summary>
+	public class DividerItem : MenuPlaceholderItem
+	{
+		public DividerItem(string text, string id) : base(text, id)
+		{
+		}
+	}
+}

@@ -1,0 +1,41 @@
+using System.Collections;
+using Common;
+using UnityEngine;
+
+/// <summary>
+/// Posts the log protocol's records, as LogUtil builds them, to the log server; the record's type
+/// goes in the address.
+/// </summary>
+public class HttpBusiness : Singleton<HttpBusiness>
+{
+	public const string LOG_SERVER_URL = "http://log.example/log?type=";
+
+	public void PostLoginInfo()
+	{
+		_Post(EventNames.Login, LogUtil.Instance.GetLoginInfo());
+	}
+
+	public void PostLogoutInfo()
+	{
+		_Post(EventNames.Logout, LogUtil.Instance.GetLogoutInfo());
+	}
+
+	public void PostGoldChangeInfo()
+	{
+		_Post(EventNames.GoldChange, LogUtil.Instance.GetGoldChangeInfo());
+	}
+
+	private void _Post(string type, byte[] record)
+	{
+		StartCoroutine(_Send(new WWW(LOG_SERVER_URL + type, record)));
+	}
+
+	private IEnumerator _Send(WWW www)
+	{
+		yield return www;
+		if (www.error != null)
+		{
+			NELogger.LogWarning("Log not sent to " + www.url + ": " + www.error);
+		}
+	}
+}

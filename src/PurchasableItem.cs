@@ -1,0 +1,31 @@
+/// <summary>
+/// An item of a purchase group bought with coins; each purchase adds one to its variable.
+/// </summary>
+public class PurchasableItem : BuyableShopItem
+{
+	private int _price;
+
+	public int consumableAddition = 1;
+
+	public PurchasableItem(string varName, string groupName, int price, string type, string id) : base(varName, id)
+	{
+		this.groupName = groupName;
+		_price = price;
+		this.type = type;
+	}
+
+	public string groupName { get; private set; }
+
+	public string type { get; private set; }
+
+	public override int GetPrice()
+	{
+		return _price;
+	}
+
+	public virtual void EffectPurchase()
+	{
+		_PreBuy();
+		VarManager.Instance.AddToVar(varName, 1);
+	}
+}

@@ -1,0 +1,9 @@
+namespace Services {
+	/// <summary>
+	/// A outfit of the wardrobe.
+	/// </summary>
+	public class OutfitItem : ShopItem {
+		public OutfitItem(string varName, string id) : base(varName, id) {
+		}
+	}
+}

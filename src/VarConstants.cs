@@ -1,0 +1,8 @@
+/// <summary>
+/// Names of the daily-task variables; each value is its own name.
+/// </summary>
+public class VarConstants
+{
+	public const string DIAMOND_COUNT = "DIAMOND_COUNT";
+	public const string SIGN_IN_TODAY = "SIGN_IN_TODAY";
+}
