@@ -36,7 +36,7 @@ public static class GameHost
 			return;
 		case "tap":
 			GameObject target = Find(arg);
-			if (target == null) throw new ArgumentException("nothing to tap named " + arg);
+			if (target == null) Debug.LogError("[host] nothing to tap named " + arg);
 			UICamera.Notify(target, "OnPress", true);
 			UICamera.Notify(target, "OnPress", false);
 			UICamera.Notify(target, "OnClick", null);

@@ -19,8 +19,6 @@ namespace UnityEngine
 
 		public string tag { get { return _gameObject.tag; } set { _gameObject.tag = value; } }
 
-		public Component GetComponent(System.Type type) { return _gameObject.GetComponent(type); }
-
 		public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
 
 		public T[] GetComponents<T>() { return _gameObject.GetComponents<T>(); }
@@ -49,7 +47,7 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
+		internal bool isActiveAndEnabled { get { return _enabled && gameObject.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -71,29 +69,10 @@ namespace UnityEngine
 			Engine.Schedule(Time.time + time, () => Engine.Call(this, methodName, null), this, methodName);
 		}
 
-		public void InvokeRepeating(string methodName, float time, float repeatRate)
-		{
-			Engine.ScheduleRepeating(Time.time + time, repeatRate, this, methodName);
-		}
-
 		public void CancelInvoke() { Engine.Cancel(this, null); }
 
 		public void CancelInvoke(string methodName) { Engine.Cancel(this, methodName); }
 
-		public bool IsInvoking(string methodName) { return Engine.IsScheduled(this, methodName); }
-
-		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine, null); }
-
-		public Coroutine StartCoroutine(string methodName) { return Engine.Start(this, (IEnumerator)Engine.Call(this, methodName, null), methodName); }
-
-		public void StopCoroutine(string methodName) { routines.RemoveAll(r => r.methodName == methodName); }
-
-		public void StopCoroutine(IEnumerator routine) { routines.RemoveAll(r => r.root == routine); }
-
-		public void StopCoroutine(Coroutine routine) { routines.RemoveAll(r => r.handle == routine); }
-
-		public void StopAllCoroutines() { routines.Clear(); }
-
-		public static void print(object message) { Debug.Log(message); }
+		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
 	}
 }

@@ -14,7 +14,6 @@ namespace UnityEngine
 		internal sealed class Timer
 		{
 			public float at;
-			public float repeat;
 			public MonoBehaviour owner;
 			public string method;
 			public Action action;
@@ -23,8 +22,6 @@ namespace UnityEngine
 		internal sealed class Routine
 		{
 			public MonoBehaviour owner;
-			public IEnumerator root;
-			public string methodName;
 			public Coroutine handle;
 			public readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
 			public object waitFor;
@@ -265,19 +262,9 @@ namespace UnityEngine
 			_timers.Add(new Timer { at = at, action = action, owner = owner, method = method });
 		}
 
-		internal static void ScheduleRepeating(float at, float repeat, MonoBehaviour owner, string method)
-		{
-			_timers.Add(new Timer { at = at, repeat = repeat, owner = owner, method = method, action = () => Call(owner, method, null) });
-		}
-
 		internal static void Cancel(MonoBehaviour owner, string method)
 		{
 			_timers.RemoveAll(t => t.owner == owner && (method == null || t.method == method));
-		}
-
-		internal static bool IsScheduled(MonoBehaviour owner, string method)
-		{
-			return _timers.Exists(t => t.owner == owner && t.method == method);
 		}
 
 		private static void RunTimers()
@@ -288,15 +275,14 @@ namespace UnityEngine
 				foreach (Timer t in _timers)
 					if (t.at <= Time.time + 0.0001f && (next == null || t.at < next.at)) next = t;
 				if (next == null) return;
-				if (next.repeat > 0f) next.at += next.repeat;
-				else _timers.Remove(next);
+				_timers.Remove(next);
 				next.action();
 			}
 		}
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
 		{
-			Routine r = new Routine { owner = owner, root = routine, methodName = methodName, handle = new Coroutine() };
+			Routine r = new Routine { owner = owner, handle = new Coroutine() };
 			if (routine == null) { r.handle.done = true; return r.handle; }
 			r.stack.Push(routine);
 			owner.routines.Add(r);

@@ -100,8 +100,6 @@ namespace UnityEngine
 
 		public static float Abs(float f) { return Math.Abs(f); }
 
-		public static int Abs(int i) { return Math.Abs(i); }
-
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
 
 		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
@@ -111,8 +109,6 @@ namespace UnityEngine
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
 
 		public static float Max(float a, float b) { return Math.Max(a, b); }
-
-		public static int Max(int a, int b) { return Math.Max(a, b); }
 
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 

@@ -1,7 +1,6 @@
 // Stand-in for UnityEngine.Object: names, destruction with Unity's "destroyed equals null", cloning
 // and lookup of live objects.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -65,28 +64,17 @@ namespace UnityEngine
 			return clone;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-
 		public static Object FindObjectOfType(Type type)
 		{
 			foreach (GameObject go in Engine.LiveObjects())
 			{
-				Component c = go.FindComponent(type);
+				Component c = go.activeInHierarchy ? go.FindComponent(type) : null;
 				if (c != null) return c;
 			}
 			return null;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
-
-		public static Object[] FindObjectsOfType(Type type)
-		{
-			List<Object> found = new List<Object>();
-			foreach (GameObject go in Engine.LiveObjects())
-				foreach (Component c in go.components)
-					if (type.IsInstanceOfType(c)) found.Add(c);
-			return found.ToArray();
-		}
 
 		internal object ShallowCopy() { return MemberwiseClone(); }
 	}

@@ -9,7 +9,7 @@ namespace UnityEngine
 
 		public static float realtimeSinceStartup { get { return time; } }
 
-		public static int frameCount { get; private set; }
+		internal static int frameCount { get; private set; }
 
 		internal static void Advance(float step)
 		{
