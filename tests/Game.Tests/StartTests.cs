@@ -9,7 +9,7 @@ using Xunit;
 
 public class StartTests
 {
-	public static string NewDataFolder()
+	internal static string NewDataFolder()
 	{
 		string path = Path.Combine(Path.GetTempPath(), "game-tests", Path.GetRandomFileName());
 		Directory.CreateDirectory(path);
@@ -17,7 +17,7 @@ public class StartTests
 	}
 
 	/// <summary>Starts the game as the host does and runs it into its first state.</summary>
-	public static void Start(string dataFolder)
+	internal static void Start(string dataFolder)
 	{
 		GameHost.Boot(dataFolder);
 		Engine.Run(3f);
