@@ -71,8 +71,7 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { _scenes[name] = build; }
 
 		/// <summary>Places a component as scene content: its null public fields of engine-object types get
-		/// blank placeholders (strings, arrays and lists come empty, as Unity's serialization gives them),
-		/// <paramref name="configure"/> sets what the scene would hold, then it wakes.</summary>
+		/// blank placeholders, <paramref name="configure"/> sets what the scene would hold, then it wakes.</summary>
 		public static T Place<T>(string objectName, Action<T> configure = null) where T : Component
 		{
 			GameObject go = new GameObject(objectName);
@@ -84,9 +83,6 @@ namespace UnityEngine
 				Type type = field.FieldType;
 				if (type == typeof(GameObject)) field.SetValue(component, GameObject.Placeholder(field.Name, false));
 				else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) field.SetValue(component, GameObject.Placeholder(field.Name, false).AddComponent(type));
-				else if (type == typeof(string)) field.SetValue(component, string.Empty);
-				else if (type.IsArray) field.SetValue(component, Array.CreateInstance(type.GetElementType(), 0));
-				else if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) field.SetValue(component, Activator.CreateInstance(type));
 			}
 			if (configure != null) configure(component);
 			go.SetActive(true);
