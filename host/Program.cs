@@ -22,7 +22,7 @@ public static class GameHost
 				p.enableGameFlash = true;
 			});
 		});
-		Engine.RegisterScene(ScreenNames.SCREEN_MAIN_MENU, () => Engine.Place<GameStartup>("GameStartup"));
+		Engine.RegisterScene(ScreenNames.SCREEN_MAIN_MENU, MainMenuScene.Build);
 		Engine.LoadScene(FIRST_SCENE);
 	}
 

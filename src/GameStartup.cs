@@ -10,6 +10,11 @@ using UnityEngine;
 /// </summary>
 public class GameStartup : MonoBehaviour
 {
+	void Awake()
+	{
+		_RegisterColors();
+	}
+
 	void Start()
 	{
 		_Run(new SaveDataRegistration());
@@ -52,9 +57,36 @@ public class GameStartup : MonoBehaviour
 		});
 	}
 
+	/// <summary>
+	/// The tower's colours: one level, each named colour white.
+	/// </summary>
+	private void _RegisterColors()
+	{
+		ColorLevel colors = new ColorLevel(StringTable.LC());
+		foreach (string name in new[] { ColorName.BACKGROUND_BOTTOM, ColorName.BACKGROUND_TOP, ColorName.CLOUD_FRONT, ColorName.CLOUD_BACK, ColorName.BRICK_BEAM, ColorName.CHECKPOINT, ColorName.SUNRAYS, ColorName.FRIEND_SCORES })
+		{
+			colors.AddColor(name, Color.white);
+		}
+		Singleton<ColorManager>.Instance.AddColorLevel(colors);
+	}
+
+	/// <summary>
+	/// The first world is selected, each state's controller registered under the name the code
+	/// switches to, and the main state entered.
+	/// </summary>
 	private void _EnterMainState(object result)
 	{
-		Singleton<StateManager>.Instance.state = "mainState";
+		Singleton<WorldManager>.Instance.SelectFirstWorld();
+		StateManager states = Singleton<StateManager>.Instance;
+		states.RegisterState("mainState", gameObject.AddComponent<MainStateController>());
+		states.RegisterState(StringTable.ma(), gameObject.AddComponent<IntroStateController>());
+		GameStateController play = gameObject.AddComponent<GameStateController>();
+		states.RegisterState("playState", play);
+		states.RegisterState(StateConstants.CONTINUED_GAME, play);
+		BaskStateController results = gameObject.AddComponent<BaskStateController>();
+		states.RegisterState("normalTKOState", results);
+		states.RegisterState("baskState", results);
+		states.state = "mainState";
 	}
 
 	private void _Run(ActionBase step, ObjectCallback next = null)

@@ -25,6 +25,11 @@ public class HttpBusiness : Singleton<HttpBusiness>
 		_Post(EventNames.GoldChange, LogUtil.Instance.GetGoldChangeInfo());
 	}
 
+	public void PostYuanbaoUseInfo()
+	{
+		_Post(EventNames.YuanbaoUse, LogUtil.Instance.GetYuanbaoUseInfo());
+	}
+
 	private void _Post(string type, byte[] record)
 	{
 		StartCoroutine(_Send(new WWW(LOG_SERVER_URL + type, record)));

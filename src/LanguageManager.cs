@@ -6,6 +6,11 @@ using UnityEngine;
 public class LanguageManager : Singleton<LanguageManager> {
 	public const string SELECTED_LANGUAGE_VAR_NAME = "SELECTED_LANGUAGE";
 
+	/// <summary>
+	/// Dispatched when the language changes: the selected-language variable's change event.
+	/// </summary>
+	public const string CHANGED = SELECTED_LANGUAGE_VAR_NAME;
+
 	public const string LAST_LANGUAGE_UPDATE_VAR_NAME = "LAST_LANGUAGE_UPDATE";
 
 	private string _currentLanguage;

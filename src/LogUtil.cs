@@ -6,6 +6,8 @@ using System.Security.Cryptography;
 using System.IO;
 
 public class LogUtil : Singleton<LogUtil> {
+	public const string CONTINUED_RETRY = "CONTINUED_RETRY";
+
 	float oldTime;
 	string strDeviceID = NEConstants.deviceId;
 	string strVersionNum = NEConstants.version;

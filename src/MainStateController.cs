@@ -65,7 +65,7 @@ public class MainStateController : BaseStateController
 
 	FingerGestures.OnGestureEvent += _HandleGesture;
 
-		Singleton<EventManager>.Instance.AddEventListener(StringTable.jK(), _HandleWorldSelectUpdate);
+		Singleton<EventManager>.Instance.AddEventListener(VarKey.WORLD, _HandleWorldSelectUpdate);
 		Singleton<EventManager>.Instance.AddEventListener(GameEvent.WORLD_UNLOCK_SHOWN, _HandleWorldUnlockShown);
 
 		// Called once here so the buttons and index match the current world without waiting for an
@@ -84,7 +84,7 @@ public class MainStateController : BaseStateController
 			Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.START_WORLD, _HandleStartWorld);
 			Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.NEXT_WORLD, _HandleNextWorld);
 			Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.PREV_WORLD, _HandlePrevWorld);
-			Singleton<EventManager>.Instance.RemoveEventListener(StringTable.jK(), _HandleWorldSelectUpdate);
+			Singleton<EventManager>.Instance.RemoveEventListener(VarKey.WORLD, _HandleWorldSelectUpdate);
 			Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.WORLD_UNLOCK_SHOWN, _HandleWorldUnlockShown);
 		}
 	}
@@ -210,7 +210,7 @@ public class MainStateController : BaseStateController
 	{
 		_isMoving = false;
 		_HandleWorldSelectUpdate(null);
-		if (Singleton<WorldManager>.Instance.currentWorld.id == StringTable.cu() && !Singleton<VarManager>.Instance.GetVar<bool>("hasSeenFinalWorldTutorial") && Singleton<GameManager>.Instance.gameType == GameMode.INFINITE)
+		if (Singleton<WorldManager>.Instance.currentWorld.id == StringTable.cu() && !Singleton<VarManager>.Instance.GetVar<bool>("hasPlayerPassedFinalWorldTutorial") && Singleton<GameManager>.Instance.gameType == GameMode.INFINITE)
 		{
 			Singleton<StateManager>.Instance.state = StringTable.ma();
 		}

@@ -10,6 +10,11 @@ public static class NELogger
 		Debug.Log(message);
 	}
 
+	public static void TagLog(string tag, object message)
+	{
+		Debug.Log("[" + tag + "] " + message);
+	}
+
 	public static void LogWarning(object message)
 	{
 		Debug.LogWarning(message);

@@ -2,7 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Prefabs by key: a key is registered with the path Resources.Load takes.
+/// Prefabs by key: a key is registered with the path Resources.Load takes; a key that isn't
+/// registered is its own path.
 /// </summary>
 public class ResourceManager : Singleton<ResourceManager>
 {
@@ -18,24 +19,21 @@ public class ResourceManager : Singleton<ResourceManager>
 		return _resources.ContainsKey(name);
 	}
 
-	/// <summary>
-	/// The registered path, or null for an unknown key.
-	/// </summary>
 	public string GetResourceByName(string name)
 	{
 		string path;
-		if (_resources.TryGetValue(name, out path))
-		{
-			return path;
-		}
-		NELogger.LogWarning("No resource registered as " + name);
-		return null;
+		return _resources.TryGetValue(name, out path) ? path : name;
 	}
 
 	public GameObject GetByName(string name)
 	{
 		string path = GetResourceByName(name);
 		return path == null ? null : (GameObject)Resources.Load(path, typeof(GameObject));
+	}
+
+	public GameObject InstantiateByName(string name)
+	{
+		return InstantiateByName(name, Vector3.zero, null);
 	}
 
 	public GameObject InstantiateByName(string name, Vector3 position, GameObject parent)

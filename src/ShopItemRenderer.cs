@@ -17,6 +17,7 @@ public class ShopItemRenderer : MenuItemRenderer
     private UIButtonDelegate[] buttons;
     protected bool _selected;
     public event ItemClickHandler OnClickEvent;
+    public VarPicker varPicker = new VarPicker();
 
     public delegate void ItemClickHandler(Social.EventData o);
 

@@ -8,6 +8,11 @@ using Tasks;
 /// </summary>
 public class StateManager : Singleton<StateManager>
 {
+	/// <summary>
+	/// The state of collecting a round's rewards; each value is its own name.
+	/// </summary>
+	public const string COLLECTING = "COLLECTING";
+
 	private Dictionary<string, BaseStateController> _controllers = new Dictionary<string, BaseStateController>();
 
 	private string _state;

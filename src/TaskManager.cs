@@ -6,6 +6,24 @@ using Social;
 /// </summary>
 public class TaskManager : Singleton<TaskManager>
 {
+	/// <summary>
+	/// The task round is completed once the tower reaches the task's height.
+	/// </summary>
+	public int taskHeight = 10;
+
+	public bool CompleteTask()
+	{
+		return VarManager.Instance.GetVar<float>(VarKey.DISTANCE) >= taskHeight;
+	}
+
+	/// <summary>
+	/// The task round ends when it is completed or no life is left.
+	/// </summary>
+	public bool EndGame()
+	{
+		return CompleteTask() || VarManager.Instance.GetVar<int>("health") <= 0;
+	}
+
 	public void LoadTaskData()
 	{
 		_RegisterSaved(new VarEntry<bool>(VarConstants.SIGN_IN_TODAY, false));

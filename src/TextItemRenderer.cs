@@ -4,6 +4,8 @@ using Common;
 using Social;
 
 public class TextItemRenderer : MenuItemRenderer {
+	public const string LABEL_NAME = "Label";
+
 	public TextItemRenderer () {}
 	
 	protected UILabel _label;

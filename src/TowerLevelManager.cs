@@ -8,6 +8,11 @@ public class TowerLevelManager : Singleton<TowerLevelManager>
 {
 	private List<TowerLevelData> _towerLevels = new List<TowerLevelData>();
 
+	public List<TowerLevelData> towerLevels
+	{
+		get { return _towerLevels; }
+	}
+
 	public void AddTowerLevel(TowerLevelData towerLevel)
 	{
 		_towerLevels.Add(towerLevel);

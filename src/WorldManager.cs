@@ -108,6 +108,7 @@ public class WorldManager : Singleton<WorldManager>
         string worldId = _worldNames[worldIndex];
         // 当前世界
         VarManager.Instance.SetVar<string>(VarKey.WORLD, worldId);
+        NELogger.Log("World " + worldIndex + " selected: " + worldId);
         // 当前世界的楼层
         World world = _worlds[worldId];
         VarManager.Instance.SetVar<string>(VarKey.HOUSE_NAME, world.houseName);

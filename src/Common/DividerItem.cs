@@ -8,5 +8,13 @@ namespace Common
 		public DividerItem(string text, string id) : base(text, id)
 		{
 		}
+
+		/// <summary>
+		/// The divider's text is the id of its language entry.
+		/// </summary>
+		public string languageID
+		{
+			get { return text; }
+		}
 	}
 }

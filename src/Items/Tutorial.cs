@@ -11,6 +11,13 @@ namespace Items
 	{
 		private List<LevelEffect> _effects;
 
+		/// <summary>
+		/// Whether the mana meter and the undo button show while the tutorial runs.
+		/// </summary>
+		public bool manaEnabled;
+
+		public bool undosEnabled;
+
 		public Tutorial(string id, List<Condition> conditions, List<LevelEffect> effects = null) : base(id, true)
 		{
 			_effects = effects;

@@ -3,6 +3,8 @@ namespace Social {
 	/// Something a level or a tutorial does to the game's variables when it takes effect.
 	/// </summary>
 	public abstract class LevelEffect {
+		public string varName;
+
 		public abstract void SetToTarget();
 	}
 
@@ -10,8 +12,6 @@ namespace Social {
 	/// Sets a variable to a starting value.
 	/// </summary>
 	public class InitialVarValue<T> : LevelEffect {
-		public string varName;
-
 		public T value;
 
 		public InitialVarValue(string varName, T value) {

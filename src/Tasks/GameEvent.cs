@@ -3,7 +3,7 @@ namespace Tasks {
 	/// The game's own events; each name is its own value.
 	/// </summary>
 	public class GameEvent : Social.EventData {
-		public GameEvent(string type, object data) : base(type, data) { }
+		public GameEvent(string type, object data = null) : base(type, data) { }
 
 		public const string ABORT_GAME_ENDED = "ABORT_GAME_ENDED";
 

@@ -21,15 +21,26 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
 
+		public Rigidbody rigidbody { get { return _gameObject.GetComponent<Rigidbody>(); } }
+
+		public Camera camera { get { return _gameObject.GetComponent<Camera>(); } }
+
 		public T[] GetComponents<T>() { return _gameObject.GetComponents<T>(); }
 
 		public T GetComponentInChildren<T>() { return _gameObject.GetComponentInChildren<T>(); }
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return _gameObject.GetComponentsInChildren<T>(includeInactive); }
 
+		public void GetComponentsInChildren<T>(System.Collections.Generic.List<T> results) { results.AddRange(GetComponentsInChildren<T>()); }
+
 		public T GetComponentInParent<T>() { return _gameObject.GetComponentInParent<T>(); }
 
 		public void SendMessage(string methodName, object value = null) { _gameObject.SendMessage(methodName, value); }
+	}
+
+	/// <summary>A collider marks where a tap lands; nothing collides here.</summary>
+	public class Collider : Component
+	{
 	}
 
 	public class Behaviour : Component

@@ -70,13 +70,15 @@ namespace UnityEngine
 
 		public static void RegisterScene(string name, Action build) { _scenes[name] = build; }
 
-		/// <summary>Places a component as scene content: its null public fields of engine-object types get
-		/// blank placeholders, <paramref name="configure"/> sets what the scene would hold, then it wakes.</summary>
-		public static T Place<T>(string objectName, Action<T> configure = null) where T : Component
+		/// <summary>Places a component as scene content: <paramref name="configure"/> sets what the scene
+		/// would hold, the public fields of engine-object types it leaves null get blank placeholders, then
+		/// it wakes, unless the scene holds it inactive.</summary>
+		public static T Place<T>(string objectName, Action<T> configure = null, bool active = true) where T : Component
 		{
 			GameObject go = new GameObject(objectName);
 			go.SetActive(false);
 			T component = go.AddComponent<T>();
+			if (configure != null) configure(component);
 			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
 				if (field.GetValue(component) != null) continue;
@@ -84,8 +86,7 @@ namespace UnityEngine
 				if (type == typeof(GameObject)) field.SetValue(component, GameObject.Placeholder(field.Name, false));
 				else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) field.SetValue(component, GameObject.Placeholder(field.Name, false).AddComponent(type));
 			}
-			if (configure != null) configure(component);
-			go.SetActive(true);
+			go.SetActive(active);
 			return component;
 		}
 

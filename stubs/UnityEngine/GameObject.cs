@@ -34,6 +34,8 @@ namespace UnityEngine
 
 		public int layer { get; set; }
 
+		public Camera camera { get { return GetComponent<Camera>(); } }
+
 		public bool activeSelf { get { return _activeSelf; } }
 
 		public bool activeInHierarchy

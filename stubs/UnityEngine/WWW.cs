@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.WWW: real HTTP through HttpClient. A host name found in Engine.hostMap is
-// sent to the address it maps to, so nothing leaves this machine.
+// sent to the address it maps to; any other host is not reached, so nothing leaves this machine.
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -21,8 +21,12 @@ namespace UnityEngine
 			if (Engine.hostMap.TryGetValue(uri.Host, out mapped))
 			{
 				uri = new Uri(uri.Scheme + "://" + mapped + uri.PathAndQuery);
+				_request = Send(uri, postData);
+				return;
 			}
-			_request = Send(uri, postData);
+			error = "host " + uri.Host + " is not on this machine";
+			bytes = new byte[0];
+			_request = Task.CompletedTask;
 		}
 
 		private async Task Send(Uri uri, byte[] postData)

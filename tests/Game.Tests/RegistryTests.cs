@@ -12,7 +12,7 @@ public class RegistryTests
 	}
 
 	[Fact]
-	public void ResourceManagerInstantiatesARegisteredPrefabAndKnowsNoOtherKey()
+	public void ResourceManagerInstantiatesARegisteredPrefabAndTakesAnOtherKeyAsItsPath()
 	{
 		ResourceManager.Instance.RegisterResource("flash", "Effects/Flash");
 		GameObject parent = new GameObject("parent");
@@ -22,8 +22,8 @@ public class RegistryTests
 		Assert.Equal(parent.transform, flash.transform.parent);
 		Assert.Equal(new Vector3(1f, 2f, 0f), flash.transform.position);
 		Assert.True(ResourceManager.Instance.ResourceExists("flash"));
-		Assert.Null(ResourceManager.Instance.GetResourceByName("other"));
-		Assert.Null(ResourceManager.Instance.InstantiateByName("other", Vector3.zero, null));
+		Assert.False(ResourceManager.Instance.ResourceExists("other"));
+		Assert.Equal("other", ResourceManager.Instance.GetResourceByName("other"));
 	}
 
 	[Fact]

@@ -25,9 +25,15 @@ public static class FingerGestures
 
 	public static event System.Action<Gesture> OnGestureEvent;
 
-	/// <summary>Not the plug-in's: the host's way to deliver a swipe.</summary>
+	/// <summary>Not the plug-in's: the host's way to deliver a swipe. Listeners of a scene that is gone
+	/// (their object destroyed) are dropped.</summary>
 	public static void Swipe(SwipeDirection direction)
 	{
-		if (OnGestureEvent != null) OnGestureEvent(new SwipeGesture { Direction = direction });
+		if (OnGestureEvent == null) return;
+		foreach (System.Action<Gesture> listener in OnGestureEvent.GetInvocationList())
+		{
+			if (listener.Target is UnityEngine.Object owner && owner == null) OnGestureEvent -= listener;
+			else listener(new SwipeGesture { Direction = direction });
+		}
 	}
 }

@@ -17,4 +17,10 @@ public static class NGUITools
 		go.transform.localScale = Vector3.one;
 		return go;
 	}
+
+	/// <summary>The component on the object or its nearest ancestor that has one.</summary>
+	public static T FindInParents<T>(GameObject go)
+	{
+		return go == null ? default(T) : go.GetComponentInParent<T>();
+	}
 }

@@ -4,6 +4,9 @@ using UnityEngine;
 
 public class UICamera : MonoBehaviour
 {
+	/// <summary>No pointer hovers here: nothing is highlighted.</summary>
+	public static bool IsHighlighted(GameObject go) { return false; }
+
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
 		if (go != null && go.activeInHierarchy) go.SendMessage(funcName, obj);

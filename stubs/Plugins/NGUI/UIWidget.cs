@@ -8,6 +8,10 @@ public class UIWidget : MonoBehaviour
 	public int height { get; set; } = 100;
 
 	public Color color { get; set; } = Color.white;
+
+	public float alpha { get; set; } = 1f;
+
+	public Vector2 localSize { get { return new Vector2(width, height); } }
 }
 
 public class UISprite : UIWidget
@@ -18,4 +22,25 @@ public class UISprite : UIWidget
 public class UILabel : UIWidget
 {
 	public string text { get; set; } = string.Empty;
+
+	/// <summary>The label's font; a blank one named Font unless the scene gives another.</summary>
+	public Object ambigiousFont { get; set; } = new Object { name = "Font" };
+
+	public int fontSize { get; set; } = 20;
+
+	public enum u { ResizeFreely }
+
+	public enum U { Outline }
+
+	public u overflowMethod { get; set; }
+
+	public U effectStyle { get; set; }
+
+	public Vector2 effectDistance { get; set; }
+
+	public Color effectColor { get; set; }
+
+	public Color gradientTop { get; set; }
+
+	public Color gradientBottom { get; set; }
 }

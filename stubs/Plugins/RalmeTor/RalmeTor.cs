@@ -9,4 +9,11 @@ public static class RalmeTor
 		Debug.Log("[RalmeTor] GetDeviceInfo: none");
 		return string.Empty;
 	}
+
+	/// <summary>Nobody is signed in: no account.</summary>
+	public static string GetAccountInfo()
+	{
+		Debug.Log("[RalmeTor] GetAccountInfo: signed out");
+		return string.Empty;
+	}
 }

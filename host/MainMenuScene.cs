@@ -1,0 +1,129 @@
+// The main-menu scene's content: what the game's code finds in it (by name, by type, by tag or
+// through inspector fields) and nothing creates, each object with its component and the plainest
+// values; then the scene's start object.
+using System;
+using Tasks;
+using Text;
+using UnityEngine;
+
+public static class MainMenuScene
+{
+	public static void Build()
+	{
+		Engine.Place<Camera>(Common.SceneObjectNames.MAIN_CAMERA, c =>
+		{
+			c.tag = "MainCamera";
+			c.gameObject.AddComponent<ZoomCamera>();
+		});
+
+		// The world-select floor and its buttons, found by WorldSelectManager by the GameMenu tag.
+		Menu<Floor>("floor");
+		Menu<WorldItemListContainer>("WorldListContainer");
+		Menu<WorldScoreBoardContainer>("WorldScoreBoardContainer");
+		Menu<UIEventButton>("StartButton", b => b.eventPicker.selected = GameEvent.START_WORLD);
+		Menu<UIButtonPopupOpen>("ShopButton", b =>
+		{
+			b.popupPicker = new PopupPicker { selected = "ShopWindow" };
+			b.statePicker = new StatePicker();
+		});
+		Menu<Transform>("Settings");
+		Engine.Place<WorldNavigation>("WorldNavigation");
+		Engine.Place<UIWorldPagination>("WorldPagination", p =>
+		{
+			for (int i = 0; i < 6; i++)
+			{
+				GameObject indicator = new GameObject(StringTable.paginationIndicatorName());
+				indicator.transform.SetParent(p.transform, false);
+				indicator.transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+			}
+		});
+
+		// The round: its tower, energy stage, companion, sky and landmarks, and the HUD's lives and mana.
+		BrickManager bricks = Engine.Place<BrickManager>("BrickManager");
+		Engine.Place<RewardStage>("RewardStage");
+		Engine.Place<XPosIndicator>("XPosIndicator", x =>
+		{
+			x.brickManager = bricks;
+			x.gameObject.AddComponent<tk2dTiledSprite>();
+			x.gameObject.AddComponent<WaterFullAnimation>();
+			x.gameObject.AddComponent<Renderer>();
+		});
+		Engine.Place<FloatingCharacterPositioner>("Character", c =>
+		{
+			c.brickManager = bricks;
+			c.gameObject.AddComponent<tk2dSpriteAnimator>();
+			c.gameObject.AddComponent<CharacterAnimator>();
+		});
+		Engine.Place<UIEventButton>("NextButton", b => b.eventPicker.selected = GameEvent.NEXT);
+		Engine.Place<Curtain>("Curtain");
+		Engine.Place<Camera>("BackgroundCamera", c =>
+		{
+			GameObject sky = new GameObject("Gradient");
+			sky.transform.SetParent(c.transform, false);
+			sky.AddComponent<MeshFilter>();
+			sky.AddComponent<Gradient>();
+		});
+		Engine.Place<BuildingBackController>("BuildingBack");
+		Engine.Place<RuinPlatformManager>("RuinPlatforms");
+		Engine.Place<PropsManager>("PropsManager");
+		Engine.Place<ScoreBaseFlag>("ScoreBaseFlag");
+		for (int life = 1; life <= 3; life++)
+		{
+			int slot = life;
+			Engine.Place<UILifeFlag>("life_flag_" + life, f =>
+			{
+				f.life = slot;
+				f.varPicker.selected = "health";
+				f.gameObject.AddComponent<UISprite>();
+			});
+			Engine.Place<UILifeMeter>("LifeMeter" + life, m =>
+			{
+				m.life = slot;
+				m.varPicker.selected = "health";
+			});
+		}
+		Engine.Place<UIManaMeter>("ManaMeter", m => m.gameObject.AddComponent<ManaMeterController>().gameObject.AddComponent<UILabel>());
+		Engine.Place<CloudMovement>("Cloud", c => c.speed = 0.2f);
+		Engine.Place<CharacterCloudScaler>("CharacterCloud");
+		Engine.Place<FloatingBubbleBehaviour>("Bubble");
+		Engine.Place<HighscoreLabel>("HighscoreLabel", h => h.gameObject.AddComponent<UILabel>());
+
+		// The popups, by the ids their openers use, inactive until opened.
+		Engine.Place<PopupManager>("PopupManager", m => m.popups = new[]
+		{
+			Popup<BasePopup>("ShopWindow"),
+			Dialog<EndGameDialog>(PopupType.END_GAME),
+		});
+
+		Engine.Place<GameStartup>("GameStartup");
+	}
+
+	private static T Menu<T>(string name, Action<T> configure = null) where T : Component
+	{
+		return Engine.Place<T>(name, c =>
+		{
+			c.tag = "GameMenu";
+			if (configure != null) configure(c);
+		});
+	}
+
+	/// <summary>
+	/// A dialog held inactive, named by its PopupType.
+	/// </summary>
+	private static GameObject Dialog<T>(PopupType type) where T : Dialog
+	{
+		return Engine.Place<T>(type.ToString(), null, false).gameObject;
+	}
+
+	/// <summary>
+	/// A popup held inactive, with a button that closes it.
+	/// </summary>
+	private static GameObject Popup<T>(string id, Action<T> configure = null) where T : Component
+	{
+		T popup = Engine.Place<T>(id, configure, false);
+		GameObject close = new GameObject("CloseButton");
+		close.transform.SetParent(popup.transform, false);
+		close.AddComponent<UIButtonPopupCloseTop>();
+		return popup.gameObject;
+	}
+}

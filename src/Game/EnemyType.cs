@@ -1,0 +1,10 @@
+namespace Game
+{
+	/// <summary>
+	/// The kinds of in-game events at the tower.
+	/// </summary>
+	public enum EnemyType
+	{
+		NONE = 0
+	}
+}

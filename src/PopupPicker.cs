@@ -1,0 +1,10 @@
+using System;
+
+/// <summary>
+/// An inspector picker: the popup id chosen in the scene.
+/// </summary>
+[Serializable]
+public class PopupPicker
+{
+	public string selected;
+}

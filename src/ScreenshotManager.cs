@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>
+/// Takes the screenshot the player shares: nothing renders here, so the picture is a blank image,
+/// written to the data folder.
+/// </summary>
+public class ScreenshotManager : Singleton<ScreenshotManager>
+{
+	/// <summary>
+	/// A blank 1x1 PNG.
+	/// </summary>
+	private const string BLANK_PNG = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==";
+
+	public event Action<string> screenshotSaved;
+
+	public string screenshotFilePath { get; private set; }
+
+	public void TakeScreenshot(string fileName)
+	{
+		screenshotFilePath = Path.Combine(Application.persistentDataPath, string.IsNullOrEmpty(fileName) ? "screenshot.png" : fileName);
+		File.WriteAllBytes(screenshotFilePath, Convert.FromBase64String(BLANK_PNG));
+		NELogger.Log("Screenshot saved to " + screenshotFilePath);
+		if (screenshotSaved != null)
+		{
+			screenshotSaved(screenshotFilePath);
+		}
+	}
+
+	public void CleanUpScreenshot()
+	{
+		if (screenshotFilePath != null && File.Exists(screenshotFilePath))
+		{
+			File.Delete(screenshotFilePath);
+		}
+		screenshotFilePath = null;
+	}
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Ease types by name, as iTween takes them.
+/// </summary>
+public class Spring
+{
+	public const iTween.EaseType linear = iTween.EaseType.linear;
+}

@@ -1,0 +1,25 @@
+using Callbacks;
+using Social;
+using UnityEngine;
+
+/// <summary>
+/// Hands a click on its object to the code that subscribed to OnClickEvent; the event's data is this
+/// button.
+/// </summary>
+public class UIButtonDelegate : MonoBehaviour
+{
+	public event ItemHandler OnClickEvent;
+
+	/// <summary>
+	/// Set by the code that adds it: a click on a child of the button counts as one on the button.
+	/// </summary>
+	public bool includeChildren;
+
+	void OnClick()
+	{
+		if (OnClickEvent != null)
+		{
+			OnClickEvent(new EventData(name, this));
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Utility
+{
+	/// <summary>
+	/// Texts the dialogs put before values; each value is its own name.
+	/// </summary>
+	public class StringConstants
+	{
+		public const string DIAMOND_PREFIX = "DIAMOND_PREFIX";
+	}
+}

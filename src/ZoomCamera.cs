@@ -1,0 +1,16 @@
+using UnityEngine;
+
+/// <summary>
+/// The main camera's zoom: at game over it zooms out so the whole tower shows.
+/// </summary>
+public class ZoomCamera : MonoBehaviour
+{
+	public float zoomFactor = 1f;
+
+	public void gameOver()
+	{
+		float height = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI());
+		zoomFactor = Mathf.Max(1f, height / (camera.orthographicSize * 2f));
+		NELogger.Log("Camera zooms out by " + zoomFactor);
+	}
+}

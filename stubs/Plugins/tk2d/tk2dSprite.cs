@@ -1,0 +1,66 @@
+// Stand-in for tk2d's sprites and animators: they keep their collection, sprite and clip names and
+// draw nothing. A clip plays for a second of simulated time, then completes.
+using System;
+using UnityEngine;
+
+public class tk2dSprite : MonoBehaviour
+{
+	public Color color { get; set; } = Color.white;
+
+	public tk2dSpriteCollectionData Collection { get; set; }
+
+	public string spriteName { get; private set; }
+
+	public int SortingOrder { get; set; }
+
+	public bool FlipX { get; set; }
+
+	public void SetSprite(string name) { spriteName = name; }
+}
+
+public class tk2dTiledSprite : MonoBehaviour
+{
+	public Color color { get; set; } = Color.white;
+}
+
+/// <summary>A library of clips: named only.</summary>
+public class tk2dSpriteAnimation : MonoBehaviour
+{
+}
+
+public class tk2dSpriteAnimationClip
+{
+	public string name;
+}
+
+public class tk2dSpriteAnimator : MonoBehaviour
+{
+	private const float CLIP_SECONDS = 1f;
+
+	private float _endsAt;
+
+	public tk2dSpriteAnimation Library { get; set; }
+
+	public tk2dSpriteAnimationClip CurrentClip { get; private set; }
+
+	public Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> AnimationCompleted;
+
+	public void Play() { Play(CurrentClip == null ? "default" : CurrentClip.name); }
+
+	public void Play(string name)
+	{
+		CurrentClip = new tk2dSpriteAnimationClip { name = name };
+		_endsAt = Time.time + CLIP_SECONDS;
+		Debug.Log("[tk2d] " + gameObject.name + " plays " + name);
+	}
+
+	public bool IsPlaying(string name) { return CurrentClip != null && CurrentClip.name == name; }
+
+	private void Update()
+	{
+		if (CurrentClip == null || Time.time < _endsAt) return;
+		tk2dSpriteAnimationClip done = CurrentClip;
+		CurrentClip = null;
+		if (AnimationCompleted != null) AnimationCompleted(this, done);
+	}
+}

@@ -1,0 +1,33 @@
+// Stand-ins for Unity's rendering and physics components: they hold their data and draw or move
+// nothing.
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		public bool enabled { get; set; } = true;
+	}
+
+	public class Mesh : Object
+	{
+		public Vector2[] uv { get; set; } = new Vector2[0];
+
+		public Color[] colors { get; set; } = new Color[0];
+	}
+
+	public class MeshFilter : Component
+	{
+		public Mesh mesh { get; set; } = new Mesh();
+	}
+
+	public class Rigidbody : Component
+	{
+		public bool isKinematic { get; set; }
+	}
+
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+
+		public void Play() { isPlaying = true; }
+	}
+}
