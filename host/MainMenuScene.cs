@@ -26,7 +26,8 @@ public static class MainMenuScene
 			b.popupPicker = new PopupPicker { selected = "ShopWindow" };
 			b.statePicker = new StatePicker();
 		});
-		Menu<Transform>("Settings");
+		Menu<PopupCountActivator>("Settings", a => a.activePopupCountMax = 0);
+		Engine.Place<LoadingPanel>("LoadingPanel");
 		Engine.Place<WorldNavigation>("WorldNavigation");
 		Engine.Place<UIWorldPagination>("WorldPagination", p =>
 		{
