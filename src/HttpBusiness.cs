@@ -25,6 +25,21 @@ public class HttpBusiness : Singleton<HttpBusiness>
 		_Post(EventNames.GoldChange, LogUtil.Instance.GetGoldChangeInfo());
 	}
 
+	public void PostItemChangeInfo()
+	{
+		_Post(EventNames.ItemChange, LogUtil.Instance.GetItemChangeInfo());
+	}
+
+	public void PostPrepaidInfo()
+	{
+		_Post(EventNames.Prepaid, LogUtil.Instance.GetPrepaidInfo());
+	}
+
+	public void PostLevelInfo()
+	{
+		_Post(EventNames.Level, LogUtil.Instance.GetLevelInfo());
+	}
+
 	public void PostYuanbaoUseInfo()
 	{
 		_Post(EventNames.YuanbaoUse, LogUtil.Instance.GetYuanbaoUseInfo());
