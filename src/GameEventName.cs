@@ -1,7 +1,8 @@
 using Social;
 
 /// <summary>
-/// The popup events PopupManager dispatches; data is the popup's id. Each name is its own value.
+/// The popup events PopupManager dispatches, and the request to open one; data is the popup's id. Each
+/// name is its own value.
 /// </summary>
 public class GameEventName : EventData
 {
@@ -10,6 +11,8 @@ public class GameEventName : EventData
 	public const string CLOSE = "CLOSE";
 
 	public const string CLOSED = "CLOSED";
+
+	public const string REQUEST_OPEN = "REQUEST_OPEN";
 
 	public bool closeOthers;
 
