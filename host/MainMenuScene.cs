@@ -94,9 +94,40 @@ public static class MainMenuScene
 		{
 			Popup<BasePopup>("ShopWindow"),
 			Dialog<EndGameDialog>(PopupType.END_GAME),
+			// A world's level-up (WizardLevelManager).
+			Popup<BasePopup>(PopupKey.ALL_VALIDATED),
+			Popup<BasePopup>(PopupKey.NEXT_WORLD),
+			Popup<BasePopup>(PopupKey.VICTORY),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");
+
+		// Power-ups, boost, undo and mana (bought with coins), the companion's casts and the
+		// achievement banner. The buttons come after the start object, so the menus they look their
+		// item up in are built when they start.
+		GameObject.Find("Character").AddComponent<CharacterCastEffects>();
+		Engine.Place<UIPerkButton>("PowerUpButton", b => b.varPicker.selected = StringTable.az());
+		Engine.Place<UIConsumableButton>("BoostButton", b =>
+		{
+			b.eventName = GameEvent.EXTRA_LIFE;
+			b.boostStackVarPicker.selected = VariableDefinitions.mana;
+			b.activeStates = new[] { new StatePicker { selected = StringTable.ma() }, new StatePicker { selected = "playState" } };
+			b.enableInsufficientCoins = true;
+			b.gameObject.AddComponent<UIImageButton>();
+		});
+		Engine.Place<UIStackablePerkButton>("UndoButton", b => b.boostStackVarPicker.selected = VariableDefinitions.mana);
+		Engine.Place<IndividualConsumableButton>("ManaButton", b =>
+		{
+			b.consumableVarName.selected = VariableDefinitions.mana;
+			b.gameObject.AddComponent<UIImageButton>();
+		});
+		Engine.Place<AchievementNotification>("AchievementNotification", n =>
+		{
+			n.gameObject.AddComponent<UILabel>();
+			GameObject anim = new GameObject("Animation");
+			anim.transform.SetParent(n.transform, false);
+			anim.AddComponent<UISpriteAnimation>();
+		});
 	}
 
 	private static T Menu<T>(string name, Action<T> configure = null) where T : Component

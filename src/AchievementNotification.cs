@@ -63,6 +63,7 @@ public class AchievementNotification : MonoBehaviour {
 		// show notification item
 		this.anim.gameObject.SetActive(false);
 		this.notification.text = item.GetName();
+		NELogger.Log("Achievement banner: " + this.notification.text);
 		
 		Hashtable tweenParams = new Hashtable ();
 		tweenParams.Add(iT.MoveTo.alpha, 0.6f);

@@ -33,6 +33,11 @@ public class BrickManager : Singleton<BrickManager>
 
 	private const float SPAWN_DELAY = 0.5f;
 
+	/// <summary>
+	/// An undone brick stays this long, for the companion's bolt to strike it.
+	/// </summary>
+	private const float UNDO_TIME = 0.5f;
+
 	private List<Brick> _tower = new List<Brick>();
 
 	private Brick _currentBrick;
@@ -52,6 +57,7 @@ public class BrickManager : Singleton<BrickManager>
 		EventManager.Instance.AddEventListener(GameEvent.RESET_GAME, _HandleResetGame);
 		EventManager.Instance.AddEventListener(StateChangeEvent.CHANGE, _HandleStateChange);
 		EventManager.Instance.AddEventListener(GameEvent.END_GAME, _HandleEndGame);
+		EventManager.Instance.AddEventListener(GameEvent.EXTRA_LIFE, _HandleExtraLife);
 	}
 
 	void OnDestroy()
@@ -62,6 +68,7 @@ public class BrickManager : Singleton<BrickManager>
 			EventManager.Instance.RemoveEventListener(GameEvent.RESET_GAME, _HandleResetGame);
 			EventManager.Instance.RemoveEventListener(StateChangeEvent.CHANGE, _HandleStateChange);
 			EventManager.Instance.RemoveEventListener(GameEvent.END_GAME, _HandleEndGame);
+			EventManager.Instance.RemoveEventListener(GameEvent.EXTRA_LIFE, _HandleExtraLife);
 		}
 	}
 
@@ -110,11 +117,21 @@ public class BrickManager : Singleton<BrickManager>
 	}
 
 	/// <summary>
-	/// A round played: the player is no longer playing for the first time.
+	/// A round played: the player is no longer playing for the first time, and the world gains a
+	/// power point.
 	/// </summary>
 	private void _HandleEndGame(EventData e)
 	{
 		Singleton<VarManager>.Instance.AddToVar<int>(VariableName.GAME_PLAY_COUNT, 1);
+		string powerPoints = Singleton<WorldManager>.Instance.currentWorld.id + WorldDataKeys.POWER_POINT;
+		NELogger.Log("Power point for " + Singleton<WorldManager>.Instance.currentWorld.id + ": " + (Singleton<VarManager>.Instance.GetVar<int>(powerPoints) + 1));
+		Singleton<VarManager>.Instance.AddToVar<int>(powerPoints, 1);
+	}
+
+	private void _HandleExtraLife(EventData e)
+	{
+		Singleton<VarManager>.Instance.AddToVar<int>("health", 1);
+		NELogger.Log("Extra life: health " + Singleton<VarManager>.Instance.GetVar<int>("health"));
 	}
 
 	private void _HandleResetGame(EventData e)
@@ -231,6 +248,27 @@ public class BrickManager : Singleton<BrickManager>
 		Singleton<VarManager>.Instance.AddToVar<int>(Constants.PLAYER_MOVE, 1);
 		EventManager.Instance.DispatchEvent(new GameEvent(GameEvent.CHECKPOINT_SOLIDIFIED, level));
 		EventManager.Instance.DispatchEvent(new GameEvent(GameEvent.CHECKPOINT_END, level));
+	}
+
+	/// <summary>
+	/// A placed brick can be undone, but not the roof, nor while a brick falls onto it.
+	/// </summary>
+	public bool canUndo
+	{
+		get { return _tower.Count > 0 && !(_tower[_tower.Count - 1] is Roof) && (_currentBrick == null || _currentBrick.underControl); }
+	}
+
+	/// <summary>
+	/// The top brick leaves the tower (UNDO_USED) and goes once the companion's bolt has struck it.
+	/// </summary>
+	public void Undo()
+	{
+		Brick brick = _tower[_tower.Count - 1];
+		_tower.RemoveAt(_tower.Count - 1);
+		Singleton<VarManager>.Instance.SetVar<float>(StringTable.aI(), _towerTop);
+		NELogger.Log("Brick undone: height " + _towerTop);
+		EventManager.Instance.DispatchEvent(new GameEvent(GameEvent.UNDO_USED, brick));
+		Destroy(brick.gameObject, UNDO_TIME);
 	}
 
 	public void PauseSpawn()

@@ -11,6 +11,9 @@ public class ConsumableShopItem : ConsumableItem
 	public ConsumableShopItem(string varName, int price, string id, int limit) : base(varName, price, id)
 	{
 		this.limit = limit;
+		// What is bought is kept.
+		SaveDataManager.Instance.RegisterVar(varName);
+		SaveDataManager.Instance.RegisterSaveEvent(varName);
 	}
 
 	/// <summary>
@@ -19,5 +22,6 @@ public class ConsumableShopItem : ConsumableItem
 	public void Buy()
 	{
 		EffectPurchase();
+		NELogger.Log("Bought " + varName + ": " + VarManager.Instance.GetVar<int>(varName) + ", coins " + VarManager.Instance.GetVar<int>(VarKey.COINS));
 	}
 }

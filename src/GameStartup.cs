@@ -21,6 +21,7 @@ public class GameStartup : MonoBehaviour
 		_Run(new LoadSaveDataCommand());
 		_Run(new RegisterResourcesStep());
 		_Run(new RegisterWorldsCommand());
+		_Run(new MissionSetup());
 		_Run(new StaffSetup());
 		_Run(new StatisticsSetup());
 		_Run(new TutorialSetup());
@@ -71,14 +72,18 @@ public class GameStartup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first world is selected, each state's controller registered under the name the code
-	/// switches to, and the main state entered.
+	/// The first world is selected, the worlds' power points watched, each state's controller
+	/// registered under the name the code switches to, and the main state entered.
 	/// </summary>
 	private void _EnterMainState(object result)
 	{
 		Singleton<WorldManager>.Instance.SelectFirstWorld();
+		Singleton<WizardLevelManager>.Instance.Init();
 		StateManager states = Singleton<StateManager>.Instance;
-		states.RegisterState("mainState", gameObject.AddComponent<MainStateController>());
+		MainStateController main = gameObject.AddComponent<MainStateController>();
+		states.RegisterState("mainState", main);
+		// The menu while missions are waiting to be finished.
+		states.RegisterState("nomoneyState", main);
 		states.RegisterState(StringTable.ma(), gameObject.AddComponent<IntroStateController>());
 		GameStateController play = gameObject.AddComponent<GameStateController>();
 		states.RegisterState("playState", play);

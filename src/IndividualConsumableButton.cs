@@ -96,6 +96,7 @@ public class IndividualConsumableButton : MonoBehaviour {
 		UIImageButton button = this.gameObject.GetComponent<UIImageButton>();
 		// Disabled for the blink so repeated taps cannot stack animations.
 		button.isEnabled = false;
+		NELogger.Log("Not enough coins for " + consumableItem.varName);
 
 		Singleton<EventManager>.Instance.DispatchEvent (new PowerUpCastEvent (PowerUpCastEvent.NOT_ENOUGH_COINS, null, 0f));
 

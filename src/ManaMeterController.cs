@@ -10,6 +10,7 @@ public class ManaMeterController : MonoBehaviour
 	public void SetMana(int value)
 	{
 		mana = value;
-		GetComponentInChildren<UILabel>().text = value.ToString();
+		// The meter is told while it is hidden too.
+		GetComponentsInChildren<UILabel>(true)[0].text = value.ToString();
 	}
 }

@@ -36,6 +36,11 @@ public class SettingsManager : Singleton<SettingsManager>
 	public int startHealth = 3;
 
 	/// <summary>
+	/// Coins an undone brick pays.
+	/// </summary>
+	public int undoCoin = 1;
+
+	/// <summary>
 	/// The screen the game is laid out for.
 	/// </summary>
 	public int screenWidth = 640;

@@ -124,6 +124,7 @@ public class UIConsumableButton : MonoBehaviour {
 	void _ShowInsufficientCoinsIndicator() {
 		UIImageButton button = gameObject.GetComponent<UIImageButton>();
 		button.isEnabled = false;
+		NELogger.Log("Not enough coins for " + boostStackVarPicker.selected);
 		Singleton<EventManager>.Instance.DispatchEvent(new PowerUpCastEvent(PowerUpCastEvent.NOT_ENOUGH_COINS, null, 0f));
 		StartCoroutine(_BlinkButtonToIndicateInsufficientCoins(INSUF_COINS_ANIM_CYCLES));
 	}

@@ -1,7 +1,10 @@
+using Tasks;
+
 namespace Items
 {
 	/// <summary>
-	/// A power-up. An instant one is used the moment it is picked and gets no button.
+	/// A power-up. An instant one is used the moment it is picked and gets no button. One with a
+	/// button is available while the companion has mana, and casting it spends one.
 	/// </summary>
 	public class UiConstants : Social.BaseEntry
 	{
@@ -16,5 +19,22 @@ namespace Items
 		}
 
 		public bool instant { get; private set; }
+
+		/// <summary>
+		/// The cast's strength: 1 a flash, 2 one sky bolt, 3 three bolts and the dark sky.
+		/// </summary>
+		public int level = 1;
+
+		public bool available
+		{
+			get { return !instant && VarManager.Instance.GetVar<int>(VariableDefinitions.mana) > 0; }
+		}
+
+		public void Execute()
+		{
+			VarManager.Instance.AddToVar(VariableDefinitions.mana, -1);
+			NELogger.Log("Power-up " + id + " used, level " + level);
+			EventManager.Instance.DispatchEvent(new GameEvent(GameEvent.POWERUP_USED, id));
+		}
 	}
 }

@@ -222,6 +222,7 @@ namespace Items
             level.DoLevelUp();
 
             VarManager.Instance.AddToVar(id, 1);
+            NELogger.Log("World " + id + " level " + VarManager.Instance.GetVar<int>(id) + ": +" + level.coinsReward + " coins, " + VarManager.Instance.GetVar<int>(VarKey.COINS));
         }
     }
 }

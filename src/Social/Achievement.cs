@@ -4,5 +4,9 @@ namespace Social {
 	/// </summary>
 	public class Achievement : ProgressItem {
 		public Achievement(string id) : base(id) { }
+
+		public string GetName() {
+			return LanguageManager.Instance.GetById(id);
+		}
 	}
 }

@@ -4,7 +4,11 @@ namespace Tasks {
 	/// amount, when it has one.
 	/// </summary>
 	public class PowerUpCastEvent : Social.EventData {
+		public const string NOT_ENOUGH_COINS = "NOT_ENOUGH_COINS";
+
 		public const string PHOTO_FLASH = "PHOTO_FLASH";
+
+		public const string POWER_UP_CAST_STARTED = "POWER_UP_CAST_STARTED";
 
 		public const string SHOW_DIPLOMA = "SHOW_DIPLOMA";
 
@@ -13,6 +17,8 @@ namespace Tasks {
 		public const string START_SCORE_LOOP = "START_SCORE_LOOP";
 
 		public const string STOP_SCORE_LOOP = "STOP_SCORE_LOOP";
+
+		public const string UNDO_CAST_STARTED = "UNDO_CAST_STARTED";
 
 		public float value;
 

@@ -79,6 +79,9 @@ namespace App.Menus
 				left = !left;
 			}
 			
+			// The mana the power-ups and the undo spend, bought with coins.
+			upgradeMenuGroup.AddMenuItem(new ConsumableShopItem(VariableDefinitions.mana, 500, "ConsumableShopItem", 3));
+			
 			upgradeMenuGroup.AddMenuItem(new BaseEntry(StringTable.ExtrasText()));
 			upgradeMenuGroup.AddMenuItem(new MenuSpacer(StringTable.ExtraItem1Text(), textures[_IncStep]));
 			upgradeMenuGroup.AddMenuItem(new ShopItem(StringTable.ExtraItem1Text(), StringTable.ExtraItem1()));

@@ -31,6 +31,8 @@ public class iTween : MonoBehaviour
 
 	public static void ScaleTo(GameObject target, Hashtable args) { Launch(target, args, "scale"); }
 
+	public static void ScaleTo(GameObject target, Vector3 scale, float time) { ScaleTo(target, Hash("scale", scale, "time", time)); }
+
 	public static void RotateBy(GameObject target, Hashtable args) { Launch(target, args, "rotate"); }
 
 	public static void Stop(GameObject target)
