@@ -89,11 +89,24 @@ public static class MainMenuScene
 		Engine.Place<FloatingBubbleBehaviour>("Bubble");
 		Engine.Place<HighscoreLabel>("HighscoreLabel", h => h.gameObject.AddComponent<UILabel>());
 
+		// The daily task: its dialog holds the sign-in week; the round's pause button.
+		GameObject dailyTask = Dialog<DailyTaskDialog>(PopupType.DAILY_TASK);
+		SignRewardController week = Engine.Place<SignRewardController>("SignRewards");
+		week.transform.SetParent(dailyTask.transform, false);
+		for (int day = 1; day <= 7; day++)
+		{
+			Engine.Place<SignReward>("SignReward" + day).transform.SetParent(week.transform, false);
+		}
+		Engine.Place<PauseButton>("PauseButton");
+
 		// The popups, by the ids their openers use, inactive until opened.
 		Engine.Place<PopupManager>("PopupManager", m => m.popups = new[]
 		{
 			Popup<BasePopup>("ShopWindow"),
 			Dialog<EndGameDialog>(PopupType.END_GAME),
+			dailyTask,
+			Dialog<PauseTaskDialog>(PopupType.PAUSE_TASK),
+			Popup<TaskRewardPopup>(TaskManager.TASK_REWARD_POPUP),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");

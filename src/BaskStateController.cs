@@ -264,7 +264,7 @@ public class BaskStateController : BaseStateController
 		_Reset();
 		Singleton<EventManager>.Instance.DispatchEvent(new GameEvent(GameEvent.RESET_GAME, null));
 		// Non-task rounds go to "nomoneyState" while missions remain, otherwise to main. Task
-		// rounds always go to main and switch the mode back to MAIN.
+		// rounds always go to main and switch the mode back to INFINITE.
 		if (Singleton<GameManager>.Instance.gameType != GameMode.TASK)
 		{
 			if (Singleton<MissionManager>.Instance.hasMissionsToFinish)
@@ -281,7 +281,7 @@ public class BaskStateController : BaseStateController
 		{
 			Singleton<EventManager>.Instance.DispatchEvent(new GameEvent(GameEvent.BACK_MAIN, null));
 			Singleton<StateManager>.Instance.state = "mainState";
-			Singleton<GameManager>.Instance.gameType = GameMode.MAIN;
+			Singleton<GameManager>.Instance.gameType = GameMode.INFINITE;
 		}
 	}
 

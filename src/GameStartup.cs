@@ -1,5 +1,6 @@
 using App.Menus;
 using Callbacks;
+using Tasks;
 using Text;
 using Tooling;
 using UnityEngine;
@@ -72,7 +73,7 @@ public class GameStartup : MonoBehaviour
 
 	/// <summary>
 	/// The first world is selected, each state's controller registered under the name the code
-	/// switches to, and the main state entered.
+	/// switches to, and the main state entered; the day's sign-in is checked and the daily task shown.
 	/// </summary>
 	private void _EnterMainState(object result)
 	{
@@ -87,6 +88,8 @@ public class GameStartup : MonoBehaviour
 		states.RegisterState("normalTKOState", results);
 		states.RegisterState("baskState", results);
 		states.state = "mainState";
+		Singleton<TaskManager>.Instance.StartDay();
+		Singleton<EventManager>.Instance.DispatchEvent(new NamedEvent(StringTable.NI(), PopupType.DAILY_TASK));
 	}
 
 	private void _Run(ActionBase step, ObjectCallback next = null)

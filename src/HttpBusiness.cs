@@ -35,6 +35,11 @@ public class HttpBusiness : Singleton<HttpBusiness>
 		_Post(EventNames.Prepaid, LogUtil.Instance.GetPrepaidInfo());
 	}
 
+	public void PostTaskInfo()
+	{
+		_Post(EventNames.Task, LogUtil.Instance.GetTaskInfo());
+	}
+
 	public void PostLevelInfo()
 	{
 		_Post(EventNames.Level, LogUtil.Instance.GetLevelInfo());

@@ -1,6 +1,6 @@
 /// <summary>
 /// The log protocol's keys and the device-info names. Each value is its own name; the AES key and IV
-/// are that name padded to the 16 bytes AES-128 needs.
+/// are that name padded to the 16 bytes AES-128 needs, and the signed-today flag is the daily task's.
 /// </summary>
 public class NEConstants
 {
@@ -103,7 +103,7 @@ public class NEConstants
 	public const string key_WXDevInfo_StoreIMSI = "key_WXDevInfo_StoreIMSI";
 	public const string key_WXDevInfo_StoreMacAddr = "key_WXDevInfo_StoreMacAddr";
 	public const string key_WXDevInfo_StoreScreen = "key_WXDevInfo_StoreScreen";
-	public const string key_bSignedToday = "key_bSignedToday";
+	public const string key_bSignedToday = VarConstants.SIGN_IN_TODAY;
 	public const string key_equipID = "key_equipID";
 	public const string key_equipSource = "key_equipSource";
 	public const string key_goldNum = "key_goldNum";

@@ -6,7 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// Opens, counts and closes the popups of the scene by id, the last opened on top, and shows the
-/// dialog of the PopupType a NamedEvent of StringTable.NI() asks for until DIALOG_CLOSED.
+/// dialog of the PopupType a NamedEvent of StringTable.NI() asks for until DIALOG_CLOSED; a
+/// REFRESH_DAILY_TASK opens its dialog anew.
 /// </summary>
 public class PopupManager : Singleton<PopupManager>
 {
@@ -28,6 +29,7 @@ public class PopupManager : Singleton<PopupManager>
 	void Awake()
 	{
 		EventManager.Instance.AddEventListener(StringTable.NI(), _HandleOpenDialog);
+		EventManager.Instance.AddEventListener(GameEvent.REFRESH_DAILY_TASK, _HandleOpenDialog);
 		EventManager.Instance.AddEventListener(EventManager.DIALOG_CLOSED, _HandleDialogClosed);
 	}
 
@@ -36,6 +38,7 @@ public class PopupManager : Singleton<PopupManager>
 		if (EventManager.exists)
 		{
 			EventManager.Instance.RemoveEventListener(StringTable.NI(), _HandleOpenDialog);
+			EventManager.Instance.RemoveEventListener(GameEvent.REFRESH_DAILY_TASK, _HandleOpenDialog);
 			EventManager.Instance.RemoveEventListener(EventManager.DIALOG_CLOSED, _HandleDialogClosed);
 		}
 	}

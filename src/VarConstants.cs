@@ -6,4 +6,7 @@ public class VarConstants
 	public const string DIAMOND_COUNT = "DIAMOND_COUNT";
 	public const string SIGN_IN_TODAY = "SIGN_IN_TODAY";
 	public const string CONTINUED_GAME_COST = "CONTINUED_GAME_COST";
+	public const string TASK_INDEX = "TASK_INDEX";
+	public const string SIGN_DAY = "SIGN_DAY";
+	public const string SIGN_LEVEL = "SIGN_LEVEL";
 }
