@@ -1,5 +1,6 @@
 using App.Menus;
 using Callbacks;
+using Tasks;
 using Text;
 using Tooling;
 using UnityEngine;
@@ -73,7 +74,8 @@ public class GameStartup : MonoBehaviour
 
 	/// <summary>
 	/// The first world is selected, the worlds' power points watched, each state's controller
-	/// registered under the name the code switches to, and the main state entered.
+	/// registered under the name the code switches to, and the main state entered; the day's sign-in
+	/// is checked and the daily task shown.
 	/// </summary>
 	private void _EnterMainState(object result)
 	{
@@ -92,6 +94,8 @@ public class GameStartup : MonoBehaviour
 		states.RegisterState("normalTKOState", results);
 		states.RegisterState("baskState", results);
 		states.state = "mainState";
+		Singleton<TaskManager>.Instance.StartDay();
+		Singleton<EventManager>.Instance.DispatchEvent(new NamedEvent(StringTable.NI(), PopupType.DAILY_TASK));
 	}
 
 	private void _Run(ActionBase step, ObjectCallback next = null)
