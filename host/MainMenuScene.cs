@@ -83,6 +83,12 @@ public static class MainMenuScene
 				m.varPicker.selected = "health";
 			});
 		}
+		// The figure shop's opener (issue 11); its popup is among the popups below.
+		Menu<UIButtonPopupOpen>("FigureShopButton", b =>
+		{
+			b.popupPicker = new PopupPicker { selected = "FigureShopPanel" };
+			b.statePicker = new StatePicker();
+		});
 		Engine.Place<UIManaMeter>("ManaMeter", m => m.gameObject.AddComponent<ManaMeterController>().gameObject.AddComponent<UILabel>());
 		Engine.Place<CloudMovement>("Cloud", c => c.speed = 0.2f);
 		Engine.Place<CharacterCloudScaler>("CharacterCloud");
@@ -94,6 +100,7 @@ public static class MainMenuScene
 		{
 			Popup<BasePopup>("ShopWindow"),
 			Dialog<EndGameDialog>(PopupType.END_GAME),
+			FigureShop(),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");
@@ -105,6 +112,33 @@ public static class MainMenuScene
 		{
 			c.tag = "GameMenu";
 			if (configure != null) configure(c);
+		});
+	}
+
+	/// <summary>
+	/// The figure shop (issue 11), as FigureShopPanel finds it: each role's items ItemR_I (R the role,
+	/// I the index) with their buy buttons, the role tabs RoleTabR, the previews and the App Store
+	/// manager; the rest are blank parts found by name.
+	/// </summary>
+	private static GameObject FigureShop()
+	{
+		return Popup<FigureShopPanel>("FigureShopPanel", panel =>
+		{
+			Transform root = panel.transform.Find(ConstData.FigureItemsRootPanel);
+			int[] itemCounts = { 9, 6, 7, 6 };
+			for (int role = 0; role < itemCounts.Length; role++)
+			{
+				Transform items = root.Find(string.Format(ConstData.SubMenuRootItem, role) + "/ScrollView/Grid");
+				for (int index = 0; index < itemCounts[role]; index++)
+				{
+					ItemBuyBtn button = items.Find("Item" + role + "_" + index + "/" + ConstData.Btn).gameObject.AddComponent<ItemBuyBtn>();
+					button.itemType = role;
+					button.itemIndex = index;
+				}
+				root.Find(ConstData.RoleTabBarsRootPanel + "/RoleTab" + role).gameObject.AddComponent<ShopTabBtn>().index = role;
+				root.Find(ConstData.MainBoard + "/" + ConstData.CharsPreview + "/Preview" + role).gameObject.AddComponent<tk2dSpriteAnimator>();
+			}
+			panel.transform.Find("StoreKitManager").gameObject.AddComponent<Assets.Scripts.FigureShop.StoreKitManager>();
 		});
 	}
 

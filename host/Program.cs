@@ -55,6 +55,13 @@ public static class GameHost
 
 	private static GameObject Find(string name)
 	{
+		int slash = name.IndexOf('/');
+		if (slash > 0)
+		{
+			// A path: the active object named by its first part, then its children by name.
+			GameObject first = Engine.FindActive(name.Substring(0, slash));
+			return first == null ? null : first.transform.Find(name.Substring(slash + 1)).gameObject;
+		}
 		GameObject named = Engine.FindActive(name);
 		if (named != null) return named;
 		Type type = typeof(GameStartup).Assembly.GetType(name);

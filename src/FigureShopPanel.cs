@@ -10,7 +10,7 @@ public class FigureShopPanel : BasePopup
     
     #region "member variables"
     
-    FigureShopBackBtn backBtn;
+    ShopBtn backBtn;
     
     // 4 type of items, ex: hat, dress, face, other
     List<Transform> itemsOfAllRolesRootTransformList;
@@ -44,7 +44,7 @@ public class FigureShopPanel : BasePopup
     protected override void _Init()
     {
         // init the menu
-        backBtn = gameObject.transform.FindChild(ConstData.BackBtn).GetComponent<FigureShopBackBtn>();
+        backBtn = gameObject.transform.FindChild(ConstData.BackBtn).GetComponent<ShopBtn>();
         backBtn.OnBtnClick += _backBtnClick;
         
         m_bIsSFXOn = Singleton<VarManager>.Instance.GetVar<bool>( ConstData.g_GameEffect_Var );

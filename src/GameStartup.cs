@@ -1,5 +1,6 @@
 using App.Menus;
 using Callbacks;
+using Social;
 using Text;
 using Tooling;
 using UnityEngine;
@@ -38,6 +39,11 @@ public class GameStartup : MonoBehaviour
 		{
 			InAppPurchaseManager.Instance.implementation = InAppPurchaseManager.Instance.gameObject.AddComponent<InAppBillingIAPManager>();
 			InAppPurchaseManager.Instance.Initialize();
+			// The products the shop menus look up by id: the three characters, each bought once.
+			foreach (string product in new[] { StringTable.BasePlayer(), StringTable.PotatoPlayer(), StringTable.WoodyPlayer() })
+			{
+				InAppPurchaseManager.Instance.RegisterInAppPurchase(new PersistentInAppPurchase(product, "InAppPurchaseShopItemRenderer", StringTable.CharacterMenu()));
+			}
 		}
 		_Run(new ShowMenusCommand());
 		_Run(new HousesMenuCommand());

@@ -56,6 +56,11 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
 	public bool IsPlaying(string name) { return CurrentClip != null && CurrentClip.name == name; }
 
+	/// <summary>A library here holds no clips: none is found.</summary>
+	public tk2dSpriteAnimationClip GetClipByName(string name) { return null; }
+
+	public void PlayFromFrame(string name, int frame) { Play(name); }
+
 	private void Update()
 	{
 		if (CurrentClip == null || Time.time < _endsAt) return;
