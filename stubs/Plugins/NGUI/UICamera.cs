@@ -1,5 +1,6 @@
 // Stand-in for NGUI's UICamera: the host delivers a tap through it, as NGUI does: OnPress(true),
-// OnPress(false), then OnClick, sent to the object.
+// OnPress(false), then OnClick, sent to the object. A disabled UIButton has its collider off in
+// NGUI, so it takes no tap.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -9,6 +10,6 @@ public class UICamera : MonoBehaviour
 
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
-		if (go != null && go.activeInHierarchy) go.SendMessage(funcName, obj);
+		if (go != null && go.activeInHierarchy && System.Array.TrueForAll(go.GetComponents<UIButton>(), b => b.isEnabled)) go.SendMessage(funcName, obj);
 	}
 }
