@@ -26,7 +26,7 @@ public class FigureItemMgr : Singleton<FigureItemMgr>
 		new[] { 0, 100, 200, 300, 10, 6 }
 	};
 
-	// What unlocks each of DaDa's locked items (the first three: any of the other costumes' variables).
+	// The variable that unlocks each of DaDa's locked items (the first three: the first of the five FigureShopPanel counts).
 	private static readonly string[] DADA_UNLOCK_VARS = { string.Empty, ConstData.TuHaoZhanDouLi_var, ConstData.TuHaoZhanDouLi_var, ConstData.TuHaoZhanDouLi_var, ConstData.DaDaScore_Var, ConstData.MaoNiangScore_Var, ConstData.GaoNiangScore_Var, ConstData.MeiNvScore_Var, ConstData.QiQiSuccessiveCount_Var };
 
 	private FigureItem[][] _items;
