@@ -43,6 +43,11 @@ namespace UnityEngine
 	{
 	}
 
+	public class BoxCollider : Collider
+	{
+		public Vector3 center { get; set; }
+	}
+
 	public class Behaviour : Component
 	{
 		private bool _enabled = true;

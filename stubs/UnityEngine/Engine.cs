@@ -71,23 +71,36 @@ namespace UnityEngine
 		public static void RegisterScene(string name, Action build) { _scenes[name] = build; }
 
 		/// <summary>Places a component as scene content: <paramref name="configure"/> sets what the scene
-		/// would hold, the public fields of engine-object types it leaves null get blank placeholders, then
-		/// it wakes, unless the scene holds it inactive.</summary>
+		/// would hold, the public fields of engine-object types it leaves null get blank placeholders (and
+		/// theirs), then it wakes, unless the scene holds it inactive.</summary>
 		public static T Place<T>(string objectName, Action<T> configure = null, bool active = true) where T : Component
 		{
 			GameObject go = new GameObject(objectName);
 			go.SetActive(false);
 			T component = go.AddComponent<T>();
 			if (configure != null) configure(component);
-			foreach (FieldInfo field in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (field.GetValue(component) != null) continue;
-				Type type = field.FieldType;
-				if (type == typeof(GameObject)) field.SetValue(component, GameObject.Placeholder(field.Name, false));
-				else if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) field.SetValue(component, GameObject.Placeholder(field.Name, false).AddComponent(type));
-			}
+			FillPlaceholders(component, null);
 			go.SetActive(active);
 			return component;
+		}
+
+		private static readonly HashSet<Type> _filling = new HashSet<Type>();
+
+		/// <summary>The component's null public fields of engine-object types get blank placeholders named by
+		/// the field (under <paramref name="parent"/> when given), and so do theirs, once a type.</summary>
+		internal static void FillPlaceholders(Component component, Transform parent)
+		{
+			Type owner = component.GetType();
+			if (!_filling.Add(owner)) return;
+			foreach (FieldInfo field in owner.GetFields(BindingFlags.Instance | BindingFlags.Public))
+			{
+				Type type = field.FieldType;
+				if (field.GetValue(component) != null || type != typeof(GameObject) && !(typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)) continue;
+				GameObject go = GameObject.Placeholder(field.Name, false);
+				if (parent != null) go.transform.SetParent(parent, false);
+				field.SetValue(component, type == typeof(GameObject) ? go : go.GetComponent(type));
+			}
+			_filling.Remove(owner);
 		}
 
 		/// <summary>Loads a registered scene now: every object not kept by DontDestroyOnLoad goes.</summary>
@@ -155,10 +168,13 @@ namespace UnityEngine
 			for (int i = 0; i < frames; i++) Step();
 		}
 
-		/// <summary>Ends the program as Unity does: OnApplicationQuit everywhere, then the preferences are written.</summary>
+		/// <summary>Ends the program as Unity does: OnApplicationQuit everywhere, the requests sent by then
+		/// go out, then the preferences are written.</summary>
 		public static void Quit()
 		{
 			foreach (MonoBehaviour b in _behaviours.ToArray()) if (!b.destroyed) Call(b, "OnApplicationQuit", null);
+			foreach (MonoBehaviour b in _behaviours.ToArray())
+				foreach (Routine r in b.routines) if (r.waitFor is WWW www) www.WaitDone();
 			PlayerPrefs.Save();
 		}
 

@@ -80,11 +80,14 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		public Component AddComponent(Type type)
+		public Component AddComponent(Type type) { return AddComponent(type, false); }
+
+		private Component AddComponent(Type type, bool fill)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.Attach(this);
 			components.Add(c);
+			if (fill) Engine.FillPlaceholders(c, transform);
 			if (!isAsset && activeInHierarchy) Engine.Awaken(c);
 			return c;
 		}
@@ -99,7 +102,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) c = AddComponent(type);
+			if (c == null && isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) c = AddComponent(type, true);
 			return c;
 		}
 

@@ -5,6 +5,8 @@ using UnityEngine;
 public class UIPanel : MonoBehaviour
 {
 	public Vector4 baseClipRegion { get; set; }
+
+	public Vector2 clipOffset { get; set; }
 }
 
 public class UIScrollView : MonoBehaviour

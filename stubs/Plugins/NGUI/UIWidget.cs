@@ -23,6 +23,9 @@ public class UILabel : UIWidget
 {
 	public string text { get; set; } = string.Empty;
 
+	/// <summary>The text as shown: nothing is drawn, so nothing is clipped.</summary>
+	public string processedText { get { return text; } }
+
 	/// <summary>The label's font; a blank one named Font unless the scene gives another.</summary>
 	public Object ambigiousFont { get; set; } = new Object { name = "Font" };
 
