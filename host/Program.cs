@@ -1,6 +1,7 @@
 // The start: a console program that does the engine's part and nothing more. It registers the two
-// scenes (the first scene's Preloader, the main-menu scene's start object), loads the first one, runs
-// frames and delivers the input steps: tap NAME, swipe left|right, key CODE, wait SECONDS.
+// scenes (the first scene's Preloader, the main-menu scene's start object), starts the stand-in of the
+// game's servers and maps their host names to it, loads the first scene, runs frames and delivers the
+// input steps: tap NAME, type TEXT, swipe left|right, key CODE, wait SECONDS.
 using System;
 using System.IO;
 using UnityEngine;
@@ -9,10 +10,24 @@ public static class GameHost
 {
 	public const string FIRST_SCENE = "Preloader";
 
+	/// <summary>The host names the game's code sends its gift queries, logs and tracker pings to.</summary>
+	private static readonly string[] SERVER_HOSTS = { "gift.example", "log.example", "tracker.example" };
+
+	/// <summary>The --server option: host:port of the game's servers on this machine; when null, the
+	/// stand-in is started on a free port.</summary>
+	public static string serverAddress;
+
+	private static GameServers _servers;
+
+	private static GameObject _tapped;
+
 	public static void Boot(string dataPath)
 	{
 		Engine.Reset();
 		Engine.dataPath = Path.GetFullPath(dataPath);
+		if (_servers != null) _servers.Dispose();
+		_servers = serverAddress == null ? new GameServers(Engine.dataPath, NEConstants.aseKey, NEConstants.aseIV) : null;
+		foreach (string host in SERVER_HOSTS) Engine.hostMap[host] = serverAddress ?? _servers.address;
 		Engine.RegisterScene(FIRST_SCENE, () =>
 		{
 			GameObject nguiRoot = new GameObject("NGUI Root (2D)");
@@ -40,6 +55,12 @@ public static class GameHost
 			UICamera.Notify(target, "OnPress", true);
 			UICamera.Notify(target, "OnPress", false);
 			UICamera.Notify(target, "OnClick", null);
+			_tapped = target;
+			break;
+		case "type":
+			UIInput input = _tapped == null ? null : _tapped.GetComponent<UIInput>();
+			if (input == null) Debug.LogError("[host] no input tapped to type into");
+			else input.value = arg;
 			break;
 		case "swipe":
 			FingerGestures.Swipe(arg == "left" ? FingerGestures.SwipeDirection.Left : FingerGestures.SwipeDirection.Right);
@@ -66,10 +87,11 @@ public static class GameHost
 	{
 		string data = "game-data";
 		int i = 0;
-		if (args.Length > 1 && args[0] == "--data")
+		for (; i + 1 < args.Length && args[i].StartsWith("--"); i += 2)
 		{
-			data = args[1];
-			i = 2;
+			if (args[i] == "--data") data = args[i + 1];
+			else if (args[i] == "--server") serverAddress = args[i + 1];
+			else throw new ArgumentException("unknown option " + args[i]);
 		}
 		Boot(data);
 		if (i == args.Length)
