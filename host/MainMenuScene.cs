@@ -89,11 +89,20 @@ public static class MainMenuScene
 		Engine.Place<FloatingBubbleBehaviour>("Bubble");
 		Engine.Place<HighscoreLabel>("HighscoreLabel", h => h.gameObject.AddComponent<UILabel>());
 
+		// The gift code and online ranking buttons, the RalmeTor icon, and the prefab of the world menu's
+		// height leaderboard item, which carries its renderer.
+		Engine.Place<GiftExchangeButton>("GiftExchangeButton");
+		Engine.Place<RankingListButton>("RankingListButton");
+		Engine.Place<RalmeTorButton>("RalmeTorButton");
+		((GameObject)Resources.Load(StringTable.WorldHeightHighscoreText(), typeof(GameObject))).AddComponent<LeaderboardRenderer>();
+
 		// The popups, by the ids their openers use, inactive until opened.
 		Engine.Place<PopupManager>("PopupManager", m => m.popups = new[]
 		{
 			Popup<BasePopup>("ShopWindow"),
 			Dialog<EndGameDialog>(PopupType.END_GAME),
+			Dialog<GiftExchangeDialog>(PopupType.GIFT_EXCHANGE),
+			Dialog<RankingListDialog>(PopupType.RANKING_LIST),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");

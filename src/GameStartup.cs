@@ -71,11 +71,13 @@ public class GameStartup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first world is selected, each state's controller registered under the name the code
-	/// switches to, and the main state entered.
+	/// The log protocol is on and the login posted, the first world is selected, each state's
+	/// controller registered under the name the code switches to, and the main state entered.
 	/// </summary>
 	private void _EnterMainState(object result)
 	{
+		Singleton<VarManager>.Instance.SetVar(NEConstants.logProtocolEnable, true);
+		Singleton<LogUtil>.Instance.Login();
 		Singleton<WorldManager>.Instance.SelectFirstWorld();
 		StateManager states = Singleton<StateManager>.Instance;
 		states.RegisterState("mainState", gameObject.AddComponent<MainStateController>());

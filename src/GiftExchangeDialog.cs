@@ -69,7 +69,7 @@ public class GiftExchangeDialog : Dialog {
     }
 
     private void GiftCodeResponseHandler(RedeemResult code, GiftRewards resp) {
-		if (code == RedeemResult.OP_SUCCESS) {
+		if (code == RedeemResult.OK) {
 			msg1Label.text = 
 				Singleton<LanguageManager>.Instance.GetById(rwdLabelIds[0]);
 			msg2Label.text =

@@ -75,7 +75,7 @@ public class HttpAndroidGiftRoutine : MonoBehaviour
 
 		if(string.IsNullOrEmpty(key)) return null;
 
-		string query = string.Format(key + giftServer + "{0}", encodedStr);
+		string query = string.Format(giftServer + "{0}&key=" + key, encodedStr);
 		NELogger.Log("send query as:" + query);
 
 		WWW www = new WWW(query);

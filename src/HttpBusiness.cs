@@ -1,10 +1,11 @@
 using System.Collections;
+using Callbacks;
 using Common;
 using UnityEngine;
 
 /// <summary>
 /// Posts the log protocol's records, as LogUtil builds them, to the log server; the record's type
-/// goes in the address.
+/// goes in the address. Sends gift codes to the gift server through its routine.
 /// </summary>
 public class HttpBusiness : Singleton<HttpBusiness>
 {
@@ -43,6 +44,19 @@ public class HttpBusiness : Singleton<HttpBusiness>
 	public void PostYuanbaoUseInfo()
 	{
 		_Post(EventNames.YuanbaoUse, LogUtil.Instance.GetYuanbaoUseInfo());
+	}
+
+	/// <summary>
+	/// The gift server's answer, the rewards already added, goes to the handler.
+	/// </summary>
+	public void HttpSendAndroidGiftRoutine(string code, ResultHandler handler)
+	{
+		HttpAndroidGiftRoutine routine = GetComponent<HttpAndroidGiftRoutine>();
+		if (routine == null)
+		{
+			routine = gameObject.AddComponent<HttpAndroidGiftRoutine>();
+		}
+		routine.SendGiftQueryInfo(code, handler);
 	}
 
 	private void _Post(string type, byte[] record)

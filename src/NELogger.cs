@@ -5,6 +5,14 @@ using UnityEngine;
 /// </summary>
 public static class NELogger
 {
+	/// <summary>
+	/// The tags of TagLog.
+	/// </summary>
+	public static class TAG
+	{
+		public const string Socket = "Socket";
+	}
+
 	public static void Log(object message)
 	{
 		Debug.Log(message);

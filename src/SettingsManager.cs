@@ -31,6 +31,11 @@ public class SettingsManager : Singleton<SettingsManager>
 	public string nickname = string.Empty;
 
 	/// <summary>
+	/// The leaderboard id of the player's own row when nobody is signed in.
+	/// </summary>
+	public const string NULL_USER = "NULL_USER";
+
+	/// <summary>
 	/// Lives at the start of a round.
 	/// </summary>
 	public int startHealth = 3;

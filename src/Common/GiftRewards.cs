@@ -10,5 +10,10 @@ namespace Common
 		public int brick_dash;
 		public int more_score;
 		public int more_energy;
+
+		public void Clear()
+		{
+			coin = diamond = brick_dash = more_score = more_energy = 0;
+		}
 	}
 }

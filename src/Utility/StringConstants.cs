@@ -6,5 +6,6 @@ namespace Utility
 	public class StringConstants
 	{
 		public const string DIAMOND_PREFIX = "DIAMOND_PREFIX";
+		public const string RANK_LOADING_TEXT = "RANK_LOADING_TEXT";
 	}
 }

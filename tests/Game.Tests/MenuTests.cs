@@ -64,7 +64,7 @@ public class MenuTests
 
 		EventManager.Instance.DispatchEvent(new NamedEvent(StringTable.NI(), PopupType.END_GAME));
 		EndGameDialog dialog = Object.FindObjectOfType<EndGameDialog>();
-		EventManager.Instance.DispatchEvent(new NamedEvent(StringTable.NI(), PopupType.GIFT_EXCHANGE));
+		EventManager.Instance.DispatchEvent(new NamedEvent(StringTable.NI(), PopupType.ACTIVATION_CODE_INPUT));
 
 		Assert.Equal("Ann", dialog.nicknameLabel.text);
 		Assert.True(GameManager.Instance.paused);
