@@ -105,6 +105,13 @@ public static class MainMenuScene
 		}
 		Engine.Place<PauseButton>("PauseButton");
 
+		// The gift code and online ranking buttons, the RalmeTor icon, and the prefab of the world menu's
+		// height leaderboard item, which carries its renderer.
+		Engine.Place<GiftExchangeButton>("GiftExchangeButton");
+		Engine.Place<RankingListButton>("RankingListButton");
+		Engine.Place<RalmeTorButton>("RalmeTorButton");
+		((GameObject)Resources.Load(StringTable.WorldHeightHighscoreText(), typeof(GameObject))).AddComponent<LeaderboardRenderer>();
+
 		// The popups, by the ids their openers use, inactive until opened.
 		Engine.Place<PopupManager>("PopupManager", m => m.popups = new[]
 		{
@@ -118,6 +125,8 @@ public static class MainMenuScene
 			Dialog<PauseTaskDialog>(PopupType.PAUSE_TASK),
 			Popup<TaskRewardPopup>(TaskManager.TASK_REWARD_POPUP),
 			FigureShop(),
+			Dialog<GiftExchangeDialog>(PopupType.GIFT_EXCHANGE),
+			Dialog<RankingListDialog>(PopupType.RANKING_LIST),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");

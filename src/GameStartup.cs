@@ -79,12 +79,14 @@ public class GameStartup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first world is selected, the worlds' power points watched, each state's controller
-	/// registered under the name the code switches to, and the main state entered; the day's sign-in
-	/// is checked and the daily task shown.
+	/// The log protocol is on and the login posted, the first world is selected, the worlds' power
+	/// points watched, each state's controller registered under the name the code switches to, and the
+	/// main state entered; the day's sign-in is checked and the daily task shown.
 	/// </summary>
 	private void _EnterMainState(object result)
 	{
+		Singleton<VarManager>.Instance.SetVar(NEConstants.logProtocolEnable, true);
+		Singleton<LogUtil>.Instance.Login();
 		Singleton<WorldManager>.Instance.SelectFirstWorld();
 		Singleton<WizardLevelManager>.Instance.Init();
 		StateManager states = Singleton<StateManager>.Instance;

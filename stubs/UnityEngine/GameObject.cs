@@ -80,11 +80,14 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 
-		public Component AddComponent(Type type)
+		public Component AddComponent(Type type) { return AddComponent(type, false); }
+
+		private Component AddComponent(Type type, bool fill)
 		{
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.Attach(this);
 			components.Add(c);
+			if (fill) Engine.FillPlaceholders(c, transform);
 			if (!isAsset && activeInHierarchy) Engine.Awaken(c);
 			return c;
 		}
@@ -99,7 +102,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type)
 		{
 			Component c = FindComponent(type);
-			if (c == null && isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) c = AddComponent(type);
+			if (c == null && isPlaceholder && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract) c = AddComponent(type, true);
 			return c;
 		}
 
@@ -172,9 +175,23 @@ namespace UnityEngine
 			Engine.objects.Remove(this);
 		}
 
+		/// <summary>Copies the object and its children; as Unity does, the copies' references to objects of
+		/// the copied tree point at their copies.</summary>
 		internal GameObject Clone(Transform parent)
 		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			GameObject clone = CloneInto(parent, copies);
+			foreach (Object copy in copies.Values)
+				if (copy is Component c && !(c is Transform)) Remap(c, copies);
+			if (parent == null) clone.AwakenAll();
+			return clone;
+		}
+
+		private GameObject CloneInto(Transform parent, Dictionary<Object, Object> copies)
+		{
 			GameObject clone = new GameObject(parent == null ? name + "(Clone)" : name, false);
+			copies[this] = clone;
+			copies[transform] = clone.transform;
 			clone.tag = tag;
 			clone.layer = layer;
 			clone._activeSelf = _activeSelf;
@@ -189,10 +206,21 @@ namespace UnityEngine
 				Component copy = (Component)c.ShallowCopy();
 				copy.Attach(clone);
 				clone.components.Add(copy);
+				copies[c] = copy;
 			}
-			foreach (Transform child in transform.Children()) child.gameObject.Clone(clone.transform);
-			if (parent == null) clone.AwakenAll();
+			foreach (Transform child in transform.Children()) child.gameObject.CloneInto(clone.transform, copies);
 			return clone;
+		}
+
+		private static void Remap(Component copy, Dictionary<Object, Object> copies)
+		{
+			for (Type t = copy.GetType(); t != typeof(Component); t = t.BaseType)
+			{
+				foreach (System.Reflection.FieldInfo field in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+				{
+					if (field.GetValue(copy) is Object value && copies.TryGetValue(value, out Object mapped)) field.SetValue(copy, mapped);
+				}
+			}
 		}
 
 		private void AwakenAll()
