@@ -92,11 +92,36 @@ public static class MainMenuScene
 		// The popups, by the ids their openers use, inactive until opened.
 		Engine.Place<PopupManager>("PopupManager", m => m.popups = new[]
 		{
-			Popup<BasePopup>("ShopWindow"),
+			ShopWindow(),
 			Dialog<EndGameDialog>(PopupType.END_GAME),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");
+
+		// The shop and the character's looks, woken after the start object so the menus they count
+		// and the saved choices they show are there: the shop button's badge and sun rays, the
+		// character's staff and wardrobe sprites, and the row prefabs the shop's lists load by the
+		// items' ids, each with its renderer.
+		Transform shopButton = GameObject.Find("ShopButton").transform;
+		Engine.Place<UIMenuNotificationIcon>("ShopBadge", b =>
+		{
+			b.transform.SetParent(shopButton, false);
+			b.gameObject.AddComponent<UISprite>();
+			b.gameObject.AddComponent<UILabel>();
+		});
+		Engine.Place<UIMenuSunRays>("ShopSunRays", r => r.transform.SetParent(shopButton, false));
+		GameObject character = GameObject.Find("Character");
+		foreach (string part in new[] { StringTable.TA(), StringTable.sy(), StringTable.sZ(), StringTable.sz() })
+		{
+			GameObject sprite = Child(character, part);
+			sprite.AddComponent<tk2dSprite>();
+			sprite.AddComponent<tk2dSpriteAnimator>().Library = new GameObject(part + "Library").AddComponent<tk2dSpriteAnimation>();
+		}
+		character.AddComponent<CharacterStaff>();
+		character.AddComponent<CharacterWardrobe>();
+		Prefab<UpgradableShopListItemRenderer>(StringTable.StartingCoins());
+		Prefab<UpgradableShopListItemRenderer>(StringTable.CoinIconText());
+		Prefab<SelectableShopListItemRenderer>("SelectableShopItem");
 	}
 
 	private static T Menu<T>(string name, Action<T> configure = null) where T : Component
@@ -126,5 +151,44 @@ public static class MainMenuScene
 		close.transform.SetParent(popup.transform, false);
 		close.AddComponent<UIButtonPopupCloseTop>();
 		return popup.gameObject;
+	}
+
+	/// <summary>
+	/// The shop popup, held inactive: the container of its lists, the description panel's labels (the
+	/// description one types) and buy buttons, and a close button that goes back, which the popup
+	/// answers by restoring the state it was opened in.
+	/// </summary>
+	private static GameObject ShopWindow()
+	{
+		return Engine.Place<ShopPopup>("ShopWindow", shop =>
+		{
+			shop.menuContent = Child(shop.gameObject, "menuContent");
+			GameObject panel = Child(shop.gameObject, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_NAME);
+			Child(panel, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_LABEL_NAME).AddComponent<UILabel>();
+			GameObject description = Child(panel, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_LABEL02_NAME);
+			description.AddComponent<UILabel>();
+			description.AddComponent<UITypingLabel>();
+			foreach (string name in new[] { VarConsts.SHOP_FOCUS_EQUIP_BUTTON_NAME, VarConsts.SHOP_FOCUS_BUY_BUTTON_NAME })
+			{
+				GameObject button = Child(panel, name);
+				button.AddComponent<UIBuyButton>().label = Child(button, "Label").AddComponent<UILabel>();
+			}
+			Child(shop.gameObject, "CloseButton").AddComponent<UIEventButton>().eventPicker.selected = GameEvent.BACK;
+		}, false).gameObject;
+	}
+
+	private static GameObject Child(GameObject parent, string name)
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform, false);
+		return child;
+	}
+
+	/// <summary>
+	/// The prefab the code loads by that path, holding the component its code finds on it.
+	/// </summary>
+	private static void Prefab<T>(string path) where T : Component
+	{
+		((GameObject)Resources.Load(path, typeof(GameObject))).AddComponent<T>();
 	}
 }

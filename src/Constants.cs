@@ -9,7 +9,8 @@ public class Constants
 	public const string EXTRO_POINTS = "EXTRO_POINTS";
 	public const string SELECTED_HOUSE = "SELECTED_HOUSE";
 	public const string DEFAULT_HOUSE = "DEFAULT_HOUSE";
-	public const string HOUSE_A = "HOUSE_A";
+	// The first house: the first world's.
+	public static readonly string HOUSE_A = Text.StringTable.WorldMountainsContentFile();
 	public const string LINE_ANIMATED = "LINE_ANIMATED";
 	public const string PLAYER_MOVE = "PLAYER_MOVE";
 	public const string STAGE = "STAGE";

@@ -17,6 +17,8 @@ public class SelectableShopItem : BuyableShopItem
 		{
 			VarManager.Instance.RegisterVar(new VarEntry<string>(groupVarName, defaultValue));
 		}
+		SaveDataManager.Instance.RegisterVar(groupVarName);
+		SaveDataManager.Instance.RegisterSaveEvent(groupVarName);
 	}
 
 	public string groupVarName { get; private set; }

@@ -18,6 +18,11 @@ public class ShopItem : BaseEntry
 		get { return false; }
 	}
 
+	public virtual string itemName
+	{
+		get { return LanguageManager.Instance.GetById(varName); }
+	}
+
 	public virtual string itemDescription
 	{
 		get { return string.Empty; }

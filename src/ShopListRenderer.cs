@@ -116,6 +116,7 @@ public class ShopListRenderer : MonoBehaviour
         UIRelativeTable table2 = GetComponentInChildren<UIRelativeTable>();
         // Relayout is requested only after every child has been added.
         table2.repositionNow = true;
+        NELogger.Log("Shop list " + shopSubMenu.menuName + ": " + string.Join(", ", menuItems.ToArray()));
     }
 
     private void _HandleItemSelect(ShopListItemRenderer renderer)

@@ -43,5 +43,6 @@ public class UINotificationIcon : MonoBehaviour, ICleanable {
 		this._countLabel.text = this.count.ToString();
 		this._icon.SetActive(count > 0);
 		this._countLabel.gameObject.SetActive(count > 0);
+		NELogger.Log(this.name + " count " + this.count);
 	}
 }

@@ -48,6 +48,11 @@ public class UpgradableShopItem : BuyableShopItem
 		VarManager.Instance.SetVar<string>(VarConsts.VAR_NAME_LAST_BOUGHT_POWERUP, varName);
 	}
 	
+	// The level bought is added by _PreBuy.
+	protected override void _Buy()
+	{
+	}
+	
 	public bool maxedOut {
 		get {
 			return VarManager.Instance.GetVar<int>(varName) == costs.Length;

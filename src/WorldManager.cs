@@ -48,6 +48,8 @@ public class WorldManager : Singleton<WorldManager>
     {
         _worldNames.Add(world.id);
         _worlds.Add(world.id, world);
+        // Each world names its house.
+        HouseManager.Instance.RegisterHouse(new HouseItem(world.houseName, 0));
     }
 
     public void RegisterMenuGroup(string id, Common.MenuGroup menuGroup)

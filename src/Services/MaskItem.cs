@@ -5,5 +5,10 @@ namespace Services {
 	public class MaskItem : ShopItem {
 		public MaskItem(string varName, string id) : base(varName, id) {
 		}
+
+		/// <summary>
+		/// Worn in front of the hat rather than behind it.
+		/// </summary>
+		public bool inFrontOfHat { get; private set; }
 	}
 }

@@ -43,6 +43,13 @@ namespace UnityEngine
 	{
 	}
 
+	public class BoxCollider : Collider
+	{
+		public Vector3 size { get; set; } = Vector3.one;
+
+		public Vector3 center { get; set; }
+	}
+
 	public class Behaviour : Component
 	{
 		private bool _enabled = true;

@@ -2,6 +2,7 @@
 // SendMessage, and the blank placeholders that stand for scene and prefab content.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -172,9 +173,29 @@ namespace UnityEngine
 			Engine.objects.Remove(this);
 		}
 
+		/// <summary>A copy of the object and its children; as in Unity, the copies' public fields that point
+		/// into the copied hierarchy point at the copies.</summary>
 		internal GameObject Clone(Transform parent)
 		{
+			Dictionary<Object, Object> copies = new Dictionary<Object, Object>();
+			GameObject clone = Clone(parent, copies);
+			foreach (Object copy in copies.Values)
+			{
+				if (!(copy is Component)) continue;
+				foreach (FieldInfo field in copy.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+				{
+					Object target = field.GetValue(copy) as Object;
+					if (target != null && copies.ContainsKey(target)) field.SetValue(copy, copies[target]);
+				}
+			}
+			if (parent == null) clone.AwakenAll();
+			return clone;
+		}
+
+		private GameObject Clone(Transform parent, Dictionary<Object, Object> copies)
+		{
 			GameObject clone = new GameObject(parent == null ? name + "(Clone)" : name, false);
+			copies[this] = clone;
 			clone.tag = tag;
 			clone.layer = layer;
 			clone._activeSelf = _activeSelf;
@@ -189,9 +210,10 @@ namespace UnityEngine
 				Component copy = (Component)c.ShallowCopy();
 				copy.Attach(clone);
 				clone.components.Add(copy);
+				copies[c] = copy;
 			}
-			foreach (Transform child in transform.Children()) child.gameObject.Clone(clone.transform);
-			if (parent == null) clone.AwakenAll();
+			copies[transform] = clone.transform;
+			foreach (Transform child in transform.Children()) child.gameObject.Clone(clone.transform, copies);
 			return clone;
 		}
 

@@ -50,6 +50,10 @@ namespace UnityEngine
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
+
+		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
+
+		public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y); } }
 	}
 
 	public struct Vector4

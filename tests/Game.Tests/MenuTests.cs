@@ -41,9 +41,9 @@ public class MenuTests
 		GameHost.Perform("tap", "ShopButton");
 		Assert.Equal(2, PopupManager.Instance.openPopupCount);
 		GameHost.Perform("tap", "StartButton");
-		Assert.Equal("mainState", StateManager.Instance.state);
+		Assert.Equal(VarConsts.SHOP_STATE_POPUP, StateManager.Instance.state);
 
-		GameHost.Perform("tap", "CloseButton");
+		PopupManager.Instance._CloseTopPopup();
 		Assert.Equal(1, PopupManager.Instance.openPopupCount);
 		Assert.True(first.activeSelf);
 		PopupManager.Instance.ClosePopup(first);

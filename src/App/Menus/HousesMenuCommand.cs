@@ -17,6 +17,7 @@ namespace App.Menus
 
 		public override void Execute()
 		{
+			HouseManager.Instance.Init();
 			MenuGroup shopMenuGroup = new MenuGroup(StringTable.ShopMenu(), -1);
 			shopMenuGroup.AddMenuItem(new MenuSpacer(StringTable.PlayerText(), StringTable.SectionText()));
 			

@@ -119,6 +119,8 @@ namespace App.Menus
             Singleton<SaveDataManager>.Instance.RegisterVar(global::Text.StringTable.KU());
             Singleton<SaveDataManager>.Instance.RegisterVar(global::Text.StringTable.Ku());
             Singleton<SaveDataManager>.Instance.RegisterVar(global::Text.StringTable.KV());
+            // The one coin variable, which none of the names above meets.
+            Singleton<SaveDataManager>.Instance.RegisterVar(VarKey.COINS);
         }
     }
 }

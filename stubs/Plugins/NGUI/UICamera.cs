@@ -7,6 +7,14 @@ public class UICamera : MonoBehaviour
 	/// <summary>No pointer hovers here: nothing is highlighted.</summary>
 	public static bool IsHighlighted(GameObject go) { return false; }
 
+	/// <summary>The touch being delivered: a tap lands where it was pressed, at the origin.</summary>
+	public static MouseOrTouch currentTouch = new MouseOrTouch();
+
+	public class MouseOrTouch
+	{
+		public Vector2 pos;
+	}
+
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
 		if (go != null && go.activeInHierarchy) go.SendMessage(funcName, obj);

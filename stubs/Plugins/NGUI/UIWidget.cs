@@ -12,6 +12,14 @@ public class UIWidget : MonoBehaviour
 	public float alpha { get; set; } = 1f;
 
 	public Vector2 localSize { get { return new Vector2(width, height); } }
+
+	public int depth { get; set; }
+
+	public void SetDimensions(int w, int h)
+	{
+		width = w;
+		height = h;
+	}
 }
 
 public class UISprite : UIWidget

@@ -23,9 +23,10 @@ public class tk2dTiledSprite : MonoBehaviour
 	public Color color { get; set; } = Color.white;
 }
 
-/// <summary>A library of clips: named only.</summary>
+/// <summary>A library of clips: each clip named only.</summary>
 public class tk2dSpriteAnimation : MonoBehaviour
 {
+	public tk2dSpriteAnimationClip[] clips = new tk2dSpriteAnimationClip[0];
 }
 
 public class tk2dSpriteAnimationClip
@@ -39,7 +40,17 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
 	private float _endsAt;
 
-	public tk2dSpriteAnimation Library { get; set; }
+	private tk2dSpriteAnimation _library;
+
+	public tk2dSpriteAnimation Library
+	{
+		get { return _library; }
+		set
+		{
+			_library = value;
+			Debug.Log("[tk2d] " + gameObject.name + " library " + (value == null ? "none" : value.name));
+		}
+	}
 
 	public tk2dSpriteAnimationClip CurrentClip { get; private set; }
 
@@ -53,6 +64,16 @@ public class tk2dSpriteAnimator : MonoBehaviour
 		_endsAt = Time.time + CLIP_SECONDS;
 		Debug.Log("[tk2d] " + gameObject.name + " plays " + name);
 	}
+
+	/// <summary>The library's clip of that name, or null.</summary>
+	public tk2dSpriteAnimationClip GetClipByName(string name)
+	{
+		if (_library == null) return null;
+		return Array.Find(_library.clips, clip => clip.name == name);
+	}
+
+	/// <summary>Frames aren't kept: the clip plays from its start.</summary>
+	public void PlayFromFrame(string name, int frame) { Play(name); }
 
 	public bool IsPlaying(string name) { return CurrentClip != null && CurrentClip.name == name; }
 

@@ -1,0 +1,8 @@
+/// <summary>
+/// The no-ads offer: its product id, which is also the variable that holds whether it was bought and
+/// the event of its change.
+/// </summary>
+public class ShopKeeper
+{
+	public const string VAR_NAME_BOUGHT = "VAR_NAME_BOUGHT";
+}
