@@ -106,8 +106,8 @@ public static class MainMenuScene
 		Engine.Place<UIMenuNotificationIcon>("ShopBadge", b =>
 		{
 			b.transform.SetParent(shopButton, false);
-			b.gameObject.AddComponent<UISprite>();
-			b.gameObject.AddComponent<UILabel>();
+			Child(b.gameObject, "Icon").AddComponent<UISprite>();
+			Child(b.gameObject, "Count").AddComponent<UILabel>();
 		});
 		Engine.Place<UIMenuSunRays>("ShopSunRays", r => r.transform.SetParent(shopButton, false));
 		GameObject character = GameObject.Find("Character");
