@@ -2,6 +2,7 @@
 // SendMessage, and the blank placeholders that stand for scene and prefab content.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {

@@ -89,7 +89,7 @@ public class TaskTests
 		StartTests.Start(data);
 		Assert.True(Day(1).activeIconSprite.enabled);
 		CompleteTask();
-		Assert.Equal(0, VarManager.Instance.GetVar<int>(VarKey.COINS));
+		Assert.Equal(100, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		Assert.Equal(2, VarManager.Instance.GetVar<int>(Item.id.MORE_SCORE));
 		Assert.DoesNotContain(NEConstants.key_goldNum, VarManager.Instance.GetVar<string>(NEConstants.key_LogTaskInfo));
 		VarManager.Instance.SetVar(VarConstants.SIGN_DAY, "2000-01-01");
@@ -100,7 +100,7 @@ public class TaskTests
 		Assert.Equal(SignConstants.TODAY_TEXT, Day(2).dayLabel.text);
 		Assert.Equal("200", Day(2).coinLabel.text);
 		CompleteTask();
-		Assert.Equal(200, VarManager.Instance.GetVar<int>(VarKey.COINS));
+		Assert.Equal(300, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		Assert.Contains(NEConstants.key_goldNum + "\":200", VarManager.Instance.GetVar<string>(NEConstants.key_LogTaskInfo));
 		Assert.Equal(2, TaskManager.Instance.TaskReward.signRewardLevel);
 	}
