@@ -45,6 +45,14 @@ public class HttpBusiness : Singleton<HttpBusiness>
 		_Post(EventNames.YuanbaoUse, LogUtil.Instance.GetYuanbaoUseInfo());
 	}
 
+	/// <summary>
+	/// Sends the player's power, the score record of the best round.
+	/// </summary>
+	public void HttpSendGiftRoutine()
+	{
+		_Post(EventNames.MaxScore, LogUtil.Instance.GetNewMaxScoreInfo());
+	}
+
 	private void _Post(string type, byte[] record)
 	{
 		StartCoroutine(_Send(new WWW(LOG_SERVER_URL + type, record)));

@@ -17,10 +17,24 @@ public class ScreenshotManager : Singleton<ScreenshotManager>
 
 	public string screenshotFilePath { get; private set; }
 
+	/// <summary>
+	/// The part of the screen captured: the whole screen the game is laid out for.
+	/// </summary>
+	public Rect captureArea
+	{
+		get { return new Rect(0f, 0f, SettingsManager.Instance.screenWidth, SettingsManager.Instance.screenHeight); }
+	}
+
+	/// <summary>
+	/// The last picture taken, as a texture to show.
+	/// </summary>
+	public Texture screenshot { get; private set; }
+
 	public void TakeScreenshot(string fileName)
 	{
 		screenshotFilePath = Path.Combine(Application.persistentDataPath, string.IsNullOrEmpty(fileName) ? "screenshot.png" : fileName);
 		File.WriteAllBytes(screenshotFilePath, Convert.FromBase64String(BLANK_PNG));
+		screenshot = new Texture { name = Path.GetFileName(screenshotFilePath) };
 		NELogger.Log("Screenshot saved to " + screenshotFilePath);
 		if (screenshotSaved != null)
 		{
@@ -35,5 +49,6 @@ public class ScreenshotManager : Singleton<ScreenshotManager>
 			File.Delete(screenshotFilePath);
 		}
 		screenshotFilePath = null;
+		screenshot = null;
 	}
 }

@@ -6,4 +6,5 @@ public class VarConstants
 	public const string DIAMOND_COUNT = "DIAMOND_COUNT";
 	public const string SIGN_IN_TODAY = "SIGN_IN_TODAY";
 	public const string CONTINUED_GAME_COST = "CONTINUED_GAME_COST";
+	public const string AGREE_WITH_USER_PAYMENT_AGREEMENT = "AGREE_WITH_USER_PAYMENT_AGREEMENT";
 }

@@ -4,4 +4,5 @@
 public class VariableName
 {
 	public const string GAME_PLAY_COUNT = "GAME_PLAY_COUNT";
+	public const string IS_CUSTOM_NICKNAME = "IS_CUSTOM_NICKNAME";
 }

@@ -2,10 +2,11 @@ using Social;
 
 namespace Services {
 	/// <summary>
-	/// A line of the statistics menu: the variable it shows, its id names the renderer prefab.
+	/// A line of the statistics menu: the variable it shows. Every line is built from the one
+	/// statistics row prefab.
 	/// </summary>
 	public class StatisticsEntry : BaseEntry {
-		public StatisticsEntry(string varName, bool useLightBackground, bool highlight) : base(varName) {
+		public StatisticsEntry(string varName, bool useLightBackground, bool highlight) : base(ResourceName.STATISTICS_ITEM) {
 			this.varName = varName;
 			this.useLightBackground = useLightBackground;
 			this.highlight = highlight;
@@ -19,5 +20,21 @@ namespace Services {
 		/// Set for ROOF_PLACED's count alone; read by nothing.
 		/// </summary>
 		public bool highlight { get; private set; }
+
+		/// <summary>
+		/// The statistic's name in the current language: the text of its variable's name.
+		/// </summary>
+		public string GetName() {
+			return LanguageManager.Instance.GetById(varName);
+		}
+
+		/// <summary>
+		/// The statistic's value, 0 while it has none.
+		/// </summary>
+		public string GetDescription() {
+			string value = VarManager.Instance.GetVarFloat(varName).ToString();
+			NELogger.Log("Statistic " + varName + ": " + value);
+			return value;
+		}
 	}
 }

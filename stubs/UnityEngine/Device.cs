@@ -30,6 +30,11 @@ namespace UnityEngine
 			return typeof(T) == typeof(string) ? (T)(object)string.Empty : default(T);
 		}
 
+		public void CallStatic(string methodName, params object[] args)
+		{
+			Debug.Log("[Android] " + _className + "." + methodName + ": no such method on this device");
+		}
+
 		public override string ToString() { return _className; }
 	}
 }

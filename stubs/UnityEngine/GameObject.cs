@@ -36,6 +36,8 @@ namespace UnityEngine
 
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
+		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+
 		public bool activeSelf { get { return _activeSelf; } }
 
 		public bool activeInHierarchy

@@ -78,6 +78,13 @@ namespace UnityEngine
 		}
 	}
 
+	public struct Rect
+	{
+		public float x, y, width, height;
+
+		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+	}
+
 	public struct Quaternion
 	{
 		public float x, y, z, w;

@@ -5,6 +5,19 @@ namespace UnityEngine
 	public class Renderer : Component
 	{
 		public bool enabled { get; set; } = true;
+
+		public Material material { get; set; } = new Material();
+	}
+
+	public class Material : Object
+	{
+		public Color color { get; set; }
+
+		public Texture mainTexture { get; set; }
+	}
+
+	public class Texture : Object
+	{
 	}
 
 	public class Mesh : Object
