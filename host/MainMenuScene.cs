@@ -94,7 +94,56 @@ public static class MainMenuScene
 		{
 			Popup<BasePopup>("ShopWindow"),
 			Dialog<EndGameDialog>(PopupType.END_GAME),
+			// Statistics, language, share and the nickname dialog.
+			Popup<StatisticsPopup>("StatisticsPopup", p => Child<UIEventButton>(p, "BackButton").eventPicker.selected = GameEvent.BACK),
+			Popup<BasePopup>(DuckJumpPopup.LANGUAGE, p =>
+			{
+				Child<UILanguageButton>(p, "Language_en").cite = "en";
+				Child<UILanguageButton>(p, "Language_zh").cite = "zh";
+			}),
+			Popup<SharePopup>("popPhotoShare"),
+			Dialog<NicknameInputDialog>(PopupType.NICKNAME_INPUT),
 		});
+
+		// Statistics, language, settings, share, rating and web pages: the buttons that open their
+		// popups, a label in the player's language, the settings' toggles, and what the statistics row,
+		// the results panel and the screenshot flash prefabs hold.
+		Engine.Place<UIButtonPopupOpen>("StatisticsButton", b =>
+		{
+			b.popupPicker = new PopupPicker { selected = "StatisticsPopup" };
+			b.statePicker = new StatePicker();
+		});
+		Engine.Place<OpenLanguagePopupButton>("LanguageButton");
+		Engine.Place<UILanguageLabel>("WorldLabel", l =>
+		{
+			l.languageID = UILanguageManager.WORLD;
+			l.gameObject.AddComponent<UILabel>();
+		});
+		Engine.Place<UIToggleButton>("QualityToggle").gameObject.AddComponent<UIVarToggleButton>().varPicker.selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY;
+		Engine.Place<UIVarSetValueButton>("LowQualityButton", b =>
+		{
+			b.varPicker = new VarPicker { selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY };
+			b.valueToSet = 1f;
+		});
+		Engine.Place<UIVarSetValueButton>("HighQualityButton", b => b.varPicker = new VarPicker { selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY });
+		Engine.Place<UIVarVisibleToggle>("LowQualityMark", v => v.varPicker.selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY);
+		Engine.Place<UIVarPositionTweenToggle>("QualitySwitch", t =>
+		{
+			t.varPicker.selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY;
+			t.varTruePosition = new Vector3(40f, 0f, 0f);
+		});
+		Engine.Place<MenuItemModifyNickname>("ModifyNickname", m =>
+		{
+			GameObject toggle = new GameObject("NicknameToggle");
+			toggle.AddComponent<UIToggle>();
+			m.toggle = toggle.AddComponent<UIEventToggle>();
+		});
+		Engine.Place<OpenWebPageButton>("WebPageButton", b => b.varPicker.selected = SettingsManager.SOCIAL_MEDIA_SUPPORT);
+		Engine.Place<SocialMediaSupportButton>("SocialMediaSupportButton", b => b.varPicker.selected = SettingsManager.SOCIAL_MEDIA_SUPPORT);
+		Engine.Place<RateUsButton>("RateUsButton");
+		Prefab(ResourceName.STATISTICS_ITEM).AddComponent<StatisticsItemRenderer>();
+		Prefab("_Bask").transform.Find("_ShareButton").gameObject.AddComponent<UIEventButton>().eventPicker.selected = InteractionEvent.SHARE_REQUEST;
+		Prefab("HUD_ScreenshotEffect").AddComponent<CameraFlash>();
 
 		Engine.Place<GameStartup>("GameStartup");
 	}
@@ -106,6 +155,24 @@ public static class MainMenuScene
 			c.tag = "GameMenu";
 			if (configure != null) configure(c);
 		});
+	}
+
+	/// <summary>
+	/// A child of the given name carrying a T.
+	/// </summary>
+	private static T Child<T>(Component parent, string name) where T : Component
+	{
+		GameObject child = new GameObject(name);
+		child.transform.SetParent(parent.transform, false);
+		return child.AddComponent<T>();
+	}
+
+	/// <summary>
+	/// The prefab a resource path loads.
+	/// </summary>
+	private static GameObject Prefab(string path)
+	{
+		return (GameObject)Resources.Load(path, typeof(GameObject));
 	}
 
 	/// <summary>

@@ -1,6 +1,7 @@
 // The start: a console program that does the engine's part and nothing more. It registers the two
-// scenes (the first scene's Preloader, the main-menu scene's start object), loads the first one, runs
-// frames and delivers the input steps: tap NAME, swipe left|right, key CODE, wait SECONDS.
+// scenes (the first scene's Preloader, the main-menu scene's start object) and the wizard test scene,
+// loads the first one (or the one --scene names), runs frames and delivers the input steps: tap NAME,
+// swipe left|right, key CODE, wait SECONDS.
 using System;
 using System.IO;
 using UnityEngine;
@@ -23,6 +24,8 @@ public static class GameHost
 			});
 		});
 		Engine.RegisterScene(ScreenNames.SCREEN_MAIN_MENU, MainMenuScene.Build);
+		// The wizard animation test scene, loaded by --scene WizardTest.
+		Engine.RegisterScene("WizardTest", () => Engine.Place<WizardTest>("Wizard", w => w.gameObject.AddComponent<tk2dSpriteAnimator>()));
 		Engine.LoadScene(FIRST_SCENE);
 	}
 
@@ -71,7 +74,14 @@ public static class GameHost
 			data = args[1];
 			i = 2;
 		}
+		string scene = null;
+		if (i + 1 < args.Length && args[i] == "--scene")
+		{
+			scene = args[i + 1];
+			i += 2;
+		}
 		Boot(data);
+		if (scene != null) Engine.LoadScene(scene);
 		if (i == args.Length)
 		{
 			args = new[] { "wait", "5" };

@@ -1,5 +1,6 @@
 using App.Menus;
 using Callbacks;
+using Social;
 using Text;
 using Tooling;
 using UnityEngine;
@@ -10,15 +11,22 @@ using UnityEngine;
 /// </summary>
 public class GameStartup : MonoBehaviour
 {
+	/// <summary>
+	/// The language loaded when none is saved.
+	/// </summary>
+	private const string DEFAULT_LANGUAGE = "en";
+
 	void Awake()
 	{
 		_RegisterColors();
+		VarManager.Instance.RegisterVar(new VarEntry<string>(SettingsManager.SOCIAL_MEDIA_SUPPORT + ".url", SettingsManager.Instance.socialMediaSupportUrl));
 	}
 
 	void Start()
 	{
 		_Run(new SaveDataRegistration());
 		_Run(new LoadSaveDataCommand());
+		_RegisterSettings();
 		_Run(new RegisterResourcesStep());
 		_Run(new RegisterWorldsCommand());
 		_Run(new StaffSetup());
@@ -87,6 +95,27 @@ public class GameStartup : MonoBehaviour
 		states.RegisterState("normalTKOState", results);
 		states.RegisterState("baskState", results);
 		states.state = "mainState";
+		Singleton<RatingsManager>.Instance.CheckForRating(LanguageManager.Gets("txt_rate_title"), LanguageManager.Gets("txt_rate_message"));
+	}
+
+	/// <summary>
+	/// The player's settings: the language, the graphics quality and the nickname option, saved when
+	/// they change, the
+	/// saved language loaded (else the default), and the rating's state.
+	/// </summary>
+	private void _RegisterSettings()
+	{
+		LanguageManager.Instance.InitVars();
+		VarManager.Instance.RegisterVar(new VarEntry<bool>(PlayerPrefVars.LOW_GRAPHICS_QUALITY, false));
+		VarManager.Instance.RegisterVar(new VarEntry<bool>(VariableName.IS_CUSTOM_NICKNAME, false));
+		foreach (string setting in new[] { Var.SELECTED_LANGUAGE, PlayerPrefVars.LOW_GRAPHICS_QUALITY, VariableName.IS_CUSTOM_NICKNAME })
+		{
+			SaveDataManager.Instance.RegisterVar(setting);
+			SaveDataManager.Instance.RegisterSaveEvent(setting);
+		}
+		string language = VarManager.Instance.GetVar<string>(Var.SELECTED_LANGUAGE);
+		LanguageManager.Instance.LoadLanguage(language == string.Empty ? DEFAULT_LANGUAGE : language);
+		Singleton<RatingsManager>.Instance.Init();
 	}
 
 	private void _Run(ActionBase step, ObjectCallback next = null)

@@ -31,6 +31,12 @@ public class SettingsManager : Singleton<SettingsManager>
 	public string nickname = string.Empty;
 
 	/// <summary>
+	/// The social-media support entry's variable, and the address of its page.
+	/// </summary>
+	public const string SOCIAL_MEDIA_SUPPORT = "socialMediaSupport";
+	public string socialMediaSupportUrl = "http://support.example/";
+
+	/// <summary>
 	/// Lives at the start of a round.
 	/// </summary>
 	public int startHealth = 3;

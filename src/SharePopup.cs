@@ -60,7 +60,7 @@ public class SharePopup : BasePopup {
         // Random.Range with integers excludes the upper bound, so the key suffix runs from "00" to
         // "12".
         int randInt = Random.Range(0, 13);
-        inputContent.value = Singleton<LanguageManager>.Instance.GetById("share_text_" + randInt.ToString("02"));
+        inputContent.value = Singleton<LanguageManager>.Instance.GetById("share_text_" + randInt.ToString("00"));
 
         Singleton<EventManager>.Instance.DispatchEvent(new InteractionEvent(InteractionEvent.SHARE_TOWER, null));
 	}

@@ -33,7 +33,7 @@ namespace Services {
 		/// </summary>
 		public string GetDescription() {
 			string value = VarManager.Instance.GetVarFloat(varName).ToString();
-			NELogger.Log("Statistic " + varName + ": " + value);
+			NELogger.Log("Statistic " + GetName() + ": " + value);
 			return value;
 		}
 	}
