@@ -105,9 +105,12 @@ public static class MainMenuScene
 			Dialog<NicknameInputDialog>(PopupType.NICKNAME_INPUT),
 		});
 
+		Engine.Place<GameStartup>("GameStartup");
+
 		// Statistics, language, settings, share, rating and web pages: the buttons that open their
 		// popups, a label in the player's language, the settings' toggles, and what the statistics row,
-		// the results panel and the screenshot flash prefabs hold.
+		// the results panel and the screenshot flash prefabs hold. They come after the start object, so
+		// the language and the settings they show are loaded when they start.
 		Engine.Place<UIButtonPopupOpen>("StatisticsButton", b =>
 		{
 			b.popupPicker = new PopupPicker { selected = "StatisticsPopup" };
@@ -144,8 +147,6 @@ public static class MainMenuScene
 		Prefab(ResourceName.STATISTICS_ITEM).AddComponent<StatisticsItemRenderer>();
 		Prefab("_Bask").transform.Find("_ShareButton").gameObject.AddComponent<UIEventButton>().eventPicker.selected = InteractionEvent.SHARE_REQUEST;
 		Prefab("HUD_ScreenshotEffect").AddComponent<CameraFlash>();
-
-		Engine.Place<GameStartup>("GameStartup");
 	}
 
 	private static T Menu<T>(string name, Action<T> configure = null) where T : Component

@@ -10,6 +10,9 @@ public static class GameHost
 {
 	public const string FIRST_SCENE = "Preloader";
 
+	/// <summary>The wizard animation test scene, loaded by --scene.</summary>
+	public const string WIZARD_TEST_SCENE = "WizardTest";
+
 	public static void Boot(string dataPath)
 	{
 		Engine.Reset();
@@ -24,8 +27,7 @@ public static class GameHost
 			});
 		});
 		Engine.RegisterScene(ScreenNames.SCREEN_MAIN_MENU, MainMenuScene.Build);
-		// The wizard animation test scene, loaded by --scene WizardTest.
-		Engine.RegisterScene("WizardTest", () => Engine.Place<WizardTest>("Wizard", w => w.gameObject.AddComponent<tk2dSpriteAnimator>()));
+		Engine.RegisterScene(WIZARD_TEST_SCENE, () => Engine.Place<WizardTest>("Wizard", w => w.gameObject.AddComponent<tk2dSpriteAnimator>()));
 		Engine.LoadScene(FIRST_SCENE);
 	}
 

@@ -19,7 +19,6 @@ public class GameStartup : MonoBehaviour
 	void Awake()
 	{
 		_RegisterColors();
-		VarManager.Instance.RegisterVar(new VarEntry<string>(SettingsManager.SOCIAL_MEDIA_SUPPORT + ".url", SettingsManager.Instance.socialMediaSupportUrl));
 	}
 
 	void Start()
@@ -100,8 +99,8 @@ public class GameStartup : MonoBehaviour
 
 	/// <summary>
 	/// The player's settings: the language, the graphics quality and the nickname option, saved when
-	/// they change, the
-	/// saved language loaded (else the default), and the rating's state.
+	/// they change; the saved language loaded (else the default); the rating's state; the support
+	/// page's address.
 	/// </summary>
 	private void _RegisterSettings()
 	{
@@ -116,6 +115,7 @@ public class GameStartup : MonoBehaviour
 		string language = VarManager.Instance.GetVar<string>(Var.SELECTED_LANGUAGE);
 		LanguageManager.Instance.LoadLanguage(language == string.Empty ? DEFAULT_LANGUAGE : language);
 		Singleton<RatingsManager>.Instance.Init();
+		VarManager.Instance.RegisterVar(new VarEntry<string>(SettingsManager.SOCIAL_MEDIA_SUPPORT + ".url", SettingsManager.Instance.socialMediaSupportUrl));
 	}
 
 	private void _Run(ActionBase step, ObjectCallback next = null)

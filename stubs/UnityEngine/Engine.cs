@@ -53,7 +53,9 @@ namespace UnityEngine
 		/// <summary>Forgets every object, timer, scene and saved preference held in memory.</summary>
 		public static void Reset()
 		{
-			foreach (GameObject go in LiveObjects()) if (go.transform.parent == null) go.DestroyNow();
+			// An OnDestroy may make new objects (a manager reached on cleanup): they go too.
+			while (objects.Exists(go => !go.destroyed))
+				foreach (GameObject go in LiveObjects()) if (go.transform.parent == null) go.DestroyNow();
 			objects.Clear();
 			_behaviours.Clear();
 			_timers.Clear();
