@@ -110,7 +110,7 @@ public static class MainMenuScene
 		Engine.Place<GiftExchangeButton>("GiftExchangeButton");
 		Engine.Place<RankingListButton>("RankingListButton");
 		Engine.Place<RalmeTorButton>("RalmeTorButton");
-		((GameObject)Resources.Load(StringTable.WorldHeightHighscoreText(), typeof(GameObject))).AddComponent<LeaderboardRenderer>();
+		Prefab(StringTable.WorldHeightHighscoreText()).AddComponent<LeaderboardRenderer>();
 
 		// The popups, by the ids their openers use, inactive until opened.
 		Engine.Place<PopupManager>("PopupManager", m => m.popups = new[]
@@ -127,6 +127,15 @@ public static class MainMenuScene
 			FigureShop(),
 			Dialog<GiftExchangeDialog>(PopupType.GIFT_EXCHANGE),
 			Dialog<RankingListDialog>(PopupType.RANKING_LIST),
+			// Statistics, language, share and the nickname dialog.
+			Popup<StatisticsPopup>("StatisticsPopup", p => Child(p.gameObject, "BackButton").AddComponent<UIEventButton>().eventPicker.selected = GameEvent.BACK),
+			Popup<BasePopup>(DuckJumpPopup.LANGUAGE, p =>
+			{
+				Child(p.gameObject, "Language_en").AddComponent<UILanguageButton>().cite = "en";
+				Child(p.gameObject, "Language_zh").AddComponent<UILanguageButton>().cite = "zh";
+			}),
+			Popup<SharePopup>("popPhotoShare"),
+			Dialog<NicknameInputDialog>(PopupType.NICKNAME_INPUT),
 		});
 
 		Engine.Place<GameStartup>("GameStartup");
@@ -179,9 +188,50 @@ public static class MainMenuScene
 		}
 		character.AddComponent<CharacterStaff>();
 		character.AddComponent<CharacterWardrobe>();
-		Prefab<UpgradableShopListItemRenderer>(StringTable.StartingCoins());
-		Prefab<UpgradableShopListItemRenderer>(StringTable.CoinIconText());
-		Prefab<SelectableShopListItemRenderer>("SelectableShopItem");
+		Prefab(StringTable.StartingCoins()).AddComponent<UpgradableShopListItemRenderer>();
+		Prefab(StringTable.CoinIconText()).AddComponent<UpgradableShopListItemRenderer>();
+		Prefab("SelectableShopItem").AddComponent<SelectableShopListItemRenderer>();
+
+		// Statistics, language, settings, share, rating and web pages: the buttons that open their
+		// popups, a label in the player's language, the settings' toggles, and what the statistics row,
+		// the results panel and the screenshot flash prefabs hold. They come after the start object, so
+		// the language and the settings they show are loaded when they start.
+		Engine.Place<UIButtonPopupOpen>("StatisticsButton", b =>
+		{
+			b.popupPicker = new PopupPicker { selected = "StatisticsPopup" };
+			b.statePicker = new StatePicker();
+		});
+		Engine.Place<OpenLanguagePopupButton>("LanguageButton");
+		Engine.Place<UILanguageLabel>("WorldLabel", l =>
+		{
+			l.languageID = UILanguageManager.WORLD;
+			l.gameObject.AddComponent<UILabel>();
+		});
+		Engine.Place<UIToggleButton>("QualityToggle").gameObject.AddComponent<UIVarToggleButton>().varPicker.selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY;
+		Engine.Place<UIVarSetValueButton>("LowQualityButton", b =>
+		{
+			b.varPicker = new VarPicker { selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY };
+			b.valueToSet = 1f;
+		});
+		Engine.Place<UIVarSetValueButton>("HighQualityButton", b => b.varPicker = new VarPicker { selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY });
+		Engine.Place<UIVarVisibleToggle>("LowQualityMark", v => v.varPicker.selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY);
+		Engine.Place<UIVarPositionTweenToggle>("QualitySwitch", t =>
+		{
+			t.varPicker.selected = PlayerPrefVars.LOW_GRAPHICS_QUALITY;
+			t.varTruePosition = new Vector3(40f, 0f, 0f);
+		});
+		Engine.Place<MenuItemModifyNickname>("ModifyNickname", m =>
+		{
+			GameObject toggle = new GameObject("NicknameToggle");
+			toggle.AddComponent<UIToggle>();
+			m.toggle = toggle.AddComponent<UIEventToggle>();
+		});
+		Engine.Place<OpenWebPageButton>("WebPageButton", b => b.varPicker.selected = SettingsManager.SOCIAL_MEDIA_SUPPORT);
+		Engine.Place<SocialMediaSupportButton>("SocialMediaSupportButton", b => b.varPicker.selected = SettingsManager.SOCIAL_MEDIA_SUPPORT);
+		Engine.Place<RateUsButton>("RateUsButton");
+		Prefab(ResourceName.STATISTICS_ITEM).AddComponent<StatisticsItemRenderer>();
+		Prefab("_Bask").transform.Find("_ShareButton").gameObject.AddComponent<UIEventButton>().eventPicker.selected = InteractionEvent.SHARE_REQUEST;
+		Prefab("HUD_ScreenshotEffect").AddComponent<CameraFlash>();
 	}
 
 	private static T Menu<T>(string name, Action<T> configure = null) where T : Component
@@ -218,6 +268,14 @@ public static class MainMenuScene
 			}
 			panel.transform.Find("StoreKitManager").gameObject.AddComponent<Assets.Scripts.FigureShop.StoreKitManager>();
 		});
+	}
+
+	/// <summary>
+	/// The prefab a resource path loads.
+	/// </summary>
+	private static GameObject Prefab(string path)
+	{
+		return (GameObject)Resources.Load(path, typeof(GameObject));
 	}
 
 	/// <summary>
@@ -264,18 +322,13 @@ public static class MainMenuScene
 		}, false).gameObject;
 	}
 
+	/// <summary>
+	/// A child of the given name.
+	/// </summary>
 	private static GameObject Child(GameObject parent, string name)
 	{
 		GameObject child = new GameObject(name);
 		child.transform.SetParent(parent.transform, false);
 		return child;
-	}
-
-	/// <summary>
-	/// The prefab the code loads by that path, holding the component its code finds on it.
-	/// </summary>
-	private static void Prefab<T>(string path) where T : Component
-	{
-		((GameObject)Resources.Load(path, typeof(GameObject))).AddComponent<T>();
 	}
 }

@@ -1,7 +1,8 @@
 // The start: a console program that does the engine's part and nothing more. It registers the two
-// scenes (the first scene's Preloader, the main-menu scene's start object), starts the stand-in of the
-// game's servers and maps their host names to it, loads the first scene, runs frames and delivers the
-// input steps: tap NAME, type TEXT, swipe left|right, key CODE, wait SECONDS.
+// scenes (the first scene's Preloader, the main-menu scene's start object) and the wizard test scene,
+// starts the stand-in of the game's servers and maps their host names to it, loads the first scene (or
+// the one --scene names), runs frames and delivers the input steps: tap NAME, type TEXT, swipe
+// left|right, key CODE, wait SECONDS.
 using System;
 using System.IO;
 using UnityEngine;
@@ -21,6 +22,9 @@ public static class GameHost
 
 	private static GameObject _tapped;
 
+	/// <summary>The wizard animation test scene, loaded by --scene.</summary>
+	public const string WIZARD_TEST_SCENE = "WizardTest";
+
 	public static void Boot(string dataPath)
 	{
 		Engine.Reset();
@@ -38,6 +42,7 @@ public static class GameHost
 			});
 		});
 		Engine.RegisterScene(ScreenNames.SCREEN_MAIN_MENU, MainMenuScene.Build);
+		Engine.RegisterScene(WIZARD_TEST_SCENE, () => Engine.Place<WizardTest>("Wizard", w => w.gameObject.AddComponent<tk2dSpriteAnimator>()));
 		Engine.LoadScene(FIRST_SCENE);
 	}
 
@@ -100,7 +105,14 @@ public static class GameHost
 			else if (args[i] == "--server") serverAddress = args[i + 1];
 			else throw new ArgumentException("unknown option " + args[i]);
 		}
+		string scene = null;
+		if (i + 1 < args.Length && args[i] == "--scene")
+		{
+			scene = args[i + 1];
+			i += 2;
+		}
 		Boot(data);
+		if (scene != null) Engine.LoadScene(scene);
 		if (i == args.Length)
 		{
 			args = new[] { "wait", "5" };

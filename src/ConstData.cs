@@ -1,7 +1,8 @@
 /// <summary>
-/// Names the figure shop and its App Store manager use: its objects, variables, store SKUs and log
-/// texts. Each value is its own name, but the gold and gems (the game's coin and diamond variables)
-/// and the role's item panel, a format of the role's index.
+/// Names the figure shop and its App Store manager use (its objects, variables, store SKUs and log
+/// texts) and the camera flash's tween. Each value is its own name, but the gold and gems (the game's
+/// coin and diamond variables), the role's item panel, a format of the role's index, and the flash's
+/// keys and callbacks: iTween's own keys and CameraFlash's method names, which iTween calls by name.
 /// </summary>
 public class ConstData
 {
@@ -70,4 +71,14 @@ public class ConstData
 	public const string PaySkuAppStoreRestoreFailed = "PaySkuAppStoreRestoreFailed";
 	public const string PaySkuAppStoreInitFailed = "PaySkuAppStoreInitFailed";
 	public const string PaySkuAppStoreVerifyReceiptFinished = "PaySkuAppStoreVerifyReceiptFinished";
+
+	public const string c_From = "from";
+	public const string c_To = "to";
+	public const string c_Time = "time";
+	public const string c_OnUpdate = "onupdate";
+	public const string c_OnUpdateTarget = "onupdatetarget";
+	public const string c_OnComplete = "oncomplete";
+	public const string c_OnCompleteTarget = "oncompletetarget";
+	public const string c_OpeningAdUpdate = "_CameraFlashUpdateCallBack";
+	public const string c_OpeningAdComplete = "_CameraFlashCompleteCallBack";
 }

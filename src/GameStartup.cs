@@ -12,6 +12,11 @@ using UnityEngine;
 /// </summary>
 public class GameStartup : MonoBehaviour
 {
+	/// <summary>
+	/// The language loaded when none is saved.
+	/// </summary>
+	private const string DEFAULT_LANGUAGE = "en";
+
 	void Awake()
 	{
 		_RegisterColors();
@@ -21,6 +26,7 @@ public class GameStartup : MonoBehaviour
 	{
 		_Run(new SaveDataRegistration());
 		_Run(new LoadSaveDataCommand());
+		_RegisterSettings();
 		_Run(new RegisterResourcesStep());
 		_Run(new RegisterWorldsCommand());
 		_Run(new MissionSetup());
@@ -102,8 +108,30 @@ public class GameStartup : MonoBehaviour
 		states.RegisterState("normalTKOState", results);
 		states.RegisterState("baskState", results);
 		states.state = "mainState";
+		Singleton<RatingsManager>.Instance.CheckForRating(LanguageManager.Gets("txt_rate_title"), LanguageManager.Gets("txt_rate_message"));
 		Singleton<TaskManager>.Instance.StartDay();
 		Singleton<EventManager>.Instance.DispatchEvent(new NamedEvent(StringTable.NI(), PopupType.DAILY_TASK));
+	}
+
+	/// <summary>
+	/// The player's settings: the language, the graphics quality and the nickname option, saved when
+	/// they change; the saved language loaded (else the default); the rating's state; the support
+	/// page's address.
+	/// </summary>
+	private void _RegisterSettings()
+	{
+		LanguageManager.Instance.InitVars();
+		VarManager.Instance.RegisterVar(new VarEntry<bool>(PlayerPrefVars.LOW_GRAPHICS_QUALITY, false));
+		VarManager.Instance.RegisterVar(new VarEntry<bool>(VariableName.IS_CUSTOM_NICKNAME, false));
+		foreach (string setting in new[] { Var.SELECTED_LANGUAGE, PlayerPrefVars.LOW_GRAPHICS_QUALITY, VariableName.IS_CUSTOM_NICKNAME })
+		{
+			SaveDataManager.Instance.RegisterVar(setting);
+			SaveDataManager.Instance.RegisterSaveEvent(setting);
+		}
+		string language = VarManager.Instance.GetVar<string>(Var.SELECTED_LANGUAGE);
+		LanguageManager.Instance.LoadLanguage(language == string.Empty ? DEFAULT_LANGUAGE : language);
+		Singleton<RatingsManager>.Instance.Init();
+		VarManager.Instance.RegisterVar(new VarEntry<string>(SettingsManager.SOCIAL_MEDIA_SUPPORT + ".url", SettingsManager.Instance.socialMediaSupportUrl));
 	}
 
 	private void _Run(ActionBase step, ObjectCallback next = null)

@@ -64,6 +64,14 @@ public class HttpBusiness : Singleton<HttpBusiness>
 		routine.SendGiftQueryInfo(code, handler);
 	}
 
+	/// <summary>
+	/// Sends the player's power, the score record of the best round.
+	/// </summary>
+	public void HttpSendGiftRoutine()
+	{
+		_Post(EventNames.MaxScore, LogUtil.Instance.GetNewMaxScoreInfo());
+	}
+
 	private void _Post(string type, byte[] record)
 	{
 		StartCoroutine(_Send(new WWW(LOG_SERVER_URL + type, record)));

@@ -9,4 +9,5 @@ public class VarConstants
 	public const string TASK_INDEX = "TASK_INDEX";
 	public const string SIGN_DAY = "SIGN_DAY";
 	public const string SIGN_LEVEL = "SIGN_LEVEL";
+	public const string AGREE_WITH_USER_PAYMENT_AGREEMENT = "AGREE_WITH_USER_PAYMENT_AGREEMENT";
 }

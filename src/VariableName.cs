@@ -8,4 +8,5 @@ public class VariableName
 	public const string GAME_PLAY_COUNT = "GAME_PLAY_COUNT";
 	public static readonly string MAX_DISTANCE = Text.StringTable.Height();
 	public const string MAX_COINS = VarKey.COINS;
+	public const string IS_CUSTOM_NICKNAME = "IS_CUSTOM_NICKNAME";
 }

@@ -52,4 +52,10 @@ public static class RalmeTor
 		yield return null;
 		callback(json);
 	}
+
+	/// <summary>A share with the SDK's players: logged, nothing is posted while signed out.</summary>
+	public static void ShareWithRalmetor(bool withImage, int type, bool toWall, string imagePath, string text, Action<string> onSuccess, Action<string> onFailure)
+	{
+		Debug.Log("[RalmeTor] ShareWithRalmetor " + imagePath + " \"" + text + "\": signed out, nothing posted");
+	}
 }
