@@ -99,17 +99,13 @@ public static class GameHost
 	{
 		string data = "game-data";
 		int i = 0;
+		string scene = null;
 		for (; i + 1 < args.Length && args[i].StartsWith("--"); i += 2)
 		{
 			if (args[i] == "--data") data = args[i + 1];
 			else if (args[i] == "--server") serverAddress = args[i + 1];
+			else if (args[i] == "--scene") scene = args[i + 1];
 			else throw new ArgumentException("unknown option " + args[i]);
-		}
-		string scene = null;
-		if (i + 1 < args.Length && args[i] == "--scene")
-		{
-			scene = args[i + 1];
-			i += 2;
 		}
 		Boot(data);
 		if (scene != null) Engine.LoadScene(scene);
