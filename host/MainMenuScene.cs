@@ -83,7 +83,7 @@ public static class MainMenuScene
 				m.varPicker.selected = "health";
 			});
 		}
-		// The figure shop's opener (issue 11); its popup is among the popups below.
+		// The figure shop's opener; its popup is among the popups below.
 		Menu<UIButtonPopupOpen>("FigureShopButton", b =>
 		{
 			b.popupPicker = new PopupPicker { selected = "FigureShopPanel" };
@@ -244,7 +244,7 @@ public static class MainMenuScene
 	}
 
 	/// <summary>
-	/// The figure shop (issue 11), as FigureShopPanel finds it: each role's items ItemR_I (R the role,
+	/// The figure shop, as FigureShopPanel finds it: each role's items ItemR_I (R the role,
 	/// I the index) with their buy buttons, the role tabs RoleTabR, the previews and the App Store
 	/// manager; the rest are blank parts found by name.
 	/// </summary>
