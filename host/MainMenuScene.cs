@@ -1,6 +1,6 @@
-// The main-menu scene's content: what the game's code finds in it (by name, by type, by tag or
-// through inspector fields) and nothing creates, each object with its component and the plainest
-// values; then the scene's start object.
+// The main-menu scene's content: the scene's start object first, so the registries are filled when
+// the rest starts; then what the game's code finds in it (by name, by type, by tag or through
+// inspector fields) and nothing creates, each object with its component and the plainest values.
 using System;
 using Tasks;
 using Text;
@@ -15,6 +15,8 @@ public static class MainMenuScene
 			c.tag = "MainCamera";
 			c.gameObject.AddComponent<ZoomCamera>();
 		});
+
+		Engine.Place<GameStartup>("GameStartup");
 
 		// The world-select floor and its buttons, found by WorldSelectManager by the GameMenu tag.
 		Menu<Floor>("floor");
@@ -138,7 +140,6 @@ public static class MainMenuScene
 			Dialog<NicknameInputDialog>(PopupType.NICKNAME_INPUT),
 		});
 
-		Engine.Place<GameStartup>("GameStartup");
 
 		// Power-ups, boost, undo and mana (bought with coins), the companion's casts and the
 		// achievement banner. The buttons come after the start object, so the menus they look their
