@@ -23,11 +23,11 @@ public static class MainMenuScene
 		Menu<WorldItemListContainer>("WorldListContainer");
 		Menu<WorldScoreBoardContainer>("WorldScoreBoardContainer");
 		Menu<UIEventButton>("StartButton", b => b.eventPicker.selected = GameEvent.START_WORLD);
-		Menu<UIButtonPopupOpen>("ShopButton", b =>
+		Transform shopButton = Menu<UIButtonPopupOpen>("ShopButton", b =>
 		{
 			b.popupPicker = new PopupPicker { selected = "ShopWindow" };
 			b.statePicker = new StatePicker();
-		});
+		}).transform;
 		Menu<PopupCountActivator>("Settings", a => a.activePopupCountMax = 0);
 		Engine.Place<LoadingPanel>("LoadingPanel");
 		Engine.Place<WorldNavigation>("WorldNavigation");
@@ -35,9 +35,7 @@ public static class MainMenuScene
 		{
 			for (int i = 0; i < 6; i++)
 			{
-				GameObject indicator = new GameObject(StringTable.paginationIndicatorName());
-				indicator.transform.SetParent(p.transform, false);
-				indicator.transform.localPosition = new Vector3(i * 20f, 0f, 0f);
+				Child(p.gameObject, StringTable.paginationIndicatorName()).transform.localPosition = new Vector3(i * 20f, 0f, 0f);
 			}
 		});
 
@@ -51,18 +49,17 @@ public static class MainMenuScene
 			x.gameObject.AddComponent<WaterFullAnimation>();
 			x.gameObject.AddComponent<Renderer>();
 		});
-		Engine.Place<FloatingCharacterPositioner>("Character", c =>
+		GameObject character = Engine.Place<FloatingCharacterPositioner>("Character", c =>
 		{
 			c.brickManager = bricks;
 			c.gameObject.AddComponent<tk2dSpriteAnimator>();
 			c.gameObject.AddComponent<CharacterAnimator>();
-		});
+		}).gameObject;
 		Engine.Place<UIEventButton>("NextButton", b => b.eventPicker.selected = GameEvent.NEXT);
 		Engine.Place<Curtain>("Curtain");
 		Engine.Place<Camera>("BackgroundCamera", c =>
 		{
-			GameObject sky = new GameObject("Gradient");
-			sky.transform.SetParent(c.transform, false);
+			GameObject sky = Child(c.gameObject, "Gradient");
 			sky.AddComponent<MeshFilter>();
 			sky.AddComponent<Gradient>();
 		});
@@ -140,11 +137,10 @@ public static class MainMenuScene
 			Dialog<NicknameInputDialog>(PopupType.NICKNAME_INPUT),
 		});
 
-
 		// Power-ups, boost, undo and mana (bought with coins), the companion's casts and the
 		// achievement banner. The buttons come after the start object, so the menus they look their
 		// item up in are built when they start.
-		GameObject.Find("Character").AddComponent<CharacterCastEffects>();
+		character.AddComponent<CharacterCastEffects>();
 		Engine.Place<UIPerkButton>("PowerUpButton", b => b.varPicker.selected = StringTable.az());
 		Engine.Place<UIConsumableButton>("BoostButton", b =>
 		{
@@ -163,16 +159,13 @@ public static class MainMenuScene
 		Engine.Place<AchievementNotification>("AchievementNotification", n =>
 		{
 			n.gameObject.AddComponent<UILabel>();
-			GameObject anim = new GameObject("Animation");
-			anim.transform.SetParent(n.transform, false);
-			anim.AddComponent<UISpriteAnimation>();
+			Child(n.gameObject, "Animation").AddComponent<UISpriteAnimation>();
 		});
 
 		// The shop and the character's looks, woken after the start object so the menus they count
 		// and the saved choices they show are there: the shop button's badge and sun rays, the
 		// character's staff and wardrobe sprites, and the row prefabs the shop's lists load by the
 		// items' ids, each with its renderer.
-		Transform shopButton = GameObject.Find("ShopButton").transform;
 		Engine.Place<UIMenuNotificationIcon>("ShopBadge", b =>
 		{
 			b.transform.SetParent(shopButton, false);
@@ -180,7 +173,6 @@ public static class MainMenuScene
 			Child(b.gameObject, "Count").AddComponent<UILabel>();
 		});
 		Engine.Place<UIMenuSunRays>("ShopSunRays", r => r.transform.SetParent(shopButton, false));
-		GameObject character = GameObject.Find("Character");
 		foreach (string part in new[] { StringTable.TA(), StringTable.sy(), StringTable.sZ(), StringTable.sz() })
 		{
 			GameObject sprite = Child(character, part);
@@ -293,9 +285,7 @@ public static class MainMenuScene
 	private static GameObject Popup<T>(string id, Action<T> configure = null) where T : Component
 	{
 		T popup = Engine.Place<T>(id, configure, false);
-		GameObject close = new GameObject("CloseButton");
-		close.transform.SetParent(popup.transform, false);
-		close.AddComponent<UIButtonPopupCloseTop>();
+		Child(popup.gameObject, "CloseButton").AddComponent<UIButtonPopupCloseTop>();
 		return popup.gameObject;
 	}
 

@@ -85,8 +85,14 @@ public static class GameHost
 		if (slash > 0)
 		{
 			// A path: the active object named by its first part, then its children by name.
-			GameObject first = Engine.FindActive(name.Substring(0, slash));
-			return first == null ? null : first.transform.Find(name.Substring(slash + 1)).gameObject;
+			Transform current = Engine.FindActive(name.Substring(0, slash))?.transform;
+			foreach (string part in name.Substring(slash + 1).Split('/'))
+			{
+				Transform next = null;
+				if (current != null) foreach (Transform child in current) if (child.name == part) next = child;
+				current = next;
+			}
+			return current?.gameObject;
 		}
 		GameObject named = Engine.FindActive(name);
 		if (named != null) return named;

@@ -47,6 +47,10 @@ public class Brick : MonoBehaviour
 
 	private float _landY;
 
+	private float _left;
+
+	private float _right;
+
 	public string state
 	{
 		get { return _state; }
@@ -106,10 +110,6 @@ public class Brick : MonoBehaviour
 		_UpdateKinematic();
 	}
 
-	private float _left;
-
-	private float _right;
-
 	/// <summary>
 	/// The player lets go: the brick falls toward landY.
 	/// </summary>
@@ -118,6 +118,7 @@ public class Brick : MonoBehaviour
 		underControl = false;
 		_falling = true;
 		_landY = landY;
+		speedWhenPlaced = Singleton<WorldManager>.Instance.currentWorld.dropSpeed * 2f;
 		_UpdateKinematic();
 	}
 
@@ -142,7 +143,6 @@ public class Brick : MonoBehaviour
 		}
 		else if (_falling)
 		{
-			speedWhenPlaced = world.dropSpeed * 2f;
 			position.y = Mathf.Max(_landY, position.y - speedWhenPlaced * Time.deltaTime);
 			transform.position = position;
 			if (position.y <= _landY)

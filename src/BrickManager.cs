@@ -92,7 +92,7 @@ public class BrickManager : Singleton<BrickManager>
 		vars.SetVar<int>("health", startHealth);
 		vars.SetVar<int>("score", 0);
 		vars.SetVar<int>("first_brick", 0);
-		vars.SetVar<float>(StringTable.aI(), 0f);
+		vars.SetVar<float>(VarKey.DISTANCE, 0f);
 		vars.SetVar<int>(Constants.PLAYER_MOVE, 0);
 		vars.SetVar<int>(VarConstants.CONTINUED_GAME_COST, 1);
 		_spawnPaused = false;
@@ -205,7 +205,7 @@ public class BrickManager : Singleton<BrickManager>
 		{
 			_tower.Add(brick);
 			brick.placed = true;
-			vars.SetVar<float>(StringTable.aI(), _towerTop);
+			vars.SetVar<float>(VarKey.DISTANCE, _towerTop);
 			vars.AddToVar<int>("score", Mathf.RoundToInt(Brick.HEIGHT * Singleton<SettingsManager>.Instance.heightToScoreFactor));
 			vars.AddToVar<int>("first_brick", 1);
 			NELogger.Log("Brick placed: height " + _towerTop + ", score " + vars.GetVar<int>("score"));
@@ -265,7 +265,7 @@ public class BrickManager : Singleton<BrickManager>
 	{
 		Brick brick = _tower[_tower.Count - 1];
 		_tower.RemoveAt(_tower.Count - 1);
-		Singleton<VarManager>.Instance.SetVar<float>(StringTable.aI(), _towerTop);
+		Singleton<VarManager>.Instance.SetVar<float>(VarKey.DISTANCE, _towerTop);
 		NELogger.Log("Brick undone: height " + _towerTop);
 		EventManager.Instance.DispatchEvent(new GameEvent(GameEvent.UNDO_USED, brick));
 		Destroy(brick.gameObject, UNDO_TIME);

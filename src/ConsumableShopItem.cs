@@ -11,15 +11,13 @@ public class ConsumableShopItem : ConsumableItem
 	public ConsumableShopItem(string varName, int price, string id, int limit) : base(varName, price, id)
 	{
 		this.limit = limit;
-		// What is bought is kept.
-		SaveDataManager.Instance.RegisterVar(varName);
-		SaveDataManager.Instance.RegisterSaveEvent(varName);
 	}
 
 	/// <summary>
-	/// Pays for one and adds it; the buttons check the price and the limit first.
+	/// Pays for one and adds it, with the consumable's effect; the buttons check the price and the
+	/// limit first.
 	/// </summary>
-	public void Buy()
+	public new void Buy()
 	{
 		EffectPurchase();
 		NELogger.Log("Bought " + varName + ": " + VarManager.Instance.GetVar<int>(varName) + ", coins " + VarManager.Instance.GetVar<int>(VarKey.COINS));

@@ -9,15 +9,15 @@ public class EnergyProgressController : MonoBehaviour
 {
 	private const int FULL_WIDTH = 300;
 
-	public ItemLevel level;
+	private ItemLevel _level;
 
 	public void UpdateProgress(float progress, ItemLevel stageLevel)
 	{
 		GetComponent<UISprite>().width = Mathf.RoundToInt(FULL_WIDTH * Mathf.Clamp01(progress));
-		if (stageLevel != level)
+		if (stageLevel != _level)
 		{
 			NELogger.Log("Energy level " + stageLevel);
 		}
-		level = stageLevel;
+		_level = stageLevel;
 	}
 }

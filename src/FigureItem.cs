@@ -23,11 +23,6 @@ public class FigureItem
 	public int iPrice;
 
 	/// <summary>
-	/// The variable whose value unlocks a locked item; empty for the others.
-	/// </summary>
-	public string sUnlockVar = string.Empty;
-
-	/// <summary>
 	/// The price of an item for sale; an owned one costs nothing to wear.
 	/// </summary>
 	public int GetPrice(int state)
@@ -40,8 +35,11 @@ public class FigureItem
 		return sItemOriginalName;
 	}
 
+	/// <summary>
+	/// What unlocks a locked item: the text of its name.
+	/// </summary>
 	public string GetItemUnlockDesc()
 	{
-		return sUnlockVar;
+		return sItemOriginalName;
 	}
 }

@@ -26,9 +26,6 @@ public class FigureItemMgr : Singleton<FigureItemMgr>
 		new[] { 0, 100, 200, 300, 10, 6 }
 	};
 
-	// The variable that unlocks each of DaDa's locked items (the first three: the first of the five FigureShopPanel counts).
-	private static readonly string[] DADA_UNLOCK_VARS = { string.Empty, ConstData.TuHaoZhanDouLi_var, ConstData.TuHaoZhanDouLi_var, ConstData.TuHaoZhanDouLi_var, ConstData.DaDaScore_Var, ConstData.MaoNiangScore_Var, ConstData.GaoNiangScore_Var, ConstData.MeiNvScore_Var, ConstData.QiQiSuccessiveCount_Var };
-
 	private FigureItem[][] _items;
 
 	void Awake()
@@ -47,10 +44,6 @@ public class FigureItemMgr : Singleton<FigureItemMgr>
 				item.sItemOriginalName = ROLES[role] + index;
 				item.sItemName = item.iMoneyType == 2 ? MONEY_ITEM_NAMES[role] : item.sItemOriginalName + "Bought";
 				int state = index == 0 ? 2 : role == 0 ? -1 : 0;
-				if (role == 0)
-				{
-					item.sUnlockVar = DADA_UNLOCK_VARS[index];
-				}
 				VarManager.Instance.RegisterVar(new VarEntry<int>(item.sItemName, state));
 				SaveDataManager.Instance.RegisterVar(item.sItemName);
 				SaveDataManager.Instance.RegisterSaveEvent(item.sItemName);

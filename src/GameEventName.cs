@@ -1,8 +1,8 @@
 using Social;
 
 /// <summary>
-/// The popup events PopupManager dispatches, and the request to open one; data is the popup's id. Each
-/// name is its own value.
+/// The popup events PopupManager dispatches, and the request to open one: OPEN's data is the popup's
+/// id, CLOSE's and CLOSED's the name of the open copy. Each name is its own value.
 /// </summary>
 public class GameEventName : EventData
 {

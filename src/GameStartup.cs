@@ -86,8 +86,9 @@ public class GameStartup : MonoBehaviour
 
 	/// <summary>
 	/// The log protocol is on and the login posted, the first world is selected, the worlds' power
-	/// points watched, each state's controller registered under the name the code switches to, and the
-	/// main state entered; the day's sign-in is checked and the daily task shown.
+	/// points watched, the house selection followed, each state's controller registered under the name
+	/// the code switches to, and the main state entered; the day's sign-in is checked and the daily task
+	/// shown.
 	/// </summary>
 	private void _EnterMainState(object result)
 	{
@@ -95,6 +96,7 @@ public class GameStartup : MonoBehaviour
 		Singleton<LogUtil>.Instance.Login();
 		Singleton<WorldManager>.Instance.SelectFirstWorld();
 		Singleton<WizardLevelManager>.Instance.Init();
+		Singleton<HouseManager>.Instance.Init();
 		StateManager states = Singleton<StateManager>.Instance;
 		MainStateController main = gameObject.AddComponent<MainStateController>();
 		states.RegisterState("mainState", main);

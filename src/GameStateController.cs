@@ -122,5 +122,6 @@ public class GameStateController : BaseStateController
 		_Reset();
 		Singleton<EventManager>.Instance.DispatchEvent(new GameEvent(GameEvent.RESET_GAME, null));
 		Singleton<StateManager>.Instance.state = "mainState";
+		Singleton<GameManager>.Instance.gameType = GameMode.INFINITE;
 	}
 }

@@ -14,7 +14,7 @@ public class ParallaxBuildingCamera : MonoBehaviour
 
 	void Update()
 	{
-		float height = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI());
+		float height = Singleton<VarManager>.Instance.GetVar<float>(VarKey.DISTANCE);
 		transform.localPosition = new Vector3(0f, height / _distance, 0f);
 	}
 }

@@ -26,6 +26,14 @@ public class PurchasableItem : BuyableShopItem
 	public virtual void EffectPurchase()
 	{
 		_PreBuy();
+		_Buy();
+	}
+
+	/// <summary>
+	/// Each purchase adds one.
+	/// </summary>
+	protected override void _Buy()
+	{
 		VarManager.Instance.AddToVar(varName, 1);
 	}
 }

@@ -28,7 +28,7 @@ public class ResourceManager : Singleton<ResourceManager>
 	public GameObject GetByName(string name)
 	{
 		string path = GetResourceByName(name);
-		return path == null ? null : (GameObject)Resources.Load(path, typeof(GameObject));
+		return (GameObject)Resources.Load(path, typeof(GameObject));
 	}
 
 	public GameObject InstantiateByName(string name)

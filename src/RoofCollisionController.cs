@@ -1,5 +1,5 @@
 /// <summary>
-/// The roof's collision: the roof is set with no shrink, so any overlap holds it.
+/// The roof's collision; Roof sets its shrink to 0.
 /// </summary>
 public class RoofCollisionController : BrickCollisionController
 {

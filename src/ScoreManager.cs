@@ -20,7 +20,7 @@ public class ScoreManager : Singleton<ScoreManager>
 	/// </summary>
 	public bool UpdateMaxScore()
 	{
-		string best = WorldManager.Instance.currentWorld.id + StringTable.Height();
+		string best = WorldManager.Instance.currentWorld.id + VariableName.MAX_DISTANCE;
 		float height = VarManager.Instance.GetVar<float>(VarKey.DISTANCE);
 		bool reached = height > VarManager.Instance.GetVar<float>(best);
 		if (reached)

@@ -1,6 +1,5 @@
 /// <summary>
-/// The no-ads offer: its product id, which is also the variable that holds whether it was bought and
-/// the event of its change.
+/// The no-ads offer: the variable that holds whether it was bought, and the event of its change.
 /// </summary>
 public class ShopKeeper
 {

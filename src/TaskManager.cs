@@ -83,8 +83,21 @@ public class TaskManager : Singleton<TaskManager>
 		_RegisterSaved(new VarEntry<string>(VarConstants.SIGN_DAY, string.Empty));
 		_RegisterSaved(new VarEntry<int>(VarConstants.SIGN_LEVEL, 1));
 		_RegisterSaved(new VarEntry<int>(PROP_NAME, 0));
+	}
+
+	void Awake()
+	{
 		EventManager.Instance.AddEventListener(GameEvent.GAME_OVER, _HandleGameOver);
 		EventManager.Instance.AddEventListener(GameEvent.BACK_MAIN, _HandleBackMain);
+	}
+
+	void OnDestroy()
+	{
+		if (EventManager.exists)
+		{
+			EventManager.Instance.RemoveEventListener(GameEvent.GAME_OVER, _HandleGameOver);
+			EventManager.Instance.RemoveEventListener(GameEvent.BACK_MAIN, _HandleBackMain);
+		}
 	}
 
 	/// <summary>

@@ -11,7 +11,7 @@ public class UIButtonDelegate : MonoBehaviour
 	public event ItemHandler OnClickEvent;
 
 	/// <summary>
-	/// Set by the code that adds it: a click on a child of the button counts as one on the button.
+	/// Set by the code that adds it; a tap here lands on the button's own object.
 	/// </summary>
 	public bool includeChildren;
 

@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Types its label's text a few characters a frame: a new text starts the typing, and it stops once
-/// the whole text is shown.
+/// Tells when its label types a new text: StartTyping when the text changes, StopTyping once the text
+/// would be typed out at charactersPerSecond. The label shows the whole text at once.
 /// </summary>
 public class UITypingLabel : MonoBehaviour
 {

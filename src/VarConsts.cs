@@ -1,6 +1,8 @@
 /// <summary>
 /// Names the shop and the services use; each value is its own name, but for the separator char,
-/// the gift codes' two-letter type prefixes and the coin and diamond variables the gifts add to.
+/// the gift codes' two-letter type prefixes, the coin and diamond variables the gifts add to, the
+/// shop's lists (the menus they show) and the missions' state ("nomoneyState", as BaskStateController
+/// names it).
 /// </summary>
 public class VarConsts
 {

@@ -9,7 +9,7 @@ public class ZoomCamera : MonoBehaviour
 
 	public void gameOver()
 	{
-		float height = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI());
+		float height = Singleton<VarManager>.Instance.GetVar<float>(VarKey.DISTANCE);
 		zoomFactor = Mathf.Max(1f, height / (camera.orthographicSize * 2f));
 		NELogger.Log("Camera zooms out by " + zoomFactor);
 	}

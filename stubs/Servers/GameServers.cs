@@ -32,7 +32,6 @@ public sealed class GameServers : IDisposable
 	private readonly string _dataFolder;
 	private readonly byte[] _key;
 	private readonly byte[] _iv;
-	private readonly object _lock = new object();
 
 	public GameServers(string dataFolder, string aesKey, string aesIV)
 	{
@@ -71,10 +70,7 @@ public sealed class GameServers : IDisposable
 			{
 				return;
 			}
-			lock (_lock)
-			{
-				_Handle(context);
-			}
+			_Handle(context);
 		}
 	}
 

@@ -15,8 +15,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static void LoadLevel(string name) { Engine.RequestScene(name); }
-
 		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestSceneAsync(name); }
 	}
 }

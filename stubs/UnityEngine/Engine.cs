@@ -32,7 +32,6 @@ namespace UnityEngine
 		private static readonly List<Timer> _timers = new List<Timer>();
 		private static readonly Dictionary<string, Action> _scenes = new Dictionary<string, Action>();
 		private static readonly Dictionary<string, MethodInfo> _methods = new Dictionary<string, MethodInfo>();
-		private static string _pendingScene;
 		private static AsyncOperation _pendingAsync;
 
 		/// <summary>Seconds of simulated time a frame.</summary>
@@ -62,7 +61,6 @@ namespace UnityEngine
 			_scenes.Clear();
 			exceptions.Clear();
 			hostMap.Clear();
-			_pendingScene = null;
 			_pendingAsync = null;
 			Time.Reset();
 			PlayerPrefs.Forget();
@@ -110,15 +108,12 @@ namespace UnityEngine
 		{
 			Action build;
 			if (!_scenes.TryGetValue(name, out build)) throw new ArgumentException("No scene registered as " + name);
-			_pendingScene = null;
 			foreach (GameObject go in LiveObjects())
 				if (go.transform.parent == null && !go.keepOnLoad) go.DestroyNow();
 			Application.loadedLevelName = name;
 			Debug.Log("[engine] scene '" + name + "' loaded");
 			build();
 		}
-
-		internal static void RequestScene(string name) { _pendingScene = name; }
 
 		internal static AsyncOperation RequestSceneAsync(string name)
 		{
@@ -160,7 +155,6 @@ namespace UnityEngine
 					op.isDone = true;
 				}
 			}
-			if (_pendingScene != null) LoadScene(_pendingScene);
 		}
 
 		/// <summary>Runs frames for the given simulated seconds.</summary>

@@ -57,12 +57,7 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			string[] path = name.Split('/', StringSplitOptions.RemoveEmptyEntries);
-			GameObject found = null;
-			foreach (GameObject go in Engine.LiveObjects())
-			{
-				if (go.name == path[0] && go.activeInHierarchy) { found = go; break; }
-			}
-			if (found == null) found = Placeholder(path[0], false);
+			GameObject found = Engine.FindActive(path[0]) ?? Placeholder(path[0], false);
 			return path.Length == 1 ? found : found.transform.Find(string.Join("/", path, 1, path.Length - 1)).gameObject;
 		}
 

@@ -26,7 +26,7 @@ namespace UnityEngine
 				prefab = GameObject.Placeholder(path, true);
 				_prefabs[path] = prefab;
 			}
-			return prefab;
+			return typeof(Component).IsAssignableFrom(systemTypeInstance) ? prefab.GetComponent(systemTypeInstance) : prefab;
 		}
 
 		internal static void Forget() { _prefabs.Clear(); }

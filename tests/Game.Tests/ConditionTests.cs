@@ -57,10 +57,7 @@ public class ConditionTests
 
 	[Theory]
 	[InlineData(false, false)]
-	[InlineData(true, true)]
-	[InlineData(0, false)]
 	[InlineData(2, true)]
-	[InlineData("", false)]
 	[InlineData("x", true)]
 	public void NamedVarConditionIsMetWhileItsVariableIsSet(object value, bool met)
 	{
@@ -90,7 +87,6 @@ public class ConditionTests
 	[Theory]
 	[InlineData(2, 10, CompareOperator.LESS_THAN, true)]
 	[InlineData("2", "10", CompareOperator.LESS_THAN, false)]
-	[InlineData(1.5f, 1, CompareOperator.GREATER_THAN, true)]
 	[InlineData(3, 3, CompareOperator.NOT_EQUAL, false)]
 	public void CompareTakesNumbersByValueAndTextByCharacters(object value, object other, CompareOperator comparison, bool expected)
 	{

@@ -28,7 +28,7 @@ public class OptionsTests
 		return log.ToString();
 	}
 
-	private static UILabel Label(Component row, string name)
+	internal static UILabel Label(Component row, string name)
 	{
 		return ObjectFinder.FindInChildrenByName<UILabel>(row.gameObject, name);
 	}

@@ -115,6 +115,7 @@ public class ProgressionTests
 		Assert.Equal(2, VarManager.Instance.GetVar<int>(VariableDefinitions.mana));
 		Assert.Equal(499, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		VarManager.Instance.SetVar(VarKey.COINS, 500);
+		GameHost.Perform("wait", "1");
 		GameHost.Perform("tap", "ManaButton");
 		Assert.False(Object.FindObjectOfType<IndividualConsumableButton>().GetComponent<UIImageButton>().isEnabled);
 		Engine.Quit();

@@ -64,21 +64,16 @@ public class RankingTests
 		LeaderboardRenderer board = Object.FindObjectOfType<LeaderboardRenderer>();
 		LeaderboardItemRenderer[] rows = board.GetComponentsInChildren<LeaderboardItemRenderer>();
 		Assert.Equal(6, rows.Length);
-		Assert.Equal(LanguageManager.Gets("leaderboard_demo_david"), Label(rows[0], "NameLabel").text);
-		Assert.Equal("Ann", Label(rows[3], "NameLabel").text);
-		Assert.StartsWith("3000", Label(rows[3], "ScoreLabel").text);
-		Assert.NotEqual(Label(rows[2], "NameLabel").color, Label(rows[3], "NameLabel").color);
+		Assert.Equal(LanguageManager.Gets("leaderboard_demo_david"), OptionsTests.Label(rows[0], "NameLabel").text);
+		Assert.Equal("Ann", OptionsTests.Label(rows[3], "NameLabel").text);
+		Assert.StartsWith("3000", OptionsTests.Label(rows[3], "ScoreLabel").text);
+		Assert.NotEqual(OptionsTests.Label(rows[2], "NameLabel").color, OptionsTests.Label(rows[3], "NameLabel").color);
 
 		VarManager.Instance.SetVar(best, 6000f);
 		StateManager.Instance.state = StringTable.ma();
 		StateManager.Instance.state = "mainState";
 		rows = board.GetComponentsInChildren<LeaderboardItemRenderer>();
-		Assert.Equal("Ann", Label(rows[0], "NameLabel").text);
+		Assert.Equal("Ann", OptionsTests.Label(rows[0], "NameLabel").text);
 		Assert.Equal(6, rows.Length);
-	}
-
-	private static UILabel Label(LeaderboardItemRenderer row, string name)
-	{
-		return row.transform.Find(name).GetComponent<UILabel>();
 	}
 }

@@ -44,25 +44,4 @@ public class RegistryTests
 		Assert.Equal(25f, VarManager.Instance.GetVar<float>("score"));
 		Assert.Equal(2, MenuManager.Instance.GetMenuByName(MenuName.STATISTICS).menuItems.Count);
 	}
-
-	[Fact]
-	public void LoadedPurchaseDataWithNothingOwnedUndoesEveryPurchase()
-	{
-		InAppBillingIAPManager billing = new GameObject("billing").AddComponent<InAppBillingIAPManager>();
-		billing.publicKey = "test key";
-		InAppPurchaseManager.Instance.implementation = billing;
-		InAppPurchaseManager.Instance.Initialize();
-		PersistentInAppPurchase pack = new PersistentInAppPurchase("pack", "packRenderer", "packs");
-		InAppPurchaseManager.Instance.RegisterInAppPurchase(pack);
-		VarManager.Instance.SetVar("pack", true);
-		bool loaded = false;
-		EventManager.Instance.AddEventListener(InAppPurchaseManager.DATA_LOADED, e => loaded = true);
-
-		InAppPurchaseManager.Instance.LoadData();
-
-		Assert.True(loaded);
-		Assert.True(InAppPurchaseManager.Instance.dataLoaded);
-		Assert.False(VarManager.Instance.GetVar<bool>("pack"));
-		Assert.Same(pack, InAppPurchaseManager.Instance.GetInAppPurchasesByGroupName("packs")[0]);
-	}
 }

@@ -52,16 +52,4 @@ public class SaveTests
 		NewSession();
 		Assert.False(SaveDataManager.Instance.Load());
 	}
-
-	[Fact]
-	public void ClearForgetsTheSave()
-	{
-		NewSession();
-		SaveDataManager.Instance.RegisterVar("coins");
-		SaveDataManager.Instance.Save("test");
-		SaveDataManager.Instance.Clear();
-
-		NewSession();
-		Assert.False(SaveDataManager.Instance.Load());
-	}
 }

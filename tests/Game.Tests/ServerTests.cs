@@ -11,11 +11,6 @@ public class ServerTests
 		return File.ReadAllText(Path.Combine(data, "server.log"));
 	}
 
-	private static string Text(string id)
-	{
-		return LanguageManager.Instance.GetById(id);
-	}
-
 	/// <summary>Types the code into the open gift dialog and submits it; the notice shown, or null.</summary>
 	private static string Submit(string code)
 	{
@@ -53,7 +48,7 @@ public class ServerTests
 		Engine.Quit();
 		StartTests.Start(data);
 		GameHost.Perform("tap", "GiftExchangeButton");
-		Assert.Equal(Text(Language.id.HINT47), Submit("XS123456"));
+		Assert.Equal(LanguageManager.Gets(Language.id.HINT47), Submit("XS123456"));
 		Assert.Equal(5, VarManager.Instance.GetVar<int>(VarConstants.DIAMOND_COUNT));
 		Assert.Empty(Engine.exceptions);
 	}
@@ -65,12 +60,12 @@ public class ServerTests
 		StartTests.Start(data);
 		GameHost.Perform("tap", "GiftExchangeButton");
 
-		Assert.Equal(Text(Language.id.HINT48), Submit(""));
-		Assert.Equal(Text(Language.id.HINT46), Submit("XS12345"));
+		Assert.Equal(LanguageManager.Gets(Language.id.HINT48), Submit(""));
+		Assert.Equal(LanguageManager.Gets(Language.id.HINT46), Submit("XS12345"));
 		Assert.DoesNotContain("gift query", ServerLog(data));
-		Assert.Equal(Text(Language.id.HINT47), Submit("XS999999"));
+		Assert.Equal(LanguageManager.Gets(Language.id.HINT47), Submit("XS999999"));
 		Engine.hostMap.Remove("gift.example");
-		Assert.Equal(Text(Language.id.HINT54), Submit("XS999999"));
+		Assert.Equal(LanguageManager.Gets(Language.id.HINT54), Submit("XS999999"));
 		Assert.Equal(0, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		Assert.True(Object.FindObjectOfType<GiftExchangeDialog>().submitBtn.gameObject.activeSelf);
 	}

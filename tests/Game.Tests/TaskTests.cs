@@ -75,6 +75,7 @@ public class TaskTests
 		Assert.Equal("mainState", StateManager.Instance.state);
 		Assert.Null(BrickManager.Instance.currentBrick);
 		Assert.False(GameManager.Instance.paused);
+		Assert.Equal(GameMode.INFINITE, GameManager.Instance.gameType);
 		Assert.Empty(Engine.exceptions);
 	}
 

@@ -17,7 +17,6 @@ namespace App.Menus
 
 		public override void Execute()
 		{
-			HouseManager.Instance.Init();
 			MenuGroup shopMenuGroup = new MenuGroup(StringTable.ShopMenu(), -1);
 			shopMenuGroup.AddMenuItem(new MenuSpacer(StringTable.PlayerText(), StringTable.SectionText()));
 			

@@ -1,6 +1,6 @@
 // Stand-in for Prime31's Google Play billing plug-in (GoogleIAB, GoogleIABManager): billing is there
 // but nothing is paid. The inventory holds no purchases and no product details, and every purchase
-// fails, unless a test's own call sets paid. Each call is logged.
+// fails. Each call is logged.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -37,15 +37,10 @@ public static class GoogleIABManager
 	internal static void InventoryQueried() { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(new List<GooglePurchase>(), new List<GoogleSkuInfo>()); }
 
 	internal static void PurchaseFailed(string error) { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }
-
-	internal static void PurchaseSucceeded(string sku) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(new GooglePurchase { productId = sku }); }
 }
 
 public static class GoogleIAB
 {
-	/// <summary>Purchases are paid only while a test sets this; nothing else can.</summary>
-	internal static bool paid;
-
 	public static void init(string publicKey)
 	{
 		Debug.Log("[GoogleIAB] init: billing supported");
@@ -60,12 +55,6 @@ public static class GoogleIAB
 
 	public static void purchaseProduct(string sku)
 	{
-		if (paid)
-		{
-			Debug.Log("[GoogleIAB] purchaseProduct " + sku + ": paid, as a test set");
-			GoogleIABManager.PurchaseSucceeded(sku);
-			return;
-		}
 		Debug.Log("[GoogleIAB] purchaseProduct " + sku + ": not paid");
 		GoogleIABManager.PurchaseFailed("User cancelled");
 	}

@@ -1,6 +1,6 @@
 // Stand-in for NGUI's UICamera: the host delivers a tap through it, as NGUI does: OnPress(true),
-// OnPress(false), then OnClick, sent to the object. A disabled UIButton has its collider off in
-// NGUI, so it takes no tap.
+// OnPress(false), then OnClick, sent to the object. A disabled UIButton or UIImageButton has its
+// collider off in NGUI, so it takes no tap.
 using UnityEngine;
 
 public class UICamera : MonoBehaviour
@@ -18,6 +18,7 @@ public class UICamera : MonoBehaviour
 
 	public static void Notify(GameObject go, string funcName, object obj)
 	{
-		if (go != null && go.activeInHierarchy && System.Array.TrueForAll(go.GetComponents<UIButton>(), b => b.isEnabled)) go.SendMessage(funcName, obj);
+		if (go == null || !go.activeInHierarchy) return;
+		if (System.Array.TrueForAll(go.GetComponents<UIButton>(), b => b.isEnabled) && System.Array.TrueForAll(go.GetComponents<UIImageButton>(), b => b.isEnabled)) go.SendMessage(funcName, obj);
 	}
 }

@@ -23,10 +23,9 @@ public class tk2dTiledSprite : MonoBehaviour
 	public Color color { get; set; } = Color.white;
 }
 
-/// <summary>A library of clips: each clip named only.</summary>
+/// <summary>A library of clips; the art is missing, so a library holds none.</summary>
 public class tk2dSpriteAnimation : MonoBehaviour
 {
-	public tk2dSpriteAnimationClip[] clips = new tk2dSpriteAnimationClip[0];
 }
 
 public class tk2dSpriteAnimationClip
@@ -65,12 +64,8 @@ public class tk2dSpriteAnimator : MonoBehaviour
 		Debug.Log("[tk2d] " + gameObject.name + " plays " + name);
 	}
 
-	/// <summary>The library's clip of that name, or null.</summary>
-	public tk2dSpriteAnimationClip GetClipByName(string name)
-	{
-		if (_library == null) return null;
-		return Array.Find(_library.clips, clip => clip.name == name);
-	}
+	/// <summary>The library's clip of that name: none, as a library holds no clips.</summary>
+	public tk2dSpriteAnimationClip GetClipByName(string name) { return null; }
 
 	/// <summary>Frames aren't kept: the clip plays from its start.</summary>
 	public void PlayFromFrame(string name, int frame) { Play(name); }
