@@ -11,8 +11,8 @@ public static class GameHost
 {
 	public const string FIRST_SCENE = "Preloader";
 
-	/// <summary>The host names the game's code sends its gift queries, logs and tracker pings to.</summary>
-	private static readonly string[] SERVER_HOSTS = { "gift.example", "log.example", "tracker.example" };
+	/// <summary>The host names the game's code sends its gift queries and logs to.</summary>
+	private static readonly string[] SERVER_HOSTS = { "gift.example", "log.example" };
 
 	/// <summary>The --server option: host:port of the game's servers on this machine; when null, the
 	/// stand-in is started on a free port.</summary>

@@ -117,11 +117,12 @@ public class BrickManager : Singleton<BrickManager>
 	}
 
 	/// <summary>
-	/// A round played: the player is no longer playing for the first time, and the world gains a
-	/// power point.
+	/// A round played: spawning stops, the player is no longer playing for the first time, and the
+	/// world gains a power point.
 	/// </summary>
 	private void _HandleEndGame(EventData e)
 	{
+		PauseSpawn();
 		Singleton<VarManager>.Instance.AddToVar<int>(VariableName.GAME_PLAY_COUNT, 1);
 		string powerPoints = Singleton<WorldManager>.Instance.currentWorld.id + WorldDataKeys.POWER_POINT;
 		NELogger.Log("Power point for " + Singleton<WorldManager>.Instance.currentWorld.id + ": " + (Singleton<VarManager>.Instance.GetVar<int>(powerPoints) + 1));

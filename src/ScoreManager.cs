@@ -15,8 +15,8 @@ public class ScoreManager : Singleton<ScoreManager>
 	}
 
 	/// <summary>
-	/// The round's height becomes the world's best when it beats it; true then, and the new best is
-	/// marked for the results screen.
+	/// The round's height becomes the world's best when it beats it; true then, the new best is
+	/// marked for the results screen and its score record saved for the log server.
 	/// </summary>
 	public bool UpdateMaxScore()
 	{
@@ -26,6 +26,7 @@ public class ScoreManager : Singleton<ScoreManager>
 		if (reached)
 		{
 			VarManager.Instance.SetVar<float>(best, height);
+			LogUtil.Instance.SaveNewMaxScoreInfo();
 		}
 		VarManager.Instance.SetVar<float>(GameVariable.LEVEL_HIGHSCORE_REACHED, reached ? 1f : 0f);
 		NELogger.Log("Round over: score " + VarManager.Instance.GetVar<int>("score") + ", height " + height + ", best " + VarManager.Instance.GetVar<float>(best) + (reached ? " (new best)" : string.Empty));

@@ -1,8 +1,8 @@
 // Stand-in for the game's servers: one small HTTP server on 127.0.0.1, on a free port, speaking the
 // game's protocol. The log server (POST /log?type=T) decrypts each record (AES-CBC, the game's key and
 // IV) and logs it; the gift server (GET /query?data=...) decrypts the query (AES-CBC, the IV in front,
-// Base64) and redeems the codes listed in gift-codes.txt in the data folder, each once; the ad tracker
-// (GET /tracker) is logged and answered. Its log goes to the console and to server.log in the data folder.
+// Base64) and redeems the codes listed in gift-codes.txt in the data folder, each once. Its log goes to
+// the console and to server.log in the data folder.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -94,10 +94,6 @@ public sealed class GameServers : IDisposable
 				break;
 			case "/query":
 				answer = _Redeem(request.QueryString["data"]);
-				break;
-			case "/tracker":
-				_Log("tracker " + request.Url.Query);
-				answer = OK;
 				break;
 			default:
 				status = 404;

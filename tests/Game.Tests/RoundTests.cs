@@ -43,6 +43,9 @@ public class RoundTests
 		Assert.Equal(20, VarManager.Instance.GetVar<int>("score"));
 		Assert.Equal(2f, VarManager.Instance.GetVar<float>(StringTable.Kingdom1Name() + StringTable.Height()));
 		Assert.Null(BrickManager.Instance.currentBrick);
+		GameHost.Perform("tap", "StatisticsButton");
+		GameHost.Perform("tap", "BackButton");
+		Assert.Contains("log " + Common.EventNames.MaxScore + ": {", ServerTests.ServerLog(Engine.dataPath));
 		Assert.Empty(Engine.exceptions);
 	}
 

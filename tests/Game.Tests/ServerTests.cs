@@ -6,7 +6,7 @@ using Xunit;
 
 public class ServerTests
 {
-	private static string ServerLog(string data)
+	internal static string ServerLog(string data)
 	{
 		return File.ReadAllText(Path.Combine(data, "server.log"));
 	}

@@ -28,6 +28,7 @@ public class TaskTests
 		Assert.Equal(1, VarManager.Instance.GetVar<int>(Item.id.MORE_SCORE));
 		Assert.Equal(100, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		GameHost.Perform("wait", "3");
+		Assert.Null(BrickManager.Instance.currentBrick);
 		GameHost.Perform("tap", "NextButton");
 		GameHost.Perform("wait", "1");
 
