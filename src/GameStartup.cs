@@ -47,11 +47,13 @@ public class GameStartup : MonoBehaviour
 		{
 			InAppPurchaseManager.Instance.implementation = InAppPurchaseManager.Instance.gameObject.AddComponent<InAppBillingIAPManager>();
 			InAppPurchaseManager.Instance.Initialize();
-			// The products the shop menus look up by id: the three characters, each bought once.
+			// The products the shop menus look up by id: the three characters, each bought once; and
+			// the shop's no-ads offer, in no menu.
 			foreach (string product in new[] { StringTable.BasePlayer(), StringTable.PotatoPlayer(), StringTable.WoodyPlayer() })
 			{
 				InAppPurchaseManager.Instance.RegisterInAppPurchase(new PersistentInAppPurchase(product, "InAppPurchaseShopItemRenderer", StringTable.CharacterMenu()));
 			}
+			InAppPurchaseManager.Instance.RegisterInAppPurchase(new PersistentInAppPurchase(ShopKeeper.VAR_NAME_BOUGHT, "InAppPurchaseShopItemRenderer", null));
 		}
 		_Run(new ShowMenusCommand());
 		_Run(new HousesMenuCommand());

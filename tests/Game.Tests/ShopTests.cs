@@ -38,6 +38,7 @@ public class ShopTests
 		string data = StartTests.NewDataFolder();
 		OpenShop(data, 1500);
 		Assert.Equal(3, Engine.FindActive("ShopWindow(Clone)").GetComponentsInChildren<ShopListRenderer>().Length);
+		Assert.False(Engine.FindActive("ShopWindow(Clone)").GetComponentInChildren<InAppPurchaseShopItemRenderer>().transform.Find("BuyButton").GetComponent<UIButton>().isEnabled);
 		Assert.Equal(2, badge);
 
 		GameHost.Perform("tap", BOULDER_ROW);
