@@ -22,7 +22,12 @@ public static class MainMenuScene
 		Menu<Floor>("floor");
 		Menu<WorldItemListContainer>("WorldListContainer");
 		Menu<WorldScoreBoardContainer>("WorldScoreBoardContainer");
-		Menu<UIEventButton>("StartButton", b => b.eventPicker.selected = GameEvent.START_WORLD);
+		Menu<UIEventButton>("StartButton", b =>
+		{
+			b.eventPicker.selected = GameEvent.START_WORLD;
+			b.gameObject.AddComponent<UIImageButton>();
+			b.gameObject.AddComponent<UIEnableButtonOnWorldUnlock>();
+		});
 		Transform shopButton = Menu<UIButtonPopupOpen>("ShopButton", b =>
 		{
 			b.popupPicker = new PopupPicker { selected = "ShopWindow" };

@@ -17,6 +17,7 @@ public class MenuTests
 		GameHost.Perform("swipe", "left");
 		Assert.Equal(2, WorldManager.Instance.currentWorldIndex);
 		GameHost.Perform("swipe", "right");
+		Assert.False(GameObject.Find("StartButton").GetComponent<UIImageButton>().isEnabled);
 		GameHost.Perform("tap", "StartButton");
 		Assert.Equal("mainState", StateManager.Instance.state);
 

@@ -46,6 +46,8 @@ public class ProgressionTests
 		Assert.Equal(StringTable.Kingdom2Name(), WorldManager.Instance.currentWorld.id);
 		Assert.True(WorldManager.Instance.currentWorld.unlockShown);
 		Assert.False(WorldManager.Instance.GetWorldByName(StringTable.Kingdom3Name()).unlocked);
+		GameHost.Perform("tap", "StartButton");
+		Assert.Equal(StringTable.ma(), StateManager.Instance.state);
 		Assert.Empty(Engine.exceptions);
 	}
 
