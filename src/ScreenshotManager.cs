@@ -3,16 +3,10 @@ using System.IO;
 using UnityEngine;
 
 /// <summary>
-/// Takes the screenshot the player shares: nothing renders here, so the picture is a blank image,
-/// written to the data folder.
+/// Takes the screenshot the player shares, through the engine, into the data folder.
 /// </summary>
 public class ScreenshotManager : Singleton<ScreenshotManager>
 {
-	/// <summary>
-	/// A blank 1x1 PNG.
-	/// </summary>
-	private const string BLANK_PNG = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mP8/5+hHgAHggJ/PchI7wAAAABJRU5ErkJggg==";
-
 	public event Action<string> screenshotSaved;
 
 	public string screenshotFilePath { get; private set; }
@@ -33,7 +27,7 @@ public class ScreenshotManager : Singleton<ScreenshotManager>
 	public void TakeScreenshot(string fileName)
 	{
 		screenshotFilePath = Path.Combine(Application.persistentDataPath, string.IsNullOrEmpty(fileName) ? "screenshot.png" : fileName);
-		File.WriteAllBytes(screenshotFilePath, Convert.FromBase64String(BLANK_PNG));
+		Application.CaptureScreenshot(screenshotFilePath);
 		screenshot = new Texture { name = Path.GetFileName(screenshotFilePath) };
 		NELogger.Log("Screenshot saved to " + screenshotFilePath);
 		if (screenshotSaved != null)
