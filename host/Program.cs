@@ -16,7 +16,7 @@ public static class GameHost
 
 	/// <summary>The --server option: host:port of the game's servers on this machine; when null, the
 	/// stand-in is started on a free port.</summary>
-	public static string serverAddress;
+	private static string serverAddress;
 
 	private static GameServers _servers;
 

@@ -77,7 +77,8 @@ public class Brick : MonoBehaviour
 	}
 
 	/// <summary>
-	/// A brick the code moves is kinematic; one left to itself falls.
+	/// A rigidbody, where the brick has one, is kinematic while the brick is under control, frozen or
+	/// paused; nothing simulates it, the brick moves itself either way.
 	/// </summary>
 	protected virtual void _UpdateKinematic()
 	{

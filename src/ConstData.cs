@@ -1,7 +1,7 @@
 /// <summary>
 /// Names the figure shop and its App Store manager use (its objects, variables, store SKUs and log
 /// texts) and the camera flash's tween. Each value is its own name, but the gold and gems (the game's
-/// coin and diamond variables), the role's item panel, a format of the role's index, and the flash's
+/// coin and diamond variables), the role's item panel (a format of the role's index), and the flash's
 /// keys and callbacks: iTween's own keys and CameraFlash's method names, which iTween calls by name.
 /// </summary>
 public class ConstData

@@ -10,17 +10,13 @@ public class Floor : MonoBehaviour
 {
 	private const float _houseWidth = 2000f;
 
-	private float _houseIndex;
-
 	/// <summary>
 	/// Fractional while the floor slides between two worlds.
 	/// </summary>
 	public float houseIndex
 	{
-		get { return _houseIndex; }
 		set
 		{
-			_houseIndex = value;
 			ObjectFinder.FindChildByName(gameObject, StringTable.containerName()).transform.localPosition = new Vector3(-value * _houseWidth, 0f, 0f);
 		}
 	}

@@ -14,10 +14,7 @@ public class GameEventName : EventData
 
 	public const string REQUEST_OPEN = "REQUEST_OPEN";
 
-	public bool closeOthers;
-
 	public GameEventName(string type, string popupId, bool closeOthers) : base(type, popupId)
 	{
-		this.closeOthers = closeOthers;
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The mana meter's fill: the mana held.
+/// The mana meter's label: it shows the mana held.
 /// </summary>
 public class ManaMeterController : MonoBehaviour
 {

@@ -10,8 +10,6 @@ using UnityEngine.SocialPlatforms;
 /// </summary>
 public class PlatformLeaderboardService : MonoBehaviour, ILeaderboardService
 {
-	private List<string> _leaderboards = new List<string>();
-
 	private Dictionary<string, long> _synchedScores = new Dictionary<string, long>();
 
 	public ILocalUser currentUser
@@ -26,10 +24,6 @@ public class PlatformLeaderboardService : MonoBehaviour, ILeaderboardService
 
 	public void RegisterLeaderboard(string leaderboardId)
 	{
-		if (!_leaderboards.Contains(leaderboardId))
-		{
-			_leaderboards.Add(leaderboardId);
-		}
 	}
 
 	public void ReportScore(string leaderboardId, long score)

@@ -9,14 +9,8 @@ public class PurchasableItem : BuyableShopItem
 
 	public PurchasableItem(string varName, string groupName, int price, string type, string id) : base(varName, id)
 	{
-		this.groupName = groupName;
 		_price = price;
-		this.type = type;
 	}
-
-	public string groupName { get; private set; }
-
-	public string type { get; private set; }
 
 	public override int GetPrice()
 	{

@@ -3,8 +3,8 @@ using Tasks;
 using UnityEngine;
 
 /// <summary>
-/// Plays the reward stage's entrance, then tells REWARD_STAGE_ANIM_END so the stage starts
-/// draining its energy.
+/// Waits a second from the reward stage's entrance, then dispatches REWARD_STAGE_ANIM_END so the stage
+/// starts draining its energy.
 /// </summary>
 public class RewardAnimator : MonoBehaviour
 {

@@ -8,7 +8,7 @@ using UnityEngine;
 /// when the program quits), and gives them back their saved values at load and when they are
 /// registered after it.
 /// </summary>
-public class SaveDataManager : Singleton<SaveDataManager>, ISaveManager
+public class SaveDataManager : Singleton<SaveDataManager>
 {
 	public const string SAVE_KEY = "SaveData";
 
@@ -80,14 +80,6 @@ public class SaveDataManager : Singleton<SaveDataManager>, ISaveManager
 		{
 			_Restore(varName);
 		}
-		return true;
-	}
-
-	public bool Clear()
-	{
-		saveData.values.Clear();
-		PlayerPrefs.DeleteKey(SAVE_KEY);
-		PlayerPrefs.Save();
 		return true;
 	}
 

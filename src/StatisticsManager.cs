@@ -17,7 +17,7 @@ public class StatisticsManager : Singleton<StatisticsManager>
 
 	public void RegisterContinousVar(string varName, bool useLightBackground, bool highlight)
 	{
-		_statistics.AddMenuItem(new StatisticsEntry(varName, useLightBackground, highlight));
+		_statistics.AddMenuItem(new StatisticsEntry(varName, useLightBackground));
 	}
 
 	public void RegisterCountVar(string varName, string eventName, bool useLightBackground, bool highlight)

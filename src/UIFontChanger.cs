@@ -9,14 +9,14 @@ public class UIFontChanger : MonoBehaviour {
 		_label = GetComponent<UILabel>();
 		_originalFont = _label.ambigiousFont;
 		_originalFontSize = _label.fontSize;
-		EventManager.Instance.AddEventListener(LanguageManager.CHANGED, _HandleLanguageUpdated);
+		EventManager.Instance.AddEventListener("SELECTED_LANGUAGE", _HandleLanguageUpdated);
 		EventManager.Instance.AddEventListener(_originalFont.name, _HandleLanguageUpdated);
 		_HandleLanguageUpdated(null);
 	}
 
 	private void OnDestroy() {
 		if (EventManager.exists) {
-			EventManager.Instance.RemoveEventListener(LanguageManager.CHANGED, _HandleLanguageUpdated);
+			EventManager.Instance.RemoveEventListener("SELECTED_LANGUAGE", _HandleLanguageUpdated);
 			EventManager.Instance.RemoveEventListener(_originalFont.name, _HandleLanguageUpdated);
 		}
 	}

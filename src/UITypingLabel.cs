@@ -32,13 +32,19 @@ public class UITypingLabel : MonoBehaviour
 			if (!_typing)
 			{
 				_typing = true;
-				if (StartTyping != null) StartTyping();
+				if (StartTyping != null)
+				{
+					StartTyping();
+				}
 			}
 		}
 		else if (_typing && Time.time >= _typedUntil)
 		{
 			_typing = false;
-			if (StopTyping != null) StopTyping();
+			if (StopTyping != null)
+			{
+				StopTyping();
+			}
 		}
 	}
 }

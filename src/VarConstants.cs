@@ -1,5 +1,6 @@
 /// <summary>
-/// Names of the daily-task variables; each value is its own name.
+/// Names of the daily-task, diamond, continue-cost and payment-agreement variables; each value is
+/// its own name.
 /// </summary>
 public class VarConstants
 {

@@ -2,8 +2,8 @@ using Items;
 using UnityEngine;
 
 /// <summary>
-/// A world's house on the world-select floor. Its unlock animation takes a second; then the world's
-/// unlock counts as shown.
+/// A world's house on the world-select floor. Its unlock waits a second, then marks the world's unlock
+/// shown, which dispatches WORLD_UNLOCK_SHOWN.
 /// </summary>
 public class WorldRenderer : MonoBehaviour
 {

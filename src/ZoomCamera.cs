@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The main camera's zoom: at game over it zooms out so the whole tower shows.
+/// The main camera's zoom: at game over it computes the factor that would show the whole tower.
 /// </summary>
 public class ZoomCamera : MonoBehaviour
 {

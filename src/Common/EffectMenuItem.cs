@@ -10,10 +10,7 @@ namespace Common
 	{
 		public EffectMenuItem(string varName, string id) : base(id)
 		{
-			this.varName = varName;
 		}
-
-		public string varName { get; private set; }
 
 		public bool unlocked;
 	}

@@ -7,12 +7,6 @@ namespace Common
 	{
 		public MenuButton(string text, string id, ButtonAction action, bool left) : base(text, id)
 		{
-			this.action = action;
-			this.left = left;
 		}
-
-		public ButtonAction action { get; private set; }
-
-		public bool left { get; private set; }
 	}
 }

@@ -13,15 +13,9 @@ namespace Common
 		public MenuGroup(string menuName, int size)
 		{
 			this.menuName = menuName;
-			this.size = size;
 		}
 
 		public string menuName { get; private set; }
-
-		/// <summary>
-		/// -1 for all groups but the appearance menu's 770; read by nothing.
-		/// </summary>
-		public int size { get; private set; }
 
 		public List<BaseEntry> menuItems
 		{

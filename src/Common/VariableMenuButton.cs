@@ -7,9 +7,6 @@ namespace Common
 	{
 		public VariableMenuButton(string text, string varName, string id, ButtonAction action, bool left) : base(text, id, action, left)
 		{
-			this.varName = varName;
 		}
-
-		public string varName { get; private set; }
 	}
 }

@@ -12,10 +12,13 @@ namespace Items
 		private List<LevelEffect> _effects;
 
 		/// <summary>
-		/// Whether the mana meter and the undo button show while the tutorial runs.
+		/// Whether the mana meter shows while the tutorial runs.
 		/// </summary>
 		public bool manaEnabled;
 
+		/// <summary>
+		/// Whether the undo button shows while the tutorial runs.
+		/// </summary>
 		public bool undosEnabled;
 
 		public Tutorial(string id, List<Condition> conditions, List<LevelEffect> effects = null) : base(id, true)

@@ -347,7 +347,7 @@ namespace Services
   {
     void Init();
 
-    void RegisterVar(string varName);
+    void RegisterVar();
 
     bool Save(string key);
 

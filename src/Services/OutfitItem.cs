@@ -1,6 +1,6 @@
 namespace Services {
 	/// <summary>
-	/// A outfit of the wardrobe.
+	/// An outfit of the wardrobe.
 	/// </summary>
 	public class OutfitItem : ShopItem {
 		public OutfitItem(string varName, string id) : base(varName, id) {

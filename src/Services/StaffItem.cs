@@ -3,8 +3,7 @@ using Social;
 
 namespace Services {
 	/// <summary>
-	/// A staff member of the shop. Chosen, it sets its selection variable to the selected value (the
-	/// unselected value when another is chosen); its conditions lock it until they are met.
+	/// A staff member of the shop, bought for its price; its conditions lock it until they are met.
 	/// </summary>
 	public class StaffItem : BuyableShopItem {
 		private int _price;
@@ -13,10 +12,6 @@ namespace Services {
 
 		public StaffItem(string varName, int price, string selectionVarName, object selectedValue, object unselectedValue, List<Condition> conditions, bool isInAppPurchaseItem) : base(varName, "StaffItem") {
 			_price = price;
-			this.selectionVarName = selectionVarName;
-			this.selectedValue = selectedValue;
-			this.unselectedValue = unselectedValue;
-			this.isInAppPurchaseItem = isInAppPurchaseItem;
 			if (conditions != null) {
 				_lock = new ProgressItem(varName, true);
 				foreach (Condition condition in conditions) {
@@ -24,14 +19,6 @@ namespace Services {
 				}
 			}
 		}
-
-		public string selectionVarName { get; private set; }
-
-		public object selectedValue { get; private set; }
-
-		public object unselectedValue { get; private set; }
-
-		public bool isInAppPurchaseItem { get; private set; }
 
 		public override bool locked {
 			get { return _lock != null && !_lock.isCompleted; }

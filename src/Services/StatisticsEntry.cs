@@ -6,20 +6,14 @@ namespace Services {
 	/// statistics row prefab.
 	/// </summary>
 	public class StatisticsEntry : BaseEntry {
-		public StatisticsEntry(string varName, bool useLightBackground, bool highlight) : base(ResourceName.STATISTICS_ITEM) {
+		public StatisticsEntry(string varName, bool useLightBackground) : base(ResourceName.STATISTICS_ITEM) {
 			this.varName = varName;
 			this.useLightBackground = useLightBackground;
-			this.highlight = highlight;
 		}
 
 		public string varName { get; private set; }
 
 		public bool useLightBackground { get; private set; }
-
-		/// <summary>
-		/// Set for ROOF_PLACED's count alone; read by nothing.
-		/// </summary>
-		public bool highlight { get; private set; }
 
 		/// <summary>
 		/// The statistic's name in the current language: the text of its variable's name.

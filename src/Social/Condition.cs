@@ -14,8 +14,6 @@ namespace Social {
 	public abstract class Condition : BaseEntry {
 		private bool _completed;
 
-		protected ProgressItem _item;
-
 		public Condition(string id) : base(id) { }
 
 		public event Action<Condition> targetCompleted;
@@ -27,7 +25,6 @@ namespace Social {
 		public virtual float progress => _completed ? 1f : 0f;
 
 		public virtual void Initialize(ProgressItem item) {
-			_item = item;
 		}
 
 		protected void _TargetCompleted() {

@@ -9,19 +9,10 @@ namespace Social {
 
 		private CompareOperator _comparison;
 
-		/// <summary>
-		/// Passed by the callers, read by nothing.
-		/// </summary>
-		public readonly bool flag;
-
-		public readonly SortOrder sortOrder;
-
 		public ProgressCondition(string varName, float target, CompareOperator comparison, bool flag, string id, SortOrder sortOrder) : base(id) {
 			_varName = varName;
 			_target = target;
 			_comparison = comparison;
-			this.flag = flag;
-			this.sortOrder = sortOrder;
 		}
 
 		/// <summary>

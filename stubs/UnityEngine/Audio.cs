@@ -1,14 +1,12 @@
-// Stand-in for Unity's AudioClip: a sound asset that holds its name and plays nothing. A resource
-// loaded by path (a blank placeholder here) is taken as a clip of that name.
+// Stand-in for Unity's AudioClip: a sound asset that plays nothing. A resource loaded by path (a blank
+// placeholder here) is taken as a clip.
 namespace UnityEngine
 {
 	public class AudioClip
 	{
-		public string name;
-
 		public static explicit operator AudioClip(Object asset)
 		{
-			return asset == null ? null : new AudioClip { name = asset.name };
+			return asset == null ? null : new AudioClip();
 		}
 	}
 }

@@ -34,8 +34,6 @@ namespace UnityEngine
 		public void GetComponentsInChildren<T>(System.Collections.Generic.List<T> results) { results.AddRange(GetComponentsInChildren<T>()); }
 
 		public T GetComponentInParent<T>() { return _gameObject.GetComponentInParent<T>(); }
-
-		public void SendMessage(string methodName, object value = null) { _gameObject.SendMessage(methodName, value); }
 	}
 
 	/// <summary>A collider marks where a tap lands; nothing collides here.</summary>

@@ -35,13 +35,13 @@ namespace UnityEngine
 		private static AsyncOperation _pendingAsync;
 
 		/// <summary>Seconds of simulated time a frame.</summary>
-		public static float frameTime = 1f / 30f;
+		private const float frameTime = 1f / 30f;
 
 		/// <summary>The data folder: PlayerPrefs and Application.persistentDataPath live here.</summary>
 		public static string dataPath = Path.Combine(Path.GetTempPath(), "game-data");
 
 		/// <summary>Where Resources.Load looks for files.</summary>
-		public static string resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
+		internal static readonly string resourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		/// <summary>Host names the WWW stand-in sends to another address ("gift.example" → "127.0.0.1:5001").</summary>
 		public static readonly Dictionary<string, string> hostMap = new Dictionary<string, string>();

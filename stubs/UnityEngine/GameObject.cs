@@ -76,9 +76,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
-
-		public Component AddComponent(Type type) { return AddComponent(type, false); }
+		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T), false); }
 
 		private Component AddComponent(Type type, bool fill)
 		{

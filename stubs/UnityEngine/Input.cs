@@ -4,7 +4,6 @@ namespace UnityEngine
 {
 	public enum KeyCode
 	{
-		None = 0,
 		Space = 32
 	}
 

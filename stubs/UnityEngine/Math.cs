@@ -49,8 +49,6 @@ namespace UnityEngine
 
 		public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
-		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 
 		public float magnitude { get { return (float)System.Math.Sqrt(x * x + y * y); } }
@@ -59,8 +57,6 @@ namespace UnityEngine
 	public struct Vector4
 	{
 		public float x, y, z, w;
-
-		public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	}
 
 	public struct Bounds
@@ -84,25 +80,21 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
+		public float width, height;
 
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public Rect(float x, float y, float width, float height) { this.width = width; this.height = height; }
 	}
 
 	public struct Quaternion
 	{
-		public float x, y, z, w;
-
-		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-
-		public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
+		public static Quaternion identity { get { return new Quaternion(); } }
 
 		/// <summary>Keeps the Euler angles it was made from; the stand-in does not rotate anything.</summary>
 		private Vector3 _euler;
 
 		public Vector3 eulerAngles { get { return _euler; } }
 
-		public static Quaternion Euler(Vector3 euler) { return new Quaternion(0f, 0f, 0f, 1f) { _euler = euler }; }
+		public static Quaternion Euler(Vector3 euler) { return new Quaternion { _euler = euler }; }
 
 		public static Quaternion Euler(float x, float y, float z) { return Euler(new Vector3(x, y, z)); }
 	}

@@ -39,7 +39,5 @@ namespace UnityEngine
 		internal TextAsset(byte[] bytes) { _bytes = bytes; }
 
 		public string text { get { return System.Text.Encoding.UTF8.GetString(_bytes); } }
-
-		public byte[] bytes { get { return _bytes; } }
 	}
 }

@@ -4,15 +4,12 @@ namespace UnityEngine.SocialPlatforms
 {
 	public enum UserScope
 	{
-		Global = 0,
-		FriendsOnly = 1
+		FriendsOnly
 	}
 
 	public enum TimeScope
 	{
-		Today = 0,
-		Week = 1,
-		AllTime = 2
+		AllTime
 	}
 
 	public interface IUserProfile

@@ -48,14 +48,14 @@ namespace UnityEngine
 
 		public string url { get; private set; }
 
-		public bool isDone { get { return _request.IsCompleted; } }
+		private bool isDone { get { return _request.IsCompleted; } }
 
 		/// <summary>The engine loop lets a request finish within the frame that waits on it.</summary>
 		internal bool WaitDone() { return _request.Wait(TimeSpan.FromSeconds(15)); }
 
 		public string error { get; private set; }
 
-		public byte[] bytes { get; private set; }
+		private byte[] bytes { get; set; }
 
 		public string text { get { return isDone ? System.Text.Encoding.UTF8.GetString(bytes) : string.Empty; } }
 

@@ -13,7 +13,6 @@ public class MenuTests
 		GameHost.Perform("tap", StringTable.nextButtonName());
 		GameHost.Perform("wait", "1");
 		Assert.Equal(1, WorldManager.Instance.currentWorldIndex);
-		Assert.Equal(1f, WorldSelectManager.Instance.floor.houseIndex);
 		GameHost.Perform("swipe", "left");
 		Assert.Equal(2, WorldManager.Instance.currentWorldIndex);
 		GameHost.Perform("swipe", "right");

@@ -15,8 +15,6 @@ public static class FingerGestures
 	{
 		Right,
 		Left,
-		Up,
-		Down,
 		UpperLeftDiagonal,
 		UpperRightDiagonal,
 		LowerRightDiagonal,

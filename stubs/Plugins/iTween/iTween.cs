@@ -7,9 +7,9 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { easeInCirc, easeInExpo, easeInOutCubic, easeOutElastic, easeOutExpo, linear }
+	public enum EaseType { easeInCirc, easeInOutCubic, easeOutExpo, linear }
 
-	public enum LoopType { none, loop, once, pingPong }
+	public enum LoopType { once, pingPong }
 
 	private Hashtable _args;
 	private string _kind;

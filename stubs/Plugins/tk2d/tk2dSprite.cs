@@ -1,4 +1,4 @@
-// Stand-in for tk2d's sprites and animators: they keep their collection, sprite and clip names and
+// Stand-in for tk2d's sprites and animators: they keep their collection and clip names and
 // draw nothing. A clip plays for a second of simulated time, then completes.
 using System;
 using UnityEngine;
@@ -9,13 +9,11 @@ public class tk2dSprite : MonoBehaviour
 
 	public tk2dSpriteCollectionData Collection { get; set; }
 
-	public string spriteName { get; private set; }
-
 	public int SortingOrder { get; set; }
 
 	public bool FlipX { get; set; }
 
-	public void SetSprite(string name) { spriteName = name; }
+	public void SetSprite(string name) { }
 }
 
 public class tk2dTiledSprite : MonoBehaviour
