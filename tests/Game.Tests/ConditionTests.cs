@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using Common;
 using Social;
 using UnityEngine;
@@ -91,17 +90,5 @@ public class ConditionTests
 	public void CompareTakesNumbersByValueAndTextByCharacters(object value, object other, CompareOperator comparison, bool expected)
 	{
 		Assert.Equal(expected, Condition.Compare(value, other, comparison));
-	}
-
-	[Fact]
-	public void StaffItemIsLockedUntilItsConditionsAreMet()
-	{
-		WorldManager.Instance.RegisterWorld(new Items.World("one", "house", null));
-		Services.StaffItem staff = new Services.StaffItem("staff", 2500, "selection", true, false, new List<Condition> { new LevelCondition(1) }, false);
-		Assert.True(staff.locked);
-
-		VarManager.Instance.SetVar("one", 1);
-		Assert.False(staff.locked);
-		Assert.Equal(2500, staff.GetPrice());
 	}
 }

@@ -14,28 +14,14 @@ public class FigureShopTests
 	}
 
 	[Fact]
-	public void AGoldCostumeIsBoughtWornAndSavedAnotherRefusedAnOwnedOneWornAgainAndMoneyGoesUnpaid()
+	public void AGoldCostumeIsBoughtWornAndKeptAfterARestart()
 	{
 		string data = StartTests.NewDataFolder();
 		StartTests.Start(data);
 		VarManager.Instance.SetVar(VarKey.COINS, 150);
 		OpenShop();
 		GameHost.Perform("tap", "RoleTab1");
-		Assert.Equal(1, VarManager.Instance.GetVar<int>(ConstData.ShoppingRole));
-
 		GameHost.Perform("tap", "Item1_1/Btn");
-		Assert.Equal(50, VarManager.Instance.GetVar<int>(VarKey.COINS));
-		Assert.Equal(2, State("Mao1Bought"));
-		Assert.Equal(1, State("Mao0Bought"));
-		Assert.Equal("Mao1", VarManager.Instance.GetVar<string>(ConstData.MaoEquiped_Var));
-
-		GameHost.Perform("tap", "Item1_2/Btn");
-		Assert.Equal(0, State("Mao2Bought"));
-		GameHost.Perform("tap", "Item1_5/Btn");
-		Assert.Equal(0, State(ConstData.MaoBought));
-		GameHost.Perform("tap", "Item1_0/Btn");
-		Assert.Equal(2, State("Mao0Bought"));
-		Assert.Equal(1, State("Mao1Bought"));
 		Assert.Equal(50, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		GameHost.Perform("tap", ConstData.BackBtn);
 		Assert.Equal(0, PopupManager.Instance.openPopupCount);
@@ -44,26 +30,32 @@ public class FigureShopTests
 
 		StartTests.Start(data);
 		OpenShop();
-		Assert.Equal(1, State("Mao1Bought"));
-		Assert.Equal("Mao0", VarManager.Instance.GetVar<string>(ConstData.MaoEquiped_Var));
+		Assert.Equal(2, State("Mao1Bought"));
+		Assert.Equal("Mao1", VarManager.Instance.GetVar<string>(ConstData.MaoEquiped_Var));
 	}
 
 	[Fact]
-	public void GemCostumesAreRefusedShortAndPaidInGems()
+	public void ShortOrUnpaidCostumesAreRefusedGemsPayAndAnOwnedOneIsWornAgainForFree()
 	{
 		StartTests.Start(StartTests.NewDataFolder());
-		VarManager.Instance.SetVar(VarKey.COINS, 1000);
+		VarManager.Instance.SetVar(VarKey.COINS, 50);
 		VarManager.Instance.SetVar(ConstData.Gem, 9);
 		OpenShop();
 
+		GameHost.Perform("tap", "Item1_2/Btn");
 		GameHost.Perform("tap", "Item1_4/Btn");
+		GameHost.Perform("tap", "Item1_5/Btn");
+		Assert.Equal(0, State("Mao2Bought"));
 		Assert.Equal(0, State("Mao4Bought"));
+		Assert.Equal(0, State(ConstData.MaoBought));
 		VarManager.Instance.SetVar(ConstData.Gem, 12);
 		GameHost.Perform("tap", "Item1_4/Btn");
-
-		Assert.Equal(2, State("Mao4Bought"));
 		Assert.Equal(2, VarManager.Instance.GetVar<int>(ConstData.Gem));
-		Assert.Equal(1000, VarManager.Instance.GetVar<int>(VarKey.COINS));
+		GameHost.Perform("tap", "Item1_0/Btn");
+
+		Assert.Equal(2, State("Mao0Bought"));
+		Assert.Equal(1, State("Mao4Bought"));
+		Assert.Equal(50, VarManager.Instance.GetVar<int>(VarKey.COINS));
 	}
 
 	[Fact]

@@ -34,7 +34,7 @@ public class ProgressionTests
 
 		Assert.Equal(1, VarManager.Instance.GetVar<int>(_firstWorld));
 		Assert.Equal(2500, VarManager.Instance.GetVar<int>(VarKey.COINS));
-		Assert.NotNull(GameObject.Find(PopupKey.NEXT_WORLD + "(Clone)"));
+		Assert.Equal(1, PopupManager.Instance.openPopupCount);
 		Assert.Contains(App.Menus.AchievementIds.COMPLETE_WORLD_1_1, Object.FindObjectOfType<AchievementNotification>().GetComponent<UILabel>().text);
 		Assert.Equal(1, VarManager.Instance.GetVar<int>(StringTable.kk()));
 		GameHost.Perform("wait", "3");

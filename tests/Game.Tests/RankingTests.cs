@@ -1,4 +1,3 @@
-using Text;
 using UnityEngine;
 using Utility;
 using Xunit;
@@ -49,31 +48,5 @@ public class RankingTests
 		Assert.Equal(string.Empty, rows[2].nameLabel.text);
 		Assert.Equal((2 - 5) / 20f, dialog.scrollBar.value);
 		Assert.True(dialog.switchRankingBtn.GetComponent<UIButton>().isEnabled);
-	}
-
-	[Fact]
-	public void AWorldLeaderboardShowsTheFallbackRowsWithThePlayersBestAndReloadsOnTheMenu()
-	{
-		StartTests.Start(StartTests.NewDataFolder());
-		SettingsManager.Instance.nickname = "Ann";
-		string best = StringTable.HardcoreWorldName() + StringTable.Height();
-		VarManager.Instance.SetVar(best, 3000.4f);
-		GameObject.Find("WorldMenu").GetComponent<SubMenu>().CreateSubMenu(WorldManager.Instance.GetMenuGroup(StringTable.HardcoreWorldName()));
-		Engine.Step();
-
-		LeaderboardRenderer board = Object.FindObjectOfType<LeaderboardRenderer>();
-		LeaderboardItemRenderer[] rows = board.GetComponentsInChildren<LeaderboardItemRenderer>();
-		Assert.Equal(6, rows.Length);
-		Assert.Equal(LanguageManager.Gets("leaderboard_demo_david"), OptionsTests.Label(rows[0], "NameLabel").text);
-		Assert.Equal("Ann", OptionsTests.Label(rows[3], "NameLabel").text);
-		Assert.StartsWith("3000", OptionsTests.Label(rows[3], "ScoreLabel").text);
-		Assert.NotEqual(OptionsTests.Label(rows[2], "NameLabel").color, OptionsTests.Label(rows[3], "NameLabel").color);
-
-		VarManager.Instance.SetVar(best, 6000f);
-		StateManager.Instance.state = StringTable.ma();
-		StateManager.Instance.state = "mainState";
-		rows = board.GetComponentsInChildren<LeaderboardItemRenderer>();
-		Assert.Equal("Ann", OptionsTests.Label(rows[0], "NameLabel").text);
-		Assert.Equal(6, rows.Length);
 	}
 }

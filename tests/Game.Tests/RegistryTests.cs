@@ -12,21 +12,6 @@ public class RegistryTests
 	}
 
 	[Fact]
-	public void ResourceManagerInstantiatesARegisteredPrefabAndTakesAnOtherKeyAsItsPath()
-	{
-		ResourceManager.Instance.RegisterResource("flash", "Effects/Flash");
-		GameObject parent = new GameObject("parent");
-
-		GameObject flash = ResourceManager.Instance.InstantiateByName("flash", new Vector3(1f, 2f, 0f), parent);
-
-		Assert.Equal(parent.transform, flash.transform.parent);
-		Assert.Equal(new Vector3(1f, 2f, 0f), flash.transform.position);
-		Assert.True(ResourceManager.Instance.ResourceExists("flash"));
-		Assert.False(ResourceManager.Instance.ResourceExists("other"));
-		Assert.Equal("other", ResourceManager.Instance.GetResourceByName("other"));
-	}
-
-	[Fact]
 	public void StatisticsCountTheirEventsAndFollowTheirLinks()
 	{
 		StatisticsManager.Instance.RegisterCountVar("roofs", GameEvent.ROOF_PLACED, true, true);

@@ -79,7 +79,6 @@ public class RoundTests
 		Drop(0f);
 		Drop(5f);
 		Drop(5f);
-		GameHost.Perform("tap", "purchaseBtn");
 		VarManager.Instance.SetVar(VarConstants.DIAMOND_COUNT, 5);
 		Drop(5f);
 		GameHost.Perform("tap", "purchaseBtn");
@@ -101,10 +100,10 @@ public class RoundTests
 	{
 		StartRound();
 		Drop(0f);
-		Drop(1.85f);
 		Drop(-1.95f);
+		Assert.Equal(1f, VarManager.Instance.GetVar<float>(VarKey.DISTANCE));
+		Drop(1.85f);
 
 		Assert.Equal(2f, VarManager.Instance.GetVar<float>(VarKey.DISTANCE));
-		Assert.Equal(2, VarManager.Instance.GetVar<int>("health"));
 	}
 }

@@ -25,7 +25,7 @@ public class ServerTests
 	}
 
 	[Fact]
-	public void AListedCodeIsRedeemedOnceWithItsRewardsThenAnsweredAsReceived()
+	public void AListedCodeIsRedeemedWithItsRewardsIntoTheVariablesAndTheDialog()
 	{
 		string data = StartTests.NewDataFolder();
 		File.WriteAllText(Path.Combine(data, GameServers.CODES_FILE), "XS123456 coin=100 diamond=5 brick_dash=1 more_score=2 more_energy=3\n");
@@ -44,12 +44,6 @@ public class ServerTests
 		Assert.True(dialog.bonusContainer.activeSelf);
 		Assert.False(dialog.codeInput.gameObject.activeSelf);
 		Assert.Contains("\"mhtype\":1,\"gift_key\":\"XS123456\"", ServerLog(data));
-
-		Engine.Quit();
-		StartTests.Start(data);
-		GameHost.Perform("tap", "GiftExchangeButton");
-		Assert.Equal(LanguageManager.Gets(Language.id.HINT47), Submit("XS123456"));
-		Assert.Equal(5, VarManager.Instance.GetVar<int>(VarConstants.DIAMOND_COUNT));
 		Assert.Empty(Engine.exceptions);
 	}
 

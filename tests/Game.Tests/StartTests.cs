@@ -24,7 +24,7 @@ public class StartTests
 	}
 
 	[Fact]
-	public void PreloaderFillsItsBarThenTheMainMenuEntersMainState()
+	public void PreloaderFillsItsBarThenTheMainMenuRunsTheStartupStepsAndEntersMainState()
 	{
 		GameHost.Boot(NewDataFolder());
 		UISprite fill = Object.FindObjectOfType<Preloader>().fill;
@@ -39,15 +39,6 @@ public class StartTests
 		Assert.Contains(150, widths);
 		Assert.Equal(450, widths[widths.Count - 1]);
 		Engine.Step();
-		Assert.Equal("mainState", StateManager.Instance.state);
-		Assert.Empty(Engine.exceptions);
-	}
-
-	[Fact]
-	public void StartupStepsFillTheRegistriesBeforeMainState()
-	{
-		Start(NewDataFolder());
-
 		Assert.Equal("mainState", StateManager.Instance.state);
 		Assert.Empty(Engine.exceptions);
 		Assert.Equal(6, WorldManager.Instance.worldNames.Count);

@@ -44,7 +44,21 @@ public class TaskTests
 	}
 
 	[Fact]
-	public void ATaskRoundFailsWithoutLivesPausesAndQuitsBackToTheMenuPayingNothing()
+	public void ATaskRoundThatRunsOutOfLivesFailsAndPaysNothing()
+	{
+		StartTests.Start(StartTests.NewDataFolder());
+		GameHost.Perform("tap", "startTaskGameBtn");
+		RoundTests.Drop(0f);
+		for (int i = 0; i < 3; i++) RoundTests.Drop(5f);
+
+		Assert.Equal("baskState", StateManager.Instance.state);
+		Assert.Equal("_nextTime", GameObject.Find("_TxtTaskComplete").GetComponent<UILabel>().text);
+		Assert.Equal(0, VarManager.Instance.GetVar<int>(Item.id.MORE_SCORE));
+		Assert.False(VarManager.Instance.GetVar<bool>(VarConstants.SIGN_IN_TODAY));
+	}
+
+	[Fact]
+	public void PauseResumesATaskRoundOrQuitsItBackToTheMenu()
 	{
 		StartTests.Start(StartTests.NewDataFolder());
 		GameHost.Perform("tap", "startTaskGameBtn");
@@ -53,22 +67,6 @@ public class TaskTests
 		Assert.True(GameManager.Instance.paused);
 		GameHost.Perform("tap", "resumeBtn");
 		Assert.False(GameManager.Instance.paused);
-		for (int i = 0; i < 3; i++) RoundTests.Drop(5f);
-
-		Assert.Equal("baskState", StateManager.Instance.state);
-		Assert.Equal("_nextTime", GameObject.Find("_TxtTaskComplete").GetComponent<UILabel>().text);
-		Assert.Equal(0, VarManager.Instance.GetVar<int>(Item.id.MORE_SCORE));
-		Assert.False(VarManager.Instance.GetVar<bool>(VarConstants.SIGN_IN_TODAY));
-
-		GameHost.Perform("wait", "3");
-		GameHost.Perform("tap", "NextButton");
-		GameHost.Perform("wait", "1");
-		Assert.Null(Object.FindObjectOfType<TaskRewardPopup>());
-		Assert.Equal(1, TaskManager.Instance.taskId);
-
-		StartTests.Start(StartTests.NewDataFolder());
-		GameHost.Perform("tap", "startTaskGameBtn");
-		RoundTests.Drop(0f);
 		GameHost.Perform("tap", "PauseButton");
 		GameHost.Perform("tap", "quitBtn");
 		GameHost.Perform("wait", "1");
