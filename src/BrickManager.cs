@@ -95,6 +95,7 @@ public class BrickManager : Singleton<BrickManager>
 		vars.SetVar<float>(VarKey.DISTANCE, 0f);
 		vars.SetVar<int>(Constants.PLAYER_MOVE, 0);
 		vars.SetVar<int>(VarConstants.CONTINUED_GAME_COST, 1);
+		vars.SetVar<int>(NEConstants.key_GateStartTimestamp, Singleton<LogUtil>.Instance.GetTimeStamp());
 		_spawnPaused = false;
 		_checkpoint = 0;
 		_Spawn();

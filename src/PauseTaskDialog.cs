@@ -56,6 +56,7 @@ public class PauseTaskDialog : DailyTaskDialog {
 		Singleton<EventManager>.Instance.DispatchEvent(new GameEvent(GameEvent.CLOSE_CURTAIN, null));
 		Singleton<EventManager>.Instance.AddEventListener(GameEvent.CURTAIN_CLOSED, new ItemHandler(OnQuitGameHandler));
 
+		Singleton<VarManager>.Instance.SetVar<int>(NEConstants.key_scoreForGate, Singleton<VarManager>.Instance.GetVar<int>("score"));
 		Singleton<LogUtil> .Instance.SaveLevelInfo (false, false, true);
 		Singleton<HttpBusiness> .Instance.PostLevelInfo ();
     }

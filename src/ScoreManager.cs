@@ -26,6 +26,7 @@ public class ScoreManager : Singleton<ScoreManager>
 		if (reached)
 		{
 			VarManager.Instance.SetVar<float>(best, height);
+			VarManager.Instance.SetVar<float>(NEConstants.key_ToLogScore, VarManager.Instance.GetVar<int>("score"));
 			LogUtil.Instance.SaveNewMaxScoreInfo();
 		}
 		VarManager.Instance.SetVar<float>(GameVariable.LEVEL_HIGHSCORE_REACHED, reached ? 1f : 0f);

@@ -46,6 +46,7 @@ public class RoundTests
 		GameHost.Perform("tap", "StatisticsButton");
 		GameHost.Perform("tap", "BackButton");
 		Assert.Contains("log " + Common.EventNames.MaxScore + ": {", ServerTests.ServerLog(Engine.dataPath));
+		Assert.Contains("\"" + NEConstants.key_BattlePower + "\":20,", ServerTests.ServerLog(Engine.dataPath));
 		Assert.Empty(Engine.exceptions);
 	}
 

@@ -75,6 +75,9 @@ public class TaskTests
 		Assert.Null(BrickManager.Instance.currentBrick);
 		Assert.False(GameManager.Instance.paused);
 		Assert.Equal(GameMode.INFINITE, GameManager.Instance.gameType);
+		string level = ServerTests.ServerLog(Engine.dataPath);
+		Assert.Contains("\"" + NEConstants.key_Score + "\":10,", level);
+		Assert.DoesNotContain("\"" + NEConstants.key_GateStartTime + "\":0,", level);
 		Assert.Empty(Engine.exceptions);
 	}
 
