@@ -71,6 +71,12 @@ public class Gradient : MonoBehaviour
         // Stop pending colour or lightning tweens so their callbacks cannot repaint over the reset
         // colours.
         iTween.Stop(gameObject);
+        // A flash cut short by the reset ends at once: the normal sky back and DARK_SKY_DONE sent.
+        if (lightningVal < 1)
+        {
+            lightningVal = 1;
+            _LightningOutComplete();
+        }
         useDarknessColor = false;
         grade = 0;
         // Start and end are equal, so any leftover t still shows level 0.
@@ -119,8 +125,8 @@ public class Gradient : MonoBehaviour
     }
     void handlePlayerMove(EventData e)
     {
-        // Every move turns darkness on; only a checkpoint or a reset clears it.
-        useDarknessColor = true;
+        // A move clears darkness; only an end stage turns it on.
+        useDarknessColor = false;
         handlePlayerMove(Singleton<VarManager>.Instance.GetVar<int>(Constants.PLAYER_MOVE));
     }
 

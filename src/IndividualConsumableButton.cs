@@ -145,7 +145,7 @@ public class IndividualConsumableButton : MonoBehaviour {
 		// Buying stays enabled below the limit; at or above it the max-stock text shows and the
 		// button is disabled.
 		if (amount < consumableItem.limit) {
-			amountText.text =  "SHOP_CONSUMABLE_IN_STOCK_AMOUNT" + amount.ToString();
+			amountText.text =  Singleton<LanguageManager>.Instance.GetById ("SHOP_CONSUMABLE_IN_STOCK_AMOUNT") + amount.ToString();
 			button.isEnabled = true;
 		} else {
 			amountText.text = Singleton<LanguageManager>.Instance.GetById ("SHOP_CONSUMABLE_IN_STOCK_MAX");

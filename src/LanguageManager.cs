@@ -149,7 +149,7 @@ public class LanguageManager : Singleton<LanguageManager> {
 		string languageDump = string.Empty;
 		foreach (string currId in _currentIDs) {
 			string outString = _languages[currId];
-			outString = outString.Replace("\n", "@");
+			outString = System.Security.SecurityElement.Escape(outString.Replace("\n", "@"));
 			languageDump += "<data>\r\n";
 			languageDump += "  <id>" + currId + "</id>\r\n";
 			languageDump += "  <text>" + outString + "</text>\r\n";

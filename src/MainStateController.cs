@@ -273,8 +273,9 @@ public class MainStateController : BaseStateController
 
 	private void _HandleGesture(Gesture gesture)
 	{
-		// Swipes count only in infinite mode. Up and down swipes match no case and do nothing.
-		if (Singleton<GameManager>.Instance.gameType != GameMode.INFINITE)
+		// Swipes count only in infinite mode and, like the buttons, not during an unlock move. Up and
+		// down swipes match no case and do nothing.
+		if (_isMoving || Singleton<GameManager>.Instance.gameType != GameMode.INFINITE)
 			return;
 
 		if (gesture is SwipeGesture)

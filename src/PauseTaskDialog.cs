@@ -24,7 +24,7 @@ public class PauseTaskDialog : DailyTaskDialog {
         _UpdateTaskText();
 
         closeDialogBtn =
-            gameObject.transform.FindChild("ScriptHoder/SwitchTaskButton").GetComponent<UIDialogButton>();
+            gameObject.transform.FindChild("ScriptHolder/SwitchTaskButton").GetComponent<UIDialogButton>();
 		closeDialogBtn.OnClickEvent += OnCloseDialogBtnClicked;
 
         resumeBtn.OnClickEvent += OnCloseDialogBtnClicked;

@@ -626,9 +626,8 @@ public class RewardStage : Singleton<RewardStage> {
     {
         string refRes = string.Empty;
         string[] refAtlas = {StringTable.vd(), StringTable.vE(), StringTable.ve(), StringTable.vF(), StringTable.vf(), StringTable.vG(), StringTable.vg()};
-        // Uses >, so a type equal to the array length passes this check and then indexes one
-        // beyond the end.
-        if((int)brick.type > refAtlas.GetLength(0))
+        // A type past the atlas names gets no sprite name.
+        if((int)brick.type >= refAtlas.GetLength(0))
         {
             return refRes;
         }

@@ -44,7 +44,7 @@ public class RuinPlatformManager : MonoBehaviour
             tempPlat.transform.localScale = tempVec;
         }
         tempPlat.transform.localPosition = platPosition;
-        Singleton<ResourceManager>.Instance.InstantiateByName(Constants.BUSHES_FORE, platPosition, null);
+        Singleton<ResourceManager>.Instance.InstantiateByName(Constants.BUSHES_FORE, tempPlat.transform.position, plats);
         tempPlat.transform.localRotation = new Quaternion();
     }
 

@@ -31,12 +31,12 @@ public class SubMenu : MonoBehaviour {
 
 			string objName = ResourceManager.Instance.GetResourceByName(item.id);
 			obj = NGUITools.AddChild(this.gameObject, Resources.Load(objName, typeof(GameObject)) as GameObject);
-			ObjectFinder.SetLayerRecursively (obj, this.gameObject.layer);
 
 			if (obj == null) {
 				NELogger.Log("MenuRenderer - createSubMenu, item == null" + item);
 				continue;
 			}
+			ObjectFinder.SetLayerRecursively (obj, this.gameObject.layer);
 
 			MenuItemRenderer renderer = obj.GetComponent<MenuItemRenderer>();
 			if (renderer != null) {

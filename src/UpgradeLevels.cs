@@ -46,7 +46,7 @@ public class UpgradeLevels : MonoBehaviour {
 		get {
 			int level = VarManager.Instance.GetVar<int>(currentVarName);
 			
-			if(level > 0 && level < levels.Length)
+			if(level > 0 && level <= levels.Length)
 			{
 				return levels[level - 1].gameObject;
 			}

@@ -130,11 +130,13 @@ public class XPosIndicator : MonoBehaviour
 	{
 		_endColor = col;
 		Hashtable arg = new Hashtable();
-		// Tweens a value from 1 over 2 seconds; the value is the Lerp factor from _startColor to
+		// Tweens a value from 0 to 1 over 2 seconds; the value is the Lerp factor from _startColor to
 		// _endColor.
 		arg.Add(iTweenKey.TIME, 2);
 		arg.Add(iTweenKey.DELAY, 0);
-		arg.Add(iTweenKey.FROM, 1);
+		arg.Add(iTweenKey.FROM, 0f);
+		arg.Add(iTweenKey.TO, 1f);
+		arg.Add(iTweenKey.ONUPDATE, "_HandleTweenUpdate");
 		arg.Add(iTweenKey.ONUPDATE_PARAMS, true);
         arg.Add(iTweenKey.EASE_TYPE, Spring.linear);
 		arg.Add(iTweenKey.LOOP_TYPE, iTween.LoopType.once);

@@ -9,9 +9,11 @@ public class iTweenKey
 	public const string LOCAL = "islocal";
 	public const string LOOP_TYPE = "looptype";
 	public const string MOVE = "position";
+	public const string ONUPDATE = "onupdate";
 	public const string ONUPDATE_PARAMS = "onupdateparams";
 	public const string ON_COMPLETE = "oncomplete";
 	public const string ON_COMPLETE_TARGET = "oncompletetarget";
 	public const string ON_UPDATE_TARGET = "onupdatetarget";
 	public const string TIME = "time";
+	public const string TO = "to";
 }

@@ -82,6 +82,16 @@ public class OptionsTests
 	}
 
 	[Fact]
+	public void ARegisteredTextDumpsAsXmlThatLoadsBackTheSameText()
+	{
+		LanguageManager.Instance.RegisterLanguage("note", "Tom & Jerry <3\n\"hi\"");
+		System.Xml.XmlDocument dump = new System.Xml.XmlDocument();
+		dump.LoadXml("<language>" + LanguageManager.Instance.OutputXML() + "</language>");
+
+		Assert.Equal("Tom & Jerry <3@\"hi\"", dump.SelectSingleNode("language/data[id='note']/text").InnerText);
+	}
+
+	[Fact]
 	public void ToggleAndSetValueButtonsWriteTheSettingTheOutputsFollowItAndItIsKept()
 	{
 		string data = StartTests.NewDataFolder();

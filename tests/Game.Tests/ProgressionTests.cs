@@ -40,6 +40,9 @@ public class ProgressionTests
 		GameHost.Perform("wait", "3");
 		GameHost.Perform("tap", "CloseButton");
 		GameHost.Perform("tap", "NextButton");
+		while (StateManager.Instance.state != "nomoneyState") Engine.Step();
+		// A swipe during the move to the unlocked world is ignored, as the arrows are.
+		GameHost.Perform("swipe", "right");
 		GameHost.Perform("wait", "2");
 
 		Assert.Equal("nomoneyState", StateManager.Instance.state);
@@ -115,6 +118,7 @@ public class ProgressionTests
 		VarManager.Instance.SetVar(VarKey.COINS, 1499);
 		for (int i = 0; i < 3; i++) GameHost.Perform("tap", "ManaButton");
 		Assert.Equal(2, VarManager.Instance.GetVar<int>(VariableDefinitions.mana));
+		Assert.Equal("SHOP_CONSUMABLE_IN_STOCK_AMOUNT en2", OptionsTests.Label(Object.FindObjectOfType<IndividualConsumableButton>(), "ItemAmountInStockText").text);
 		Assert.Equal(499, VarManager.Instance.GetVar<int>(VarKey.COINS));
 		VarManager.Instance.SetVar(VarKey.COINS, 500);
 		GameHost.Perform("wait", "1");

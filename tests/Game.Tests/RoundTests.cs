@@ -97,6 +97,18 @@ public class RoundTests
 	}
 
 	[Fact]
+	public void ACheckpointScoresItsPointsAndLeavesTheSkyUndarkened()
+	{
+		StartRound();
+		Mesh sky = GameObject.Find("Gradient").GetComponent<MeshFilter>().mesh;
+		sky.uv = new[] { new Vector2(0f, 0f), new Vector2(1f, 0f) };
+		for (int i = 0; i < 15; i++) Drop(0f);
+
+		Assert.Equal(15 * 10 + 50, VarManager.Instance.GetVar<int>("score"));
+		Assert.Equal(Color.white, sky.colors[1]);
+	}
+
+	[Fact]
 	public void ABrickMustOverlapTheTopBeyondItsEdgeToBePlaced()
 	{
 		StartRound();

@@ -121,7 +121,8 @@ public class iTween : MonoBehaviour
 		string method = args[callback] as string;
 		if (method == null) return;
 		GameObject target = args[callback + "target"] as GameObject ?? gameObject;
-		object param = args.ContainsKey(callback + "params") ? args[callback + "params"] : value;
+		// A value tween's update sends its value, which iTween puts in place of any onupdateparams.
+		object param = value ?? (args.ContainsKey(callback + "params") ? args[callback + "params"] : null);
 		target.SendMessage(method, param);
 	}
 }
@@ -136,6 +137,7 @@ public static class iT
 		public const string isLocal = "islocal";
 		public const string onComplete = "oncomplete";
 		public const string onCompleteTarget = "oncompletetarget";
+		public const string time = "time";
 		public const string x = "x";
 	}
 }
