@@ -34,6 +34,7 @@ public class GameStateController : BaseStateController
 
 	public override void Disable(string nextState_p)
 	{
+		CancelInvoke("_ChangeToBask");
 		if (Singleton<EventManager>.exists)
 		{
 			Singleton<EventManager>.Instance.RemoveEventListener(GameEventName.OPEN, _HandlePopupOpen);

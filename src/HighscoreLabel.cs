@@ -28,7 +28,7 @@ public class HighscoreLabel : MonoBehaviour {
 	void Update () {
 		// The colour steps every _cycle + 1 = 5 frames, so the speed follows the frame rate.
 		if (_counter == _cycle) {
-			if (_toggle > _numColors - 1) {
+			if (_toggle >= _numColors - 1) {
 				_toggle = 0;
 			} else {
 				_toggle++;

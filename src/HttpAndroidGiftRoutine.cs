@@ -122,6 +122,8 @@ public class HttpAndroidGiftRoutine : MonoBehaviour
 
          if (!(obj.ContainsKey(VarConsts.ERROR_RETURN_DATA_RETCODE) && obj.ContainsKey(VarConsts.GOT_RETURN_DATA)))
          {
+            if (_handler != null)
+               _handler(RedeemResult.NONE, null);
             yield break;
          }
          string ret = obj[VarConsts.ERROR_RETURN_DATA_RETCODE] as string;

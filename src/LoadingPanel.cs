@@ -42,8 +42,8 @@ public class LoadingPanel : MonoBehaviour
 	/// </summary>
 	private void _ShowRight(bool instant = false) {
 		Hashtable tweenParams = new Hashtable();
-		// instant passes 0 under the alpha key instead of 1.
-		tweenParams.Add(iT.MoveTo.alpha, instant ? 0f : 1f);
+		// instant moves at once (time 0) instead of over 1 s.
+		tweenParams.Add(iT.MoveTo.time, instant ? 0f : 1f);
 		tweenParams.Add(iT.MoveTo.isLocal, true);
 		tweenParams.Add(iT.MoveTo.x, LoadingPanel.hideLeftX);
 		
@@ -52,7 +52,7 @@ public class LoadingPanel : MonoBehaviour
 
 	private void _HideLeft(bool instant = false) {
 		Hashtable tweenParams = new Hashtable();
-		tweenParams.Add(iT.MoveTo.alpha, instant ? 0f : 1f);
+		tweenParams.Add(iT.MoveTo.time, instant ? 0f : 1f);
 		tweenParams.Add(iT.MoveTo.isLocal, true);
 		tweenParams.Add(iT.MoveTo.x, LoadingPanel.hideRightX);
 		

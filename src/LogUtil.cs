@@ -124,10 +124,10 @@ public class LogUtil : Singleton<LogUtil> {
     }
 
 	/// <summary>
-	/// Returns the seconds elapsed since 1970-01-01 as an integer.
+	/// Returns the seconds elapsed since 1970-01-01 UTC as an integer.
 	/// </summary>
 	public int GetTimeStamp() {
-		return (int)(DateTime.Now - new System.DateTime(1970, 1, 1)).TotalSeconds;
+		return (int)(DateTime.UtcNow - new System.DateTime(1970, 1, 1)).TotalSeconds;
 	}  
 	
 	/// <summary>
@@ -277,8 +277,8 @@ public class LogUtil : Singleton<LogUtil> {
 		output.Add(NEConstants.key_CreateRoleTime, Singleton<VarManager>.Instance.GetVar<int>(NEConstants.key_ActivationTime));
 		output.Add(NEConstants.key_UserName, Singleton<SettingsManager>.Instance.nickname);
 		output.Add(NEConstants.key_CreateRoleTimeDeprecated, 0);
-		output.Add(NEConstants.key_LastLogoutTime, 0);
-		output.Add(NEConstants.key_LastLoginTime, Singleton<VarManager>.Instance.GetVar<int>(NEConstants.key_LastLogoutTimeStamp));
+		output.Add(NEConstants.key_LastLogoutTime, Singleton<VarManager>.Instance.GetVar<int>(NEConstants.key_LastLogoutTimeStamp));
+		output.Add(NEConstants.key_LastLoginTime, Singleton<VarManager>.Instance.GetVar<int>(NEConstants.key_LastLoginTimeStamp));
 		output.Add(NEConstants.key_onLineTime, Singleton<VarManager>.Instance.GetVar<int>(NEConstants.key_LastLogoutTimeStamp) - Singleton<VarManager>.Instance.GetVar<int>(NEConstants.key_LastLoginTimeStamp));
 		output.Add(NEConstants.key_MaxStamina, strResolution);
 		output.Add(NEConstants.key_PlayerBattlePower, strVersionCode);

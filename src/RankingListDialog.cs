@@ -125,10 +125,10 @@ public class RankingListDialog : Dialog {
 
     private void NetResultCallback(string result) {
         RankResponse jsonResult = new RankResponse(result);
+        switchRankingBtn.btnLabel.text = btnLabelText;
+        switchRankingBtn.GetComponent<UIButton>().isEnabled = true;
         if (jsonResult.ErrCode == 0) {
             rankList.Clear();
-            switchRankingBtn.btnLabel.text = btnLabelText;
-            switchRankingBtn.GetComponent<UIButton>().isEnabled = true;
 
             System.Collections.ArrayList temp = jsonResult.RankList;
 

@@ -45,9 +45,9 @@ public class UISubMenuNotificationIcon : UINotificationIcon
 				continue;
 			}
 			
-			// Counts unlocked items priced from 0 up to below the coin count. With 500 coins, a
-			// price of 499 counts and 500 does not. Only MAX_COINS changes trigger a recount.
-			if (!item.locked && item.GetPrice () >= 0 && item.GetPrice() < maxCoins) {
+			// Counts unlocked items priced from 0 up to the coin count. With 500 coins, a price of
+			// 500 counts and 501 does not. Only MAX_COINS changes trigger a recount.
+			if (!item.locked && item.GetPrice () >= 0 && item.GetPrice() <= maxCoins) {
 				notSeen++;
 			}
 		}

@@ -26,7 +26,7 @@ public class UIVarToggleButton : UIVarOutput {
     protected override void _SetValue(float f) {
         bool selected = f == 1.0f;
         // Assigns only when it differs, so an unchanged value leaves the toggle untouched.
-        if (_toggle.selected != selected) {
+        if (_toggle && _toggle.selected != selected) {
             _toggle.selected = selected;
         }
     }

@@ -69,10 +69,13 @@ public class WorldItemList : MonoBehaviour {
             _world.Failed -= _HandleWorldCompleted;
             if (Singleton<EventManager>.exists) {
                 Singleton<EventManager>.Instance.RemoveEventListener( _world.id + StringTable.worldMissionAssignedEvent(), _HandleWorldMissionAssigned );
-                Singleton<EventManager>.Instance.RemoveEventListener( PowerUpCastEvent.SHOW_DIPLOMA, _UpdateContainerHeight );
                 Singleton<EventManager>.Instance.RemoveEventListener( GameEvent.LEVEL_UP_COMPLETED, _UpdateDiplomaContents);
-                Singleton<EventManager>.Instance.RemoveEventListener( StringTable.var_previousWorldUnlocked(), _HandlePreviousWorldUnlockChange );
             }
+        }
+        // _Init's listeners, added with or without a world.
+        if (Singleton<EventManager>.exists) {
+            Singleton<EventManager>.Instance.RemoveEventListener( PowerUpCastEvent.SHOW_DIPLOMA, _UpdateContainerHeight );
+            Singleton<EventManager>.Instance.RemoveEventListener( StringTable.var_previousWorldUnlocked(), _HandlePreviousWorldUnlockChange );
         }
 
         if (_uiRelativeTable) {
@@ -258,10 +261,10 @@ public class WorldItemList : MonoBehaviour {
             World previousWorld = Singleton<WorldManager>.Instance.GetWorldByName(previousWorldName);
 
             if (!world.unlocked) {
-                lockedGroup.AddMenuItem(new ColoredMenuTextItem(LanguageManager.Gets(StringTable.lang_worldLockedDesc()).Replace(StringTable.previousWorldNamePlaceholder(), previousWorld.GetName()).Replace(StringTable.worldNamePlaceholder(), world.GetName()), _unlockedColor, StringTable.menuItemColoredText()));
+                lockedGroup.AddMenuItem(new ColoredMenuTextItem(LanguageManager.Gets(StringTable.lang_worldLockedDesc()).Replace(StringTable.previousWorldNamePlaceholder(), previousWorld.GetName()).Replace(StringTable.worldNamePlaceholder(), world.GetName()), _lockedColor, StringTable.menuItemColoredText()));
             }
             else {
-                lockedGroup.AddMenuItem(new ColoredMenuTextItem(LanguageManager.Gets(StringTable.lang_worldUnlockedDesc()).Replace(StringTable.previousWorldNamePlaceholder(), previousWorld.GetName()).Replace(StringTable.worldNamePlaceholder(), world.GetName()), _lockedColor, StringTable.menuItemColoredText()));
+                lockedGroup.AddMenuItem(new ColoredMenuTextItem(LanguageManager.Gets(StringTable.lang_worldUnlockedDesc()).Replace(StringTable.previousWorldNamePlaceholder(), previousWorld.GetName()).Replace(StringTable.worldNamePlaceholder(), world.GetName()), _unlockedColor, StringTable.menuItemColoredText()));
             }
 
             // Before the unlock is shown, the effects come from the previous world's previousLevel

@@ -16,15 +16,15 @@ public class RankingTests
 	}
 
 	[Fact]
-	public void TheRankingAsksForMyRankAndStaysLoadingWithItsSwitchOffWhileSignedOut()
+	public void TheRankingsErrorWhileSignedOutGivesTheSwitchBackSoItAsksForTheTopList()
 	{
 		RankingListDialog dialog = OpenRanking();
 		GameHost.Perform("tap", "switchRankingBtn");
 		GameHost.Perform("wait", "1");
 
-		Assert.False(dialog.switchRankingBtn.isTop);
-		Assert.Equal(StringConstants.RANK_LOADING_TEXT, dialog.switchRankingBtn.btnLabel.text);
-		Assert.False(dialog.switchRankingBtn.GetComponent<UIButton>().isEnabled);
+		Assert.True(dialog.switchRankingBtn.isTop);
+		Assert.NotEqual(StringConstants.RANK_LOADING_TEXT, dialog.switchRankingBtn.btnLabel.text);
+		Assert.True(dialog.switchRankingBtn.GetComponent<UIButton>().isEnabled);
 		RankingScrollItem[] rows = dialog.rankingGrid.GetComponentsInChildren<RankingScrollItem>();
 		Assert.Equal(30, rows.Length);
 		Assert.All(rows, row => Assert.Equal(string.Empty, row.nameLabel.text));
