@@ -48,10 +48,10 @@ public class BaskStateController : BaseStateController
 		GameObject screenAnim = ObjectFinder.FindChildByName(_bask, "_ScreenBask");
 
 		screenAnim.GetComponent<UILabel>().text = LanguageManager.Gets("txt_score") + ": " + Singleton<VarManager>.Instance.GetVar<int>("score") + "\n" + "Rank:" + Singleton<VarManager>.Instance.GetVar<float>("rank") + StringTable.UO();
-		screenAnim.GetComponent<UILabel>().overflowMethod = UILabel.u.ResizeFreely;
+		screenAnim.GetComponent<UILabel>().overflowMethod = UILabel.Overflow.ResizeFreely;
 		screenAnim.transform.position = new Vector3(screenAnim.transform.position.x, screenAnim.transform.position.y - 0.05f, screenAnim.transform.position.z);
 		_txtScore = ObjectFinder.FindChildByName(_bask, "_TxtScore").GetComponent<UILabel>();
-		_txtScore.effectStyle = UILabel.U.Outline;
+		_txtScore.effectStyle = UILabel.Effect.Outline;
 		_txtScore.effectDistance = new Vector2(2,2);
 		_txtScore.effectColor = new Color(1,1,1);
 		_txtScore.gradientTop = new Color(0, 0, 0);

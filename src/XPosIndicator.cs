@@ -138,7 +138,7 @@ public class XPosIndicator : MonoBehaviour
 		arg.Add(iTweenKey.TO, 1f);
 		arg.Add(iTweenKey.ONUPDATE, "_HandleTweenUpdate");
 		arg.Add(iTweenKey.ONUPDATE_PARAMS, true);
-        arg.Add(iTweenKey.EASE_TYPE, Spring.linear);
+        arg.Add(iTweenKey.EASE_TYPE, iTween.EaseType.linear);
 		arg.Add(iTweenKey.LOOP_TYPE, iTween.LoopType.once);
 		arg.Add(iTweenKey.ON_UPDATE_TARGET, gameObject);
 		arg.Add(iTweenKey.ON_COMPLETE, "_HandleTweenComplete");

@@ -17,13 +17,13 @@ public enum tk2dTileFlags
   Rot90 = 67108864
 }
 
-namespace Playback
+namespace AnimationOrTween
 {
   /// <summary>
   /// The sign gives the direction. Code may multiply by this value or test it against zero, so keep
   /// Reverse negative, Forward positive and Toggle zero.
   /// </summary>
-  public enum PlaybackDirection
+  public enum Direction
   {
     Reverse = -1,
     Toggle = 0,
@@ -31,16 +31,16 @@ namespace Playback
   }
 
   /// <summary>
-  /// Each non-zero value shares its sign with the matching PlaybackDirection value.
+  /// Each non-zero value shares its sign with the matching Direction value.
   /// </summary>
-  public enum DisableMode
+  public enum DisableCondition
   {
     DisableAfterReverse = -1,
     DoNotDisable = 0,
     DisableAfterForward = 1
   }
 
-  public enum ActivationMode
+  public enum EnableCondition
   {
     DoNothing = 0,
     EnableThenPlay = 1,
@@ -222,7 +222,7 @@ namespace Common
 
 namespace Tooling
 {
-  public interface ISpriteBuilder
+  public interface ISpriteCollectionForceBuild
   {
     bool UsesSpriteCollection(tk2dSpriteCollectionData spriteCollection);
     void ForceBuild();
@@ -243,17 +243,17 @@ namespace Callbacks
   /// <summary>
   /// Serializes a value of type T through the given LitJson writer.
   /// </summary>
-  public delegate void WriteHandler<T>(T value, JsonWriter writer);
+  public delegate void ExporterFunc<T>(T obj, JsonWriter writer);
 
-  public delegate TResult ValueConverter<TInput, TResult>(TInput input);
+  public delegate TValue ImporterFunc<TJson, TValue>(TJson input);
 
   public delegate void ResultHandler(Common.RedeemResult result, Common.GiftRewards rewards);
 
   public delegate void ItemHandler(Social.EventData data);
 
-  internal delegate void ObjectWriter(object obj, JsonWriter writer);
+  internal delegate void ExporterFunc(object obj, JsonWriter writer);
 
-  internal delegate object ObjectConverter(object input);
+  internal delegate object ImporterFunc(object input);
 
   public delegate IJsonWrapper WrapperFactory();
 

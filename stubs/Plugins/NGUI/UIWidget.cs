@@ -39,13 +39,13 @@ public class UILabel : UIWidget
 
 	public int fontSize { get; set; } = 20;
 
-	public enum u { ResizeFreely }
+	public enum Overflow { ResizeFreely }
 
-	public enum U { Outline }
+	public enum Effect { Outline }
 
-	public u overflowMethod { get; set; }
+	public Overflow overflowMethod { get; set; }
 
-	public U effectStyle { get; set; }
+	public Effect effectStyle { get; set; }
 
 	public Vector2 effectDistance { get; set; }
 
