@@ -20,16 +20,16 @@ public class BrickDustController : MonoBehaviour
 
 	private void PlayAnimation()
 	{
-		tk2dSpriteAnimator component = base.gameObject.GetComponent<tk2dSpriteAnimator>();
+		tk2dSpriteAnimator animator = base.gameObject.GetComponent<tk2dSpriteAnimator>();
 		// Assignment replaces any other completion handler.
-		component.AnimationCompleted = new Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(this._HandleAnimationCompleted);
-		component.Play(this.animationName);
+		animator.AnimationCompleted = new Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip>(this._HandleAnimationCompleted);
+		animator.Play(this.animationName);
 	}
 
-	private void _HandleAnimationCompleted(tk2dSpriteAnimator _sprite, tk2dSpriteAnimationClip _clip)
+	private void _HandleAnimationCompleted(tk2dSpriteAnimator animator, tk2dSpriteAnimationClip _clip)
 	{
 		// Unhook before destroying so the animator holds no callback into a destroyed object.
-		_sprite.AnimationCompleted = null;
+		animator.AnimationCompleted = null;
 		UnityEngine.Object.Destroy(base.gameObject);
 	}
 }

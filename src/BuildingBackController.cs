@@ -229,8 +229,8 @@ public class BuildingBackController : MonoBehaviour
             int oldIndex = currentIndex;
             currentIndex++;
 
-            GameObject su = ResourceManager.Instance.InstantiateByName("DriftingBuildingMessage", Vector3.zero, null);
-            DriftingBuildingMessage driftingBuildingMessage = su.GetComponent<DriftingBuildingMessage>();
+            GameObject messageObject = ResourceManager.Instance.InstantiateByName("DriftingBuildingMessage", Vector3.zero, null);
+            DriftingBuildingMessage driftingBuildingMessage = messageObject.GetComponent<DriftingBuildingMessage>();
 
             BuildingBackConfig oldItem = (BuildingBackConfig)buildList[oldIndex];
             driftingBuildingMessage.UseSprite(oldItem.spriteName, oldItem.textWidth, oldItem.textHeight);

@@ -25,7 +25,7 @@ public class CharacterCastEffects : MonoBehaviour
 	private bool showingDarkSky = true;
 	private bool showingDarkClouds = true;
 
-	private Camera main;
+	private Camera mainCamera;
 	private FloatingCharacterPositioner floating;
 
 	private static float lightningOffsetY = 20;
@@ -38,7 +38,7 @@ public class CharacterCastEffects : MonoBehaviour
 		floating = gameObject.GetComponent<FloatingCharacterPositioner>();
 
 		castEffect = Social.ObjectFinder.FindChildByName(gameObject, Text.StringTable.Tc());
-		main = Singleton<SceneManager>.Instance.GetComponent<Camera>(Text.StringTable.TD());
+		mainCamera = Singleton<SceneManager>.Instance.GetComponent<Camera>(Text.StringTable.TD());
 		glow = Social.ObjectFinder.FindChildByName(castEffect, Text.StringTable.Td());
 		rewardStageObject = Singleton<SceneManager>.Instance.GetObject(Text.StringTable.TE());
 
@@ -153,7 +153,7 @@ public class CharacterCastEffects : MonoBehaviour
 		// screen space with that camera and back to world space with the main one before it can
 		// serve as a bolt end point.
 		Vector3 realPos = cachedCam.WorldToScreenPoint(rewardStageObject.transform.position);
-		realPos = main.ScreenToWorldPoint(realPos);		
+		realPos = mainCamera.ScreenToWorldPoint(realPos);		
 
 		_CreateLightning(rewardStageObject, realPos, time);
 

@@ -13,13 +13,13 @@ public class GameStateController : BaseStateController
 	/// Set once the task end has been handled. After that UpdateController returns early until the
 	/// next Enable.
 	/// </summary>
-	private bool _hasCreatedFirstBrick;
+	private bool _taskEndHandled;
 
 	public override void Enable(string previousState_p, object data_p = null)
 	{
 		base.Enable(previousState_p, data_p);
 
-		_hasCreatedFirstBrick = false;
+		_taskEndHandled = false;
 
 		Singleton<EventManager>.Instance.AddEventListener(GameEventName.OPEN, _HandlePopupOpen);
 		Singleton<EventManager>.Instance.AddEventListener(GameEventName.CLOSED, _HandlePopupClosed);
@@ -50,7 +50,7 @@ public class GameStateController : BaseStateController
 	public override void UpdateController()
 	{
 		// No end check while the game is paused or a reward is playing.
-		if (Singleton<GameManager>.Instance.paused || Singleton<RewardStage>.Instance.rewarding || _hasCreatedFirstBrick)
+		if (Singleton<GameManager>.Instance.paused || Singleton<RewardStage>.Instance.rewarding || _taskEndHandled)
 		{
 			return;
 		}
@@ -59,7 +59,7 @@ public class GameStateController : BaseStateController
 		{
 			if (Singleton<TaskManager>.Instance.EndGame())
 			{
-				_hasCreatedFirstBrick = true;
+				_taskEndHandled = true;
 				Singleton<EventManager>.Instance.DispatchEvent(new GameEvent(GameEvent.GAME_OVER, null));
 
 				// A completed task goes straight to "normalTKOState". A failed one places the

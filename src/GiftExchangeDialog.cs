@@ -68,19 +68,19 @@ public class GiftExchangeDialog : Dialog {
         }
     }
 
-    private void GiftCodeResponseHandler(RedeemResult code, GiftRewards resp) {
-		if (code == RedeemResult.OK) {
+    private void GiftCodeResponseHandler(RedeemResult result, GiftRewards rewards) {
+		if (result == RedeemResult.OK) {
 			msg1Label.text = 
 				Singleton<LanguageManager>.Instance.GetById(rwdLabelIds[0]);
 			msg2Label.text =
 				Singleton<LanguageManager>.Instance.GetById(rwdLabelIds[1]);
-			coinLabel.text = resp.coin.ToString();
-			diamondLabel.text = resp.diamond.ToString();
-			bashLabel.text = resp.brick_dash.ToString();
-			scoreLabel.text = resp.more_score.ToString();
-			energyLabel.text = resp.more_energy.ToString();
-			SetBonusVisibility(resp);
-		} else if (code == RedeemResult.NETWORK_ERROR) {
+			coinLabel.text = rewards.coin.ToString();
+			diamondLabel.text = rewards.diamond.ToString();
+			bashLabel.text = rewards.brick_dash.ToString();
+			scoreLabel.text = rewards.more_score.ToString();
+			energyLabel.text = rewards.more_energy.ToString();
+			SetBonusVisibility(rewards);
+		} else if (result == RedeemResult.NETWORK_ERROR) {
 			ShowNotice(Language.id.HINT54);
 		} else {
 			ShowNotice(Language.id.HINT47);
@@ -99,7 +99,7 @@ public class GiftExchangeDialog : Dialog {
         panel.numberLabel.text = GetLocalizedLanguage(languageId);
     }
 
-    private void SetBonusVisibility(GiftRewards resp) {
+    private void SetBonusVisibility(GiftRewards rewards) {
         if (!bonusContainer.activeSelf) {
             bonusContainer.SetActive(true);
         }

@@ -118,18 +118,18 @@ public class HttpAndroidGiftRoutine : MonoBehaviour
 
          NELogger.TagLog(NELogger.TAG.Socket, "responseResult" + responseResult);
 
-         Dictionary<string, object> obj = JsonFx.Json.JsonReader.Deserialize<Dictionary<string, object>>(responseResult);
+         Dictionary<string, object> response = JsonFx.Json.JsonReader.Deserialize<Dictionary<string, object>>(responseResult);
 
-         if (!(obj.ContainsKey(VarConsts.ERROR_RETURN_DATA_RETCODE) && obj.ContainsKey(VarConsts.GOT_RETURN_DATA)))
+         if (!(response.ContainsKey(VarConsts.ERROR_RETURN_DATA_RETCODE) && response.ContainsKey(VarConsts.GOT_RETURN_DATA)))
          {
             if (_handler != null)
                _handler(RedeemResult.NONE, null);
             yield break;
          }
-         string ret = obj[VarConsts.ERROR_RETURN_DATA_RETCODE] as string;
+         string ret = response[VarConsts.ERROR_RETURN_DATA_RETCODE] as string;
          if (ret == GiftResult.OK)
          {
-            Dictionary<string, object> data = obj[VarConsts.GOT_RETURN_DATA] as Dictionary<string, object>;
+            Dictionary<string, object> data = response[VarConsts.GOT_RETURN_DATA] as Dictionary<string, object>;
 
 
             giftObj.coin = GiftQueryGetDictionaryValue(data, GiftType.COIN);
@@ -186,10 +186,10 @@ public class HttpAndroidGiftRoutine : MonoBehaviour
       _AddDataVar(VarConsts.VAR_NAME_CUR_USER_BRICKDASH, giftObj.brick_dash);
    }
 
-   private void _AddDataVar(string type, int num)
+   private void _AddDataVar(string varName, int num)
    {
       if (num == 0) return;
-      VarManager.Instance.AddToVar<int>(type, num);
+      VarManager.Instance.AddToVar<int>(varName, num);
    }
 
    private int GiftQueryGetDictionaryValue(Dictionary<string, object> data, string type)

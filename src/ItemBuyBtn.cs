@@ -7,7 +7,7 @@ using UnityEngine;
 
 public class ItemBuyBtn : MonoBehaviour {
 
-    public delegate void ItemClickHandler(int i,int j);
+    public delegate void ItemClickHandler(int itemType,int itemIndex);
 
     public event ItemClickHandler OnBtnClick;
 

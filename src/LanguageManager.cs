@@ -63,16 +63,16 @@ public class LanguageManager : Singleton<LanguageManager> {
 	}
 
 	public string GetUniqueCharacters(bool reupload = false) {
-		string iconText = _uniqueCharacters;
+		string allText = _uniqueCharacters;
 		if (reupload) {
-			iconText = string.Empty;
+			allText = string.Empty;
 		}
 
 		foreach (string line in _languages.Values) {
-			iconText += line;
+			allText += line;
 		}
         
-		char[] alphabet = iconText.ToCharArray();
+		char[] alphabet = allText.ToCharArray();
 		List<char> uniqueChars = new List<char>();
 
 		//fill list with unique characters only (no dups)

@@ -97,30 +97,30 @@ public class LogUtil : Singleton<LogUtil> {
 
 
 	public Dictionary<string, object> GetRalmetorInfo(){
-		Dictionary<string, object> myDictionary;
+		Dictionary<string, object> deviceInfo;
 		string ralmetorDeviceInfo = RalmeTor.GetDeviceInfo();
 		if (!string.IsNullOrEmpty(ralmetorDeviceInfo) && ralmetorDeviceInfo != NEConstants.na) {
-			myDictionary = JsonReader.Deserialize<Dictionary<string, object>>(ralmetorDeviceInfo);
+			deviceInfo = JsonReader.Deserialize<Dictionary<string, object>>(ralmetorDeviceInfo);
 		}else {
 			//json or ralmetor plugin error
-			myDictionary = new Dictionary<string, object>();
-			myDictionary.Add(NEConstants.ralmetorParam_deviceID, NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.ralmetorParam_androidID,  NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.ralmetorParam_androidVersion, NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.ralmetorParam_sdCardId, NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.ralmetorParam_macAddr, NEConstants.txtUnknown);
-			myDictionary.Add(@"resolution", NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.unicomSDKsdkVersion, NEConstants.txtUnknown);
-			myDictionary.Add(@"IMEI", NEConstants.txtUnknown);
-			myDictionary.Add(@"macAddr", NEConstants.txtUnknown);
-			myDictionary.Add(@"screen", NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.key_WXDevInfo_StoreIMSI, NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.ralmetorParam_imsi, NEConstants.txtUnknown);
-			myDictionary.Add(NEConstants.phoneType, NEConstants.txtUnknown);
-			myDictionary.Add(@"channelID", NEConstants.txtUnknown);
+			deviceInfo = new Dictionary<string, object>();
+			deviceInfo.Add(NEConstants.ralmetorParam_deviceID, NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.ralmetorParam_androidID,  NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.ralmetorParam_androidVersion, NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.ralmetorParam_sdCardId, NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.ralmetorParam_macAddr, NEConstants.txtUnknown);
+			deviceInfo.Add(@"resolution", NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.unicomSDKsdkVersion, NEConstants.txtUnknown);
+			deviceInfo.Add(@"IMEI", NEConstants.txtUnknown);
+			deviceInfo.Add(@"macAddr", NEConstants.txtUnknown);
+			deviceInfo.Add(@"screen", NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.key_WXDevInfo_StoreIMSI, NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.ralmetorParam_imsi, NEConstants.txtUnknown);
+			deviceInfo.Add(NEConstants.phoneType, NEConstants.txtUnknown);
+			deviceInfo.Add(@"channelID", NEConstants.txtUnknown);
 			NELogger.Log(NEConstants.upperCaseRalmetorJSONErrorMsg);
 		}
-        return myDictionary;
+        return deviceInfo;
     }
 
 	/// <summary>
@@ -215,10 +215,10 @@ public class LogUtil : Singleton<LogUtil> {
 		    && !string.IsNullOrEmpty(storedIMEI) 
 		    && storedIMEI != NEConstants.txtUnknown) {
 			
-			Dictionary<string, object> myDictionary = JsonReader.Deserialize<Dictionary<string, object>>(ralmetorPluginDeviceInfoStr);
+			Dictionary<string, object> deviceInfo = JsonReader.Deserialize<Dictionary<string, object>>(ralmetorPluginDeviceInfoStr);
 			
-			if (myDictionary.ContainsKey(@"IMEI")) {
-				string ralmetorPluginIMEI = myDictionary[@"IMEI"].ToString();
+			if (deviceInfo.ContainsKey(@"IMEI")) {
+				string ralmetorPluginIMEI = deviceInfo[@"IMEI"].ToString();
 				// only do the logic below if device was activated before and the current value is valid
 				if (ralmetorPluginIMEI != storedIMEI) {
 					Singleton<EventManager>.Instance.DispatchEvent(new Tasks.GameEvent(Tasks.GameEvent.RESET_STATS, null));

@@ -92,7 +92,7 @@ public class MainStateController : BaseStateController
 	/// <summary>
 	/// Selects the previous world when there is one. Swipe right and PREV_WORLD both lead here.
 	/// </summary>
-	private void _NextButtonPressed()
+	private void _PrevButtonPressed()
 	{
 		if (Singleton<WorldManager>.Instance.hasPreviousWorld)
 		{
@@ -104,7 +104,7 @@ public class MainStateController : BaseStateController
 	/// <summary>
 	/// Selects the next world when there is one. Swipe left and NEXT_WORLD both lead here.
 	/// </summary>
-	private void _PrevButtonPressed()
+	private void _NextButtonPressed()
 	{
 		if (Singleton<WorldManager>.Instance.hasNextWorld)
 		{
@@ -120,24 +120,24 @@ public class MainStateController : BaseStateController
 	/// </summary>
 	private bool _CheckForNewWorld()
 	{
-		int id = Singleton<WorldManager>.Instance.newlyUnlockedWorldIndex;
+		int newWorldIndex = Singleton<WorldManager>.Instance.newlyUnlockedWorldIndex;
 
-		if (id > -1)
+		if (newWorldIndex > -1)
 		{
 			_isMoving = true;
 			int startWorld = Singleton<WorldManager>.Instance.currentWorldIndex;
-			int amount = id - startWorld;
+			int amount = newWorldIndex - startWorld;
 
-			while (startWorld != id)
+			while (startWorld != newWorldIndex)
 			{
 				if (amount > 0)
 				{
-					_PrevButtonPressed();
+					_NextButtonPressed();
 					startWorld++;
 				}
 				else
 				{
-					_NextButtonPressed();
+					_PrevButtonPressed();
 					startWorld--;
 				}
 			}
@@ -259,7 +259,7 @@ public class MainStateController : BaseStateController
 		// Ignored while an unlock move is under way.
 		if (!_isMoving)
 		{
-			_PrevButtonPressed();
+			_NextButtonPressed();
 		}
 	}
 
@@ -267,7 +267,7 @@ public class MainStateController : BaseStateController
 	{
 		if (!_isMoving)
 		{
-			_NextButtonPressed();
+			_PrevButtonPressed();
 		}
 	}
 
@@ -287,12 +287,12 @@ public class MainStateController : BaseStateController
 			case FingerGestures.SwipeDirection.Right:
 			case FingerGestures.SwipeDirection.UpperRightDiagonal:
 			case FingerGestures.SwipeDirection.LowerRightDiagonal:
-				_NextButtonPressed();
+				_PrevButtonPressed();
 				break;
 			case FingerGestures.SwipeDirection.Left:
 			case FingerGestures.SwipeDirection.UpperLeftDiagonal:
 			case FingerGestures.SwipeDirection.LowerLeftDiagonal:
-				_PrevButtonPressed();
+				_NextButtonPressed();
 				break;
 			}
 		}

@@ -78,12 +78,12 @@ public class Preloader : MonoBehaviour {
 	/// </summary>
 	private float _progress {
 		set {
-			float value_i = value;
-			if(value_i > 1f) {
-				value_i = 1f;
+			float clamped = value;
+			if(clamped > 1f) {
+				clamped = 1f;
 			}
 
-			fill.width = Mathf.CeilToInt(500 * value_i);
+			fill.width = Mathf.CeilToInt(500 * clamped);
 		}
 	}
 }

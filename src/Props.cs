@@ -13,7 +13,7 @@ public class Props : MonoBehaviour
 	/// <summary>
 	/// Shows the count held and returns it.
 	/// </summary>
-	public int UpdateTime()
+	public int UpdateCount()
 	{
 		int count = Singleton<VarManager>.Instance.GetVar<int>(varPicker.selected);
 		GetComponentInChildren<UILabel>().text = count.ToString();

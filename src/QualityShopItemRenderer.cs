@@ -18,11 +18,11 @@ public class QualityShopItemRenderer : ShopItemRenderer {
 		_qualityHighDelegateButton = _qualityHighButton.gameObject.AddComponent<UIDelegateButton> ();
 		// Pressing the high button runs the handler that clears the low-quality flag; pressing the
 		// low button sets it.
-		_qualityHighDelegateButton.Press += _OnQualityLowButtonClick;
+		_qualityHighDelegateButton.Press += _OnQualityHighButtonClick;
 
 		_qualityLowButton = ObjectFinder.FindChildByName (gameObject, "QualityLowButton").GetComponent<UIButton>();
 		_qualityLowDelegateButton = _qualityLowButton.gameObject.AddComponent<UIDelegateButton> ();
-		_qualityLowDelegateButton.Press += _OnQualityHighButtonClick;
+		_qualityLowDelegateButton.Press += _OnQualityLowButtonClick;
 				
 		_HandleQualityChanged ();
 		
@@ -32,17 +32,17 @@ public class QualityShopItemRenderer : ShopItemRenderer {
 	{
 		base._Cleanup ();
 
-		_qualityHighDelegateButton.Press -= _OnQualityLowButtonClick;
-		_qualityLowDelegateButton.Press -= _OnQualityHighButtonClick;
+		_qualityHighDelegateButton.Press -= _OnQualityHighButtonClick;
+		_qualityLowDelegateButton.Press -= _OnQualityLowButtonClick;
 
 	}
 	
-	private void _OnQualityLowButtonClick(UIDelegateButton button, object data){
+	private void _OnQualityHighButtonClick(UIDelegateButton button, object data){
         Singleton<VarManager>.Instance.SetVar(PlayerPrefVars.LOW_GRAPHICS_QUALITY, false);
         _HandleQualityChanged();
 	}
 	
-	private void _OnQualityHighButtonClick(UIDelegateButton button, object data){
+	private void _OnQualityLowButtonClick(UIDelegateButton button, object data){
 		Singleton<VarManager>.Instance.SetVar (PlayerPrefVars.LOW_GRAPHICS_QUALITY, true);
 		_HandleQualityChanged();
 	}

@@ -10,10 +10,10 @@ public class Rainbow : MonoBehaviour
         // Four lines at 90, 45, 0 and -45 degrees.
         for (int i = 0; i < 4; i++)
         {
-            GameObject tempObj = Singleton<ResourceManager>.Instance.InstantiateByName(Constants.LINE_ANIMATED, gameObject.transform.position, gameObject);
-            tempObj.transform.localRotation = Quaternion.Euler(0, 0, -45 * i + 90);
-            tempObj.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0.7f);
-            _lines.Add(tempObj);
+            GameObject line = Singleton<ResourceManager>.Instance.InstantiateByName(Constants.LINE_ANIMATED, gameObject.transform.position, gameObject);
+            line.transform.localRotation = Quaternion.Euler(0, 0, -45 * i + 90);
+            line.GetComponent<tk2dSprite>().color = new Color(1, 1, 1, 0.7f);
+            _lines.Add(line);
         }
     }
 

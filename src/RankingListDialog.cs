@@ -111,12 +111,12 @@ public class RankingListDialog : Dialog {
 
     private void PopulateDemoRank(List<RankEntry> rankList) {
         for (int index = 0; index < WHOLE_RANK; index++) {
-            RankEntry result = new RankEntry();
-            result.name = "TOP"+index;
-            result.rank = index + 1;
-            result.score = result.rank*10 + UnityEngine.Random.Range(0,10);
-            result.account = string.Empty;
-            rankList.Add(result);
+            RankEntry entry = new RankEntry();
+            entry.name = "TOP"+index;
+            entry.rank = index + 1;
+            entry.score = entry.rank*10 + UnityEngine.Random.Range(0,10);
+            entry.account = string.Empty;
+            rankList.Add(entry);
         }
         rankList[17].name = Singleton<SettingsManager>.Instance.nickname;
         rankList[17].account = "local_player";
@@ -130,23 +130,23 @@ public class RankingListDialog : Dialog {
         if (jsonResult.ErrCode == 0) {
             rankList.Clear();
 
-            System.Collections.ArrayList temp = jsonResult.RankList;
+            System.Collections.ArrayList rows = jsonResult.RankList;
 
             if (jsonResult.OpCode == 6) {
                 myAccount = jsonResult.MyAccount;
             }
 
-            if (temp != null) {
-                for (int index = 0; index < temp.Count; index++) {
-                    RankItem rankData = (RankItem)temp[index];
+            if (rows != null) {
+                for (int index = 0; index < rows.Count; index++) {
+                    RankItem rankData = (RankItem)rows[index];
 
-                    RankEntry result_ = new RankEntry();
-                    result_.name = rankData.Name;
-                    result_.rank = rankData.Rank;
-                    result_.score = rankData.Score;
-                    result_.account = rankData.Account;
+                    RankEntry entry = new RankEntry();
+                    entry.name = rankData.Name;
+                    entry.rank = rankData.Rank;
+                    entry.score = rankData.Score;
+                    entry.account = rankData.Account;
 
-                    rankList.Add(result_);
+                    rankList.Add(entry);
                 }
             }
             if (rankList.Count > 0) {

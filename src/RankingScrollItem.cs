@@ -49,17 +49,17 @@ public class RankingScrollItem : MonoBehaviour {
 	public void UpdateUI(int rank) {
 		userObj.SetActive(true);
 
-        int type = -1;
+        int picIndex = -1;
         if (rank <= 3) {
-            type = rank - 1;
+            picIndex = rank - 1;
             rankOrn.gameObject.SetActive(true);
             rankOrn.spriteName = spriteNames[rank - 1];
         } else {
-            type = UnityEngine.Random.Range(0, crashTestPic.Length);
+            picIndex = UnityEngine.Random.Range(0, crashTestPic.Length);
             rankOrn.gameObject.SetActive(false);
         }
 
-        string spriteName = crashTestPic[type];
+        string spriteName = crashTestPic[picIndex];
         photo.spriteName = PIC_NAME_PREFIX + spriteName;
 
         setNamePosWithLetters();

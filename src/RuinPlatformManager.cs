@@ -28,24 +28,24 @@ public class RuinPlatformManager : MonoBehaviour
     }
     void placePlatform(float y, float x, int platNum)
     {
-        GameObject plats = GameObject.Find(Constants.STAGE);
+        GameObject stage = GameObject.Find(Constants.STAGE);
 
-        GameObject tempPlat = Singleton<ResourceManager>.Instance.InstantiateByName(Constants.RUIN_PLATFORM + platNum, Vector3.zero, plats);
+        GameObject platform = Singleton<ResourceManager>.Instance.InstantiateByName(Constants.RUIN_PLATFORM + platNum, Vector3.zero, stage);
         Vector3 platPosition = new Vector3();
         // Local y under the stage, so an unscaled stage at y 10 puts y 37 at local 27.
-        platPosition.y = y - plats.transform.position.y;
+        platPosition.y = y - stage.transform.position.y;
         platPosition.z = 5;
         platPosition.x = x;
         // Platforms on the left are mirrored horizontally.
         if (platPosition.x < 0)
         {
-            Vector3 tempVec = tempPlat.transform.localScale;
-            tempVec.x *= -1;
-            tempPlat.transform.localScale = tempVec;
+            Vector3 scale = platform.transform.localScale;
+            scale.x *= -1;
+            platform.transform.localScale = scale;
         }
-        tempPlat.transform.localPosition = platPosition;
-        Singleton<ResourceManager>.Instance.InstantiateByName(Constants.BUSHES_FORE, tempPlat.transform.position, plats);
-        tempPlat.transform.localRotation = new Quaternion();
+        platform.transform.localPosition = platPosition;
+        Singleton<ResourceManager>.Instance.InstantiateByName(Constants.BUSHES_FORE, platform.transform.position, stage);
+        platform.transform.localRotation = new Quaternion();
     }
 
     // Update is called once per frame

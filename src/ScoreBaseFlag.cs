@@ -11,14 +11,14 @@ public class ScoreBaseFlag : MonoBehaviour {
 	void Start () {
         // change the flag active double-score activity
         Singleton<EventManager>.Instance.AddEventListener(GameEvent.START_GAME,OnStartGame);
-        Singleton<EventManager>.Instance.AddEventListener(GameEvent.ACTIVITY_START, OnAvtivityVarChange);
+        Singleton<EventManager>.Instance.AddEventListener(GameEvent.ACTIVITY_START, OnActivityStart);
 	}
 
     /// <summary>
     /// The double-score flag is larger and moved off centre; OnStartGame puts back the normal size
     /// and position.
     /// </summary>
-    void OnAvtivityVarChange( EventData e ) {
+    void OnActivityStart( EventData e ) {
         baseSprite.spriteName = NOR_FLAG_BONUS;
         baseSprite.width = 90;
         baseSprite.height = 90;
@@ -36,7 +36,7 @@ public class ScoreBaseFlag : MonoBehaviour {
 
     void OnDestroy() {
         if( Singleton<EventManager>.exists ) {
-            Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.ACTIVITY_START, OnAvtivityVarChange);
+            Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.ACTIVITY_START, OnActivityStart);
             Singleton<EventManager>.Instance.RemoveEventListener(GameEvent.START_GAME, OnStartGame);
         }
     }

@@ -149,9 +149,9 @@ public class ShopItemRenderer : MenuItemRenderer
     /// <summary>
     /// base.SetData must run first because every step below reads the entry through shopItem.
     /// </summary>
-    public override void SetData(Social.BaseEntry eventObject)
+    public override void SetData(Social.BaseEntry item)
     {
-        base.SetData(eventObject);
+        base.SetData(item);
 
         _HandleLanguageChanged();
 

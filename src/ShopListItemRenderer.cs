@@ -58,7 +58,7 @@ public class ShopListItemRenderer : MenuItemRenderer
         _selectGraphic  = ObjectFinder.FindChildByName(gameObject, "selectGraphic");        
         // _content and _button must be found before this call. It applies the unselected layout:
         // content at zero, button visible.
-        _HandleTweenComplete();
+        _ApplySelectedLayout();
 
         // The root object must carry a UIDelegateButton.
         _uiButton = gameObject.GetComponent<UIDelegateButton>();
@@ -80,9 +80,9 @@ public class ShopListItemRenderer : MenuItemRenderer
         }
     }
 
-    public override void SetData(BaseEntry eventObject)
+    public override void SetData(BaseEntry item)
     {
-        base.SetData(eventObject);
+        base.SetData(item);
 
         _AddIcon();
 
@@ -130,7 +130,7 @@ public class ShopListItemRenderer : MenuItemRenderer
             Singleton<EventManager>.Instance.DispatchEvent(new GameEvent(GameEvent.BUTTON_DOWN));
         }
         
-         _HandleTweenComplete();
+         _ApplySelectedLayout();
         
         _UpdateFlags();
     }
@@ -192,7 +192,7 @@ public class ShopListItemRenderer : MenuItemRenderer
             Updated(this);
     }
 
-    private void _HandleTweenComplete()
+    private void _ApplySelectedLayout()
     {
         _content.transform.localPosition = _selected ? _downOffset : Vector3.zero;
         _button.SetActive(!_selected);

@@ -3,7 +3,7 @@ public class SingleBuyShopItem : BuyableShopItem
 {
 	public int costs;
 	
-	public SingleBuyShopItem(string varName, int costs, string attendantName = "SingleBuyShopItem") : base(varName, attendantName)
+	public SingleBuyShopItem(string varName, int costs, string id = "SingleBuyShopItem") : base(varName, id)
 	{
 		this.costs = costs;
 	}

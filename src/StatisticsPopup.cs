@@ -27,20 +27,20 @@ public class StatisticsPopup : BasePopup {
         statisticsLayout.transform.localPosition = vPos;
 
         //set different properties
-        SubMenu smScript = statisticsRoot.AddComponent<SubMenu>();
+        SubMenu subMenu = statisticsRoot.AddComponent<SubMenu>();
 
         // set the draggable panel
         UIScrollView draggablePanel = statisticsLayout.GetComponentInChildren<UIScrollView>();
         // The scroll view is optional; without one the submenu is created without dragging.
         if( draggablePanel != null ) {
-            smScript.draggablePanel = draggablePanel;
+            subMenu.draggablePanel = draggablePanel;
         }
 
         // get the stats dictionary
-        MenuGroup statisticsDics = Singleton<MenuManager>.Instance.GetMenuByName(MenuName.STATISTICS);
+        MenuGroup statisticsMenu = Singleton<MenuManager>.Instance.GetMenuByName(MenuName.STATISTICS);
 
         // pass the data to the dictionary
-        smScript.CreateSubMenu(statisticsDics);
+        subMenu.CreateSubMenu(statisticsMenu);
     }
 
     protected override void _Cleanup() {

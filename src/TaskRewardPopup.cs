@@ -4,10 +4,10 @@ using Tasks;
 
 public class TaskRewardPopup : BasePopup {
     /// <summary>
-    /// X offsets for two shown rewards; posNotFree holds the offsets for three.
+    /// X offsets for two shown rewards; posThreeRewards holds the offsets for three.
     /// </summary>
-    static readonly int[] posPotion = { -120, 120 };
-    static readonly int[] posNotFree = { -200, 0 , 200 };
+    static readonly int[] posTwoRewards = { -120, 120 };
+    static readonly int[] posThreeRewards = { -200, 0 , 200 };
 
     public GameObject signRewardContainer;
     public GameObject diamondRewardContainer;
@@ -21,29 +21,29 @@ public class TaskRewardPopup : BasePopup {
 
     protected override void _Init() {
         // Lays out up to three reward boxes, centred by how many are shown.
-        TaskRewardData r = Singleton<TaskManager>.Instance.TaskReward;
+        TaskRewardData reward = Singleton<TaskManager>.Instance.TaskReward;
 
-        potionCountLabel.text = "x" + r.reward1PotionCount;
-        propsSprite.spriteName = r.reward2SpriteName;
-        propsSprite.width = (int)(r.reward2SpriteWH.x * 1.6f);
-        propsSprite.height = (int)(r.reward2SpriteWH.y * 1.6f);
-        propsCountLabel.text = "x" + r.reward2Count.ToString();
+        potionCountLabel.text = "x" + reward.reward1PotionCount;
+        propsSprite.spriteName = reward.reward2SpriteName;
+        propsSprite.width = (int)(reward.reward2SpriteWH.x * 1.6f);
+        propsSprite.height = (int)(reward.reward2SpriteWH.y * 1.6f);
+        propsCountLabel.text = "x" + reward.reward2Count.ToString();
 
-        Transform[] allShow = new Transform[3];
+        Transform[] shownContainers = new Transform[3];
         int numDisplayed = 0;
-        if (r.reward1PotionCount > 0) {
+        if (reward.reward1PotionCount > 0) {
             diamondRewardContainer.SetActive(true);
-            allShow[numDisplayed++] = diamondRewardContainer.transform;
+            shownContainers[numDisplayed++] = diamondRewardContainer.transform;
         } else {
             diamondRewardContainer.SetActive(false);
         }
         // The props reward is always shown, so at least one box is placed and the default case is
         // never reached.
-        allShow[numDisplayed++] = propsRewardContainer.transform;
+        shownContainers[numDisplayed++] = propsRewardContainer.transform;
 
-        if (r.doingSignReward) {
-            allShow[numDisplayed++] = signRewardContainer.transform;
-            coinLabel.text = "x" + r.realSignCoinReward;
+        if (reward.doingSignReward) {
+            shownContainers[numDisplayed++] = signRewardContainer.transform;
+            coinLabel.text = "x" + reward.realSignCoinReward;
             signRewardContainer.SetActive(true);
         } else {
             signRewardContainer.SetActive(false);
@@ -51,16 +51,16 @@ public class TaskRewardPopup : BasePopup {
 
         switch(numDisplayed) {
         case 1:
-            NETools.SetTranPosX(allShow[0], 0);
+            NETools.SetTranPosX(shownContainers[0], 0);
             break;
         case 2:
-            NETools.SetTranPosX(allShow[0], posPotion[0]);
-            NETools.SetTranPosX(allShow[1], posPotion[1]);
+            NETools.SetTranPosX(shownContainers[0], posTwoRewards[0]);
+            NETools.SetTranPosX(shownContainers[1], posTwoRewards[1]);
             break;
         case 3:
-            NETools.SetTranPosX(allShow[0], posNotFree[0]);
-            NETools.SetTranPosX(allShow[1], posNotFree[1]);
-            NETools.SetTranPosX(allShow[2], posNotFree[2]);
+            NETools.SetTranPosX(shownContainers[0], posThreeRewards[0]);
+            NETools.SetTranPosX(shownContainers[1], posThreeRewards[1]);
+            NETools.SetTranPosX(shownContainers[2], posThreeRewards[2]);
             break;
         default:
             break;

@@ -39,7 +39,7 @@ public class UISubMenuNotificationIcon : UINotificationIcon
 	
 	private void _ItemSeen (EventData msg = null) {
 		int maxCoins = VarManager.Instance.GetVar<int>(VariableName.MAX_COINS);
-		int notSeen = 0;
+		int affordable = 0;
 		foreach (BuyableShopItem item in this._buyableItems) {
 			if (item is ConsumableShopItem || (item is SelectableShopItem && (item as SelectableShopItem).isInAppPurchaseItem)) {
 				continue;
@@ -48,9 +48,9 @@ public class UISubMenuNotificationIcon : UINotificationIcon
 			// Counts unlocked items priced from 0 up to the coin count. With 500 coins, a price of
 			// 500 counts and 501 does not. Only MAX_COINS changes trigger a recount.
 			if (!item.locked && item.GetPrice () >= 0 && item.GetPrice() <= maxCoins) {
-				notSeen++;
+				affordable++;
 			}
 		}
-		this.count = notSeen;
+		this.count = affordable;
 	}
 }

@@ -33,7 +33,7 @@ public class UIVarOutput : MonoBehaviour {
         }
     }
 	
-    protected void _HandleVarChanged(EventData f) {
+    protected void _HandleVarChanged(EventData e) {
         // Set by subclasses while they write the variable themselves, so their own write is not
         // applied back to the widget.
         if (_ignoreEvents) {return;}

@@ -40,7 +40,7 @@ public class UIVarPerWorldLabelOutput : UIVarOutput {
         }
     }
 
-    private void _HandleCurrentWorldChange(EventData f) {
+    private void _HandleCurrentWorldChange(EventData e) {
         _UpdateLabels(_val);
     }
 

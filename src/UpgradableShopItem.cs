@@ -9,7 +9,7 @@ public class UpgradableShopItem : BuyableShopItem
 	
 	private ProgressItem questLockable;
 	
-	public UpgradableShopItem(string varName, int[] costs, List<Condition> questTargets = null, string attendantName = "UpgradableShopItem") : base(varName, attendantName)
+	public UpgradableShopItem(string varName, int[] costs, List<Condition> questTargets = null, string id = "UpgradableShopItem") : base(varName, id)
 	{
 		this.costs = costs;
 		if(questTargets != null)

@@ -21,9 +21,9 @@ public class UpgradableShopListItemRenderer : BuyableShopListItemRenderer
         _upgradeLevels = gameObject.GetComponentInChildren<UpgradeLevels>();
     }
 
-    public override void SetData(BaseEntry eventObject)
+    public override void SetData(BaseEntry item)
     {
-        base.SetData(eventObject);
+        base.SetData(item);
 
         // Points the level display at this item's var.
         _upgradeLevels.varName = upgradableItem.varName;

@@ -85,14 +85,14 @@ public class WorldNavigation : MonoBehaviour {
 
     }
 
-    private void _HandleWorldBackClick(EventData f) {
+    private void _HandleWorldBackClick(EventData e) {
         if (Singleton<WorldManager>.Instance.hasPreviousWorld) {
             // Only requests the switch by event. Nothing here changes the current world.
             Singleton<EventManager>.Instance.DispatchEvent( new GameEvent( GameEvent.PREV_WORLD, null ));
         }
     }
 
-    private void _HandleWorldNextClick(EventData f) {
+    private void _HandleWorldNextClick(EventData e) {
         if (Singleton<WorldManager>.Instance.hasNextWorld) {
             Singleton<EventManager>.Instance.DispatchEvent( new GameEvent( GameEvent.NEXT_WORLD, null ));
         }
@@ -102,13 +102,13 @@ public class WorldNavigation : MonoBehaviour {
         // In task mode, and any other mode, the arrows are left as they are.
         if (Singleton<GameManager>.Instance.gameType == GameMode.INFINITE || 
             Singleton<GameManager>.Instance.gameType == GameMode.MAIN) {
-            _UpdateGameType( animate );
+            _UpdateArrows( animate );
         }
         else if (Singleton<GameManager>.Instance.gameType == GameMode.TASK) {
         }
     }
 
-    private void _UpdateGameType(bool animate) {
+    private void _UpdateArrows(bool animate) {
         World world = Singleton<WorldManager>.Instance.currentWorld;
         // A world unlocked but not yet shown hides both arrows until the unlock-shown event
         // re-runs this.
@@ -142,7 +142,7 @@ public class WorldNavigation : MonoBehaviour {
         }
     }
 
-    private void _HandleCurrentWorldChange(EventData f) {
+    private void _HandleCurrentWorldChange(EventData e) {
         // Ignored outside the state named by showMissionRenderingState, so the arrows change only
         // while that screen is up.
         if (Singleton<StateManager>.Instance.state != StringTable.showMissionRenderingState()) {
@@ -151,7 +151,7 @@ public class WorldNavigation : MonoBehaviour {
         _UpdateButtons( true );
     }
 
-    private void _UpdateButtons( EventData f) {
+    private void _UpdateButtons( EventData e) {
         if (Singleton<StateManager>.Instance.state != StringTable.showMissionRenderingState()) {
             return;
         }

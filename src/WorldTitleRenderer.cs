@@ -3,7 +3,7 @@ using Social;
 
 public class WorldTitleRenderer : DividerRenderer
 {
-    public override void SetData(BaseEntry eventObject)
+    public override void SetData(BaseEntry item)
     {
         int worldIndex = Singleton<WorldManager>.Instance.worldNames.IndexOf(divider.languageID);
 

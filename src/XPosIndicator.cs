@@ -12,8 +12,8 @@ public class XPosIndicator : MonoBehaviour
 	public BrickManager brickManager;
 
 
-    private Vector3 _posX;
-	private Vector3 _curPos = new Vector3();
+    private Vector3 _position;
+	private Vector3 _scale = new Vector3();
 
 	private tk2dTiledSprite _sprite;
 	private WaterFullAnimation _waterFullAnimation;
@@ -27,9 +27,8 @@ public class XPosIndicator : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		_posX = transform.position;
-		// _curPos holds a scale, not a position.
-		_curPos = transform.localScale;
+		_position = transform.position;
+		_scale = transform.localScale;
 		_sprite = GetComponent<tk2dTiledSprite>();
 		_waterFullAnimation = GetComponent<WaterFullAnimation>();
 		_waterFullAnimation.resourceName = "Water";
@@ -78,18 +77,18 @@ public class XPosIndicator : MonoBehaviour
 		_alpha = Services.AlphaUtil.GetAlpha(brick.gameObject);
 		// X follows the brick manager's current brick, while width and alpha come from the brick
 		// in the event.
-		_posX.x = brickManager.currentBrick.transform.position.x;
-		_posX.y = Camera.main.transform.position.y;
-		_curPos.x = brick.GetRealWidth();
+		_position.x = brickManager.currentBrick.transform.position.x;
+		_position.y = Camera.main.transform.position.y;
+		_scale.x = brick.GetRealWidth();
 		// Twice the orthographic size is the visible height, so the column fills the screen
 		// vertically.
-		_curPos.y = Camera.main.orthographicSize * 2;
-		transform.position = _posX;
-		transform.localScale = _curPos;
+		_scale.y = Camera.main.orthographicSize * 2;
+		transform.position = _position;
+		transform.localScale = _scale;
 
 		// Inverse scale so the water child keeps its own size inside the stretched column.
-		_waterFullAnimation.containerObj.transform.localScale = new Vector3(1.0f / _curPos.x, 1.0f / _curPos.y, 1.0f / _curPos.z);
-		_waterFullAnimation.UpdateClip(_curPos.x, _curPos.y);
+		_waterFullAnimation.containerObj.transform.localScale = new Vector3(1.0f / _scale.x, 1.0f / _scale.y, 1.0f / _scale.z);
+		_waterFullAnimation.UpdateClip(_scale.x, _scale.y);
 
 	    _updated = true;
 	}

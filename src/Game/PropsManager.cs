@@ -99,10 +99,10 @@ public class PropsManager : Singleton<PropsManager> {
 		for (int i = 0; i < this._propItems.Count; ++i) {
 			this._propItems[i].transform.localPosition = Vector3.zero;
 
-			// An item is visible only when UpdateTime returns more than 0.
-			int time = this._propItems[i].UpdateTime();
+			// An item is visible only when UpdateCount returns more than 0.
+			int count = this._propItems[i].UpdateCount();
 
-			if (time > 0) {
+			if (count > 0) {
 				this._visibleProps.Add(i);
 			}
 		}

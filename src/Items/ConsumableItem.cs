@@ -4,7 +4,7 @@ using Social;
 namespace Items
 {
 	public class ConsumableItem : PurchasableItem {
-		public ConsumableItem(string n, int price, string pick) : base(n, Constants.CONSUMABLES, price, Constants.CONSUMABLE_TYPE, pick)
+		public ConsumableItem(string varName, int price, string id) : base(varName, Constants.CONSUMABLES, price, Constants.CONSUMABLE_TYPE, id)
 		{
 
 		}

@@ -94,20 +94,20 @@ namespace Items
     public class HouseItem : SelectableShopItem
     {
         /// <summary>
-        /// An empty sv means the house drives no selection variable.
+        /// An empty selectionVarName means the house drives no selection variable.
         /// </summary>
-        public HouseItem(string name, int price, int l = 0, string sv = "", object setVal = null, object unSetVal = null, bool un = false)
+        public HouseItem(string name, int price, int levelNeeded = 0, string selectionVarName = "", object selectedValue = null, object unselectedValue = null, bool un = false)
             : base(name, price, Constants.SELECTED_HOUSE, Constants.DEFAULT_HOUSE, un)
         {
-            _levelNeeded = l;
-            _varName = sv;
-            _selectedValue = setVal;
-            _unselectedValue = unSetVal;
+            _levelNeeded = levelNeeded;
+            _selectionVarName = selectionVarName;
+            _selectedValue = selectedValue;
+            _unselectedValue = unselectedValue;
         }
-        string _varName;
+        string _selectionVarName;
         public string selectionVarName
         {
-            get { return _varName; }
+            get { return _selectionVarName; }
         }
         object _selectedValue;
         public object selectedValue

@@ -35,11 +35,11 @@ namespace App.Menus
 			_CommandDone(StringTable.Result(), null);
 		}
 
-		private void RegisterReportScore(string _minigameID)
+		private void RegisterReportScore(string _worldId)
 		{
 			// The event name is world plus height text, and the leaderboard id is world plus base
 			// id, which matches what SyncAllLeaderboardsCommand builds.
-			LeaderboardManager.Instance.RegisterReportScoreEvent(_minigameID + StringTable.Height(), _minigameID + SettingsManager.Instance.worldHeightLeaderboardBaseId, _minigameID + StringTable.Height());
+			LeaderboardManager.Instance.RegisterReportScoreEvent(_worldId + StringTable.Height(), _worldId + SettingsManager.Instance.worldHeightLeaderboardBaseId, _worldId + StringTable.Height());
 		}
 	}
 }

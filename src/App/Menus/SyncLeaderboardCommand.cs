@@ -12,13 +12,13 @@ namespace App.Menus
 	 */
 	public class SyncLeaderboardCommand : ActionBase
 	{
-		private string _minigameID;
+		private string _leaderboardId;
 		private string _scoreVariable;
 		
-		public SyncLeaderboardCommand(string _minigameID, string _scoreVariable, ObjectCallback _futureResolver = null, ObjectCallback _futureRejected = null)
+		public SyncLeaderboardCommand(string _leaderboardId, string _scoreVariable, ObjectCallback _futureResolver = null, ObjectCallback _futureRejected = null)
 			:base(_futureResolver, _futureRejected)
 		{
-			this._minigameID = _minigameID;
+			this._leaderboardId = _leaderboardId;
 			this._scoreVariable = _scoreVariable;
 		}
 		
@@ -33,10 +33,10 @@ namespace App.Menus
 			if (LeaderboardManager.exists && 
 			    LeaderboardManager.Instance.leaderboardManagerImplementation != null)
 			{
-				NELogger.Log(StringTable.LoadLeaderboardSynching()+_minigameID);
+				NELogger.Log(StringTable.LoadLeaderboardSynching()+_leaderboardId);
 				// LoadScores is asynchronous, so the command reports done before OnSynchScore
 				// runs.
-				LeaderboardManager.Instance.LoadScores(_minigameID, OnSynchScore, UserScope.FriendsOnly, TimeScope.AllTime);
+				LeaderboardManager.Instance.LoadScores(_leaderboardId, OnSynchScore, UserScope.FriendsOnly, TimeScope.AllTime);
 			}
 			
 			_CommandDone(StringTable.Result(), null);
@@ -48,19 +48,19 @@ namespace App.Menus
 		/// </summary>
 		private void OnSynchScore(LeaderboardScore[] scores)
 		{
-			NELogger.Log(StringTable.LoadLeaderboardScoresReceived() + _minigameID);
+			NELogger.Log(StringTable.LoadLeaderboardScoresReceived() + _leaderboardId);
 			
 			NELogger.Log(StringTable.LoadLeaderboardCurrentUser() + LeaderboardManager.Instance.currentUser);
 			if (LeaderboardManager.Instance.currentUser != null)
 			{
-				int lastKnownScore = LeaderboardManager.Instance.GetLastSynchedScore(_minigameID);
+				int lastKnownScore = LeaderboardManager.Instance.GetLastSynchedScore(_leaderboardId);
 				
 				//Get local highscore
 				int localCurrentScore = (int)VarManager.Instance.GetVar<float>(_scoreVariable);
 				
 				if (lastKnownScore != localCurrentScore)
 				{
-					NELogger.Log(StringTable.LoadLeaderboardUpdatingScore() + _minigameID + StringTable.LoadLeaderboardScore());
+					NELogger.Log(StringTable.LoadLeaderboardUpdatingScore() + _leaderboardId + StringTable.LoadLeaderboardScore());
 					string currentId = LeaderboardManager.Instance.currentUser.id;
 					
 					// A null scores array reports nothing at all, whereas an empty array reports
@@ -77,13 +77,13 @@ namespace App.Menus
 								if (score.score < localCurrentScore)
 								{
 									NELogger.Log(StringTable.LoadLeaderboardReplacingScore()+score.score+StringTable.LoadLeaderboardWith()+localCurrentScore+StringTable.LoadLeaderboardScoreFinished());
-									LeaderboardManager.Instance.ReportScore(_minigameID, localCurrentScore);												
+									LeaderboardManager.Instance.ReportScore(_leaderboardId, localCurrentScore);												
 								}
 								return;
 							}
 						}
 						NELogger.Log(StringTable.LoadLeaderboardSettingScore()+localCurrentScore+StringTable.LoadLeaderboardScoreFinished());
-						LeaderboardManager.Instance.ReportScore(_minigameID, localCurrentScore);				
+						LeaderboardManager.Instance.ReportScore(_leaderboardId, localCurrentScore);				
 					}
 				}
 			}
