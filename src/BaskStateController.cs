@@ -285,7 +285,7 @@ public class BaskStateController : BaseStateController
 		}
 	}
 
-	private void _ScreenshotReady(System.Action<string> callback_p)
+	private void _TakeScreenshot(System.Action<string> callback_p)
 	{
 		if (_characterWarper)
 		{
@@ -304,7 +304,7 @@ public class BaskStateController : BaseStateController
 		_shareReady = true;
 		_TakeScreenshotEffect();
 		// The popup opens 0.8 s after the flash effect starts.
-		Invoke("_OpenSharePopup", (float)0.8);
+		Invoke("_OpenSharePopup", 0.8f);
 	}
 
 	private void _HandleShareRequest(EventData ev)
@@ -326,7 +326,7 @@ public class BaskStateController : BaseStateController
 			}
 			else
 			{
-				_ScreenshotReady(_HandleScreenshotReady);
+				_TakeScreenshot(_HandleScreenshotReady);
 			}
 		}
 	}

@@ -128,11 +128,11 @@ public class FloatingCharacterPositioner : MonoBehaviour
 		{
             // The brick only pushes the companion away when it is on the same side, beyond 2 units
             // from the centre.
-            if (startX < 0 && brickManager.currentBrick.transform.position.x < -2)
+            if (startX < 0 && brickManager.currentBrick.transform.position.x < -EVADE_DISTANCE)
             {
                 Evade(Direction.RIGHT);
             }
-            else if (startX > 0 && brickManager.currentBrick.transform.position.x > 2)
+            else if (startX > 0 && brickManager.currentBrick.transform.position.x > EVADE_DISTANCE)
             {
                 Evade(Direction.LEFT);
             }
@@ -140,14 +140,14 @@ public class FloatingCharacterPositioner : MonoBehaviour
 
         if (Singleton<StateManager>.Instance.state != Text.StringTable.mC())
         {
-            float newEndY = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI()) + 4;
+            float newEndY = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI()) + HEIGHT_OFFSET;
 
             UpdateLevel(Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI()));
 
             // Comparing rounded heights keeps small changes in the stack height from starting a
             // new slow climb every frame.
-            float roundNew = Mathf.Round(endY);
-            float roundOld = Mathf.Round(newEndY);
+            float roundOld = Mathf.Round(endY);
+            float roundNew = Mathf.Round(newEndY);
 
             if (roundNew != roundOld)
             {
@@ -198,12 +198,12 @@ public class FloatingCharacterPositioner : MonoBehaviour
         if (waving)
         {
             ang += Time.deltaTime;
-            diffPos.x = Mathf.Sin(ang * 1) * 0.25f;
-            diffPos.y = Mathf.Sin(ang * 2) * 0.5f;
+            diffPos.x = Mathf.Sin(ang * 1) * WOBBLE_X;
+            diffPos.y = Mathf.Sin(ang * 2) * WOBBLE_Y;
         }
         endPos = pos;
         if (Singleton<StateManager>.Instance.state != Text.StringTable.mC())
-            pos.y -= (1 - Mathf.Pow(Mathf.Abs(pos.x)/5.9f, 2)) * ARC_HEIGHT;
+            pos.y -= (1 - Mathf.Pow(Mathf.Abs(pos.x)/EDGE_X, 2)) * ARC_HEIGHT;
         pos += diffPos;
 
 
@@ -236,7 +236,7 @@ public class FloatingCharacterPositioner : MonoBehaviour
         pathStartTime = Time.time;
         initialStartX = endPos.x;
         // The evade target is a screen edge, so the companion always crosses to the far side.
-        startX = (dir == Direction.LEFT ? -1 : 1) * 5.9f;
+        startX = (dir == Direction.LEFT ? -1 : 1) * EDGE_X;
         Flip(dir == Direction.LEFT);
         _CloudPoint();
         followingPath = true;
@@ -330,8 +330,8 @@ public class FloatingCharacterPositioner : MonoBehaviour
     {
         Vector3 finalPos = endPos;
 
-        finalPos.x = 5.9f;
-        finalPos.y = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI()) + 4;
+        finalPos.x = EDGE_X;
+        finalPos.y = Singleton<VarManager>.Instance.GetVar<float>(Text.StringTable.aI()) + HEIGHT_OFFSET;
 
         followingPath = false;
         followingSlow = false;

@@ -49,8 +49,7 @@ public class RewardStage : Singleton<RewardStage> {
     {
 	    gameObject.AddComponent<RewardAnimator>();
         _egg = GameObject.Find(StringTable.Vy());
-        GameObject whiteFilled = GameObject.Find(StringTable.VZ());
-        _whiteFilled = whiteFilled.GetComponent<UISprite>();
+        _whiteFilled = GameObject.Find(StringTable.VZ()).GetComponent<UISprite>();
         _fullerEnergy = Singleton<SceneManager>.Instance.GetObject(StringTable.Vz());
         _egg.SetActive(false);
         _rewardEffect = Singleton<ResourceManager>.Instance.InstantiateByName(StringTable.JS());
@@ -159,8 +158,8 @@ public class RewardStage : Singleton<RewardStage> {
 
     private void _ShowLevelMessage()
     {
-        GameObject value = GameObject.Find(StringTable.sR());
-        GameObject effectUp = Singleton<ResourceManager>.Instance.InstantiateByName(StringTable.hs(), value.transform.position, value);
+        GameObject messageParent = GameObject.Find(StringTable.sR());
+        GameObject effectUp = Singleton<ResourceManager>.Instance.InstantiateByName(StringTable.hs(), messageParent.transform.position, messageParent);
         float height = Singleton<VarManager>.Instance.GetVar<float>(StringTable.al()) + 14.0f;
         effectUp.transform.localPosition = new Vector3(-1.0f, height, 8f);
         _driftingMessagePanel = effectUp.GetComponent<DriftingMessagePanel>();
@@ -210,8 +209,8 @@ public class RewardStage : Singleton<RewardStage> {
     {
         if(_inStage)
         {
-            float healthProgress = Singleton<VarManager>.Instance.GetVar<float>(StringTable.ld());
-            if(healthProgress > 0.0f)
+            float energy = Singleton<VarManager>.Instance.GetVar<float>(StringTable.ld());
+            if(energy > 0.0f)
             {
                 _StartProgressAnimation(0.0f);
             }
@@ -282,10 +281,10 @@ public class RewardStage : Singleton<RewardStage> {
         }
     }
 
-    private void _UpdateProgressDisplayCallback(float obj)
+    private void _UpdateProgressDisplayCallback(float energy)
     {
-        _UpdateProgressDisplay(obj);
-        float progress = obj/Singleton<SettingsManager>.Instance.rewardStageEnergyLv3;
+        _UpdateProgressDisplay(energy);
+        float progress = energy/Singleton<SettingsManager>.Instance.rewardStageEnergyLv3;
         // While terminating, the egg appears once the bar falls below the flashBar fraction, e.g.
         // under 0.2 of full.
         if(_terminating && progress < Singleton<SettingsManager>.Instance.flashBar)
@@ -624,24 +623,24 @@ public class RewardStage : Singleton<RewardStage> {
 
     private string _GetTopSpriteName(Brick brick, int brickType)
     {
-        string refRes = string.Empty;
+        string spriteName = string.Empty;
         string[] refAtlas = {StringTable.vd(), StringTable.vE(), StringTable.ve(), StringTable.vF(), StringTable.vf(), StringTable.vG(), StringTable.vg()};
         // A type past the atlas names gets no sprite name.
         if((int)brick.type >= refAtlas.GetLength(0))
         {
-            return refRes;
+            return spriteName;
         }
 
         switch(brickType)
         {
             // Types without a case, such as 3, get no prefix, only the separator and the atlas
             // part.
-            case 1: refRes = StringTable.vH(); break;
-            case 2: refRes = StringTable.vh(); break;
-            case 4: refRes = StringTable.vI(); break;
+            case 1: spriteName = StringTable.vH(); break;
+            case 2: spriteName = StringTable.vh(); break;
+            case 4: spriteName = StringTable.vI(); break;
         }
-        refRes += StringTable.vi() + refAtlas[(int)brick.type];
-        return refRes;
+        spriteName += StringTable.vi() + refAtlas[(int)brick.type];
+        return spriteName;
     }
 
 	private void _HandleBrickLimit(EventData evt)
@@ -671,10 +670,10 @@ public class RewardStage : Singleton<RewardStage> {
         int worth = brick.coinsWorth;
         Singleton<VarManager>.Instance.AddToVar<int>(StringTable.dJ(), worth);
         Singleton<VarManager>.Instance.AddToVar<int>(StringTable.Lk(), worth);
-        GameObject tempTop = ObjectFinder.FindChildByName(brick.gameObject, StringTable.vD());
-        if(tempTop != null)
+        GameObject topOverlay = ObjectFinder.FindChildByName(brick.gameObject, StringTable.vD());
+        if(topOverlay != null)
         {
-            Object.Destroy(tempTop);
+            Object.Destroy(topOverlay);
         }
 
         if(!_terminating)

@@ -39,7 +39,7 @@ public class SharePopup : BasePopup {
         _closeButtonDelegate.includeChildren = true;
        
         inputContent = gameObject.transform.FindChild("shareMsg").FindChild("inputContent").GetComponent<UIInput>();
-        inputContent.onChange.Add(new EventDelegate(OnCodeChange));
+        inputContent.onChange.Add(new EventDelegate(OnMessageChange));
         LableInputCount = gameObject.transform.FindChild("shareMsg").FindChild("LableInputCount").GetComponent<UILabel>();
 
         shareBtnList = new List<ShopTabBtn>();
@@ -89,28 +89,28 @@ public class SharePopup : BasePopup {
     /// </summary>
     void _InitSharePlane() {
         GameObject sharePlane = ObjectFinder.FindChildByName(gameObject, "ShareTexturePlane");
-        UISprite rawPlane = ObjectFinder.FindChildByName(sharePlane, "Background").GetComponent<UISprite>();
+        UISprite background = ObjectFinder.FindChildByName(sharePlane, "Background").GetComponent<UISprite>();
         shareTexturePlane = ObjectFinder.FindChildByName(sharePlane, "CaptureTexturePlane");
 
         Vector3 captureScale = shareTexturePlane.transform.localScale;
-        Vector3 rawScale = rawPlane.localSize;
-        Vector3 rawPosition = sharePlane.transform.localPosition;
+        Vector3 backgroundSize = background.localSize;
+        Vector3 planePosition = sharePlane.transform.localPosition;
 
         // The difference between the background and the capture plane is the border height, kept
         // when the plane is rescaled.
-        float offsetHeight = rawScale.y - captureScale.y;
+        float offsetHeight = backgroundSize.y - captureScale.y;
 
-        float texInHeight = captureScale.y / captureScale.x;
-        float realInHeight = Singleton<ScreenshotManager>.Instance.captureArea.height / Singleton<ScreenshotManager>.Instance.captureArea.width;
+        float planeAspect = captureScale.y / captureScale.x;
+        float captureAspect = Singleton<ScreenshotManager>.Instance.captureArea.height / Singleton<ScreenshotManager>.Instance.captureArea.width;
         // Example: plane scale 400 x 300 gives 0.75; a 640 x 960 capture gives 1.5, so the new
         // height is 1.5 / 0.75 * 300 = 600 and the background becomes 600 plus the border.
-        float newCaptureScaleY = realInHeight / texInHeight * captureScale.y;
+        float newCaptureScaleY = captureAspect / planeAspect * captureScale.y;
         captureScale.y = newCaptureScaleY;
         shareTexturePlane.transform.localScale = captureScale;
-        rawScale.y = newCaptureScaleY + offsetHeight;
-        rawPlane.height = (int)rawScale.y;
+        backgroundSize.y = newCaptureScaleY + offsetHeight;
+        background.height = (int)backgroundSize.y;
         // The position saved earlier is written back so resizing does not leave the plane moved.
-        sharePlane.transform.localPosition = rawPosition;
+        sharePlane.transform.localPosition = planePosition;
 
         // assign a texture
         shareTexturePlane.renderer.material.mainTexture = Singleton<ScreenshotManager>.Instance.screenshot;
@@ -145,7 +145,7 @@ public class SharePopup : BasePopup {
         }
 	}
 
-    void OnCodeChange()
+    void OnMessageChange()
     {
         // Remaining characters out of 200; longer text is cut to 200 and the counter stops at 0.
         int length = 200 - inputContent.value.Length;
@@ -157,7 +157,7 @@ public class SharePopup : BasePopup {
         LableInputCount.text = length.ToString();
         // The share button is kept in step with every edit so a click always sends the current
         // text.
-        shareButton.sText = inputContent.value.ToString();
+        shareButton.sText = inputContent.value;
     }
 
 

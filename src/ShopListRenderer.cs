@@ -24,11 +24,11 @@ public class ShopListRenderer : MonoBehaviour
         GameObject table = ObjectFinder.FindChildByName(gameObject, "table");
         GameObject columnOne = ObjectFinder.FindChildByName(table, "columnOne");
         
-        ShopListHeader[] handlers = gameObject.GetComponentsInChildren<ShopListHeader>();
+        ShopListHeader[] headers = gameObject.GetComponentsInChildren<ShopListHeader>();
         
-        foreach(ShopListHeader handler in handlers)
+        foreach(ShopListHeader header in headers)
         {
-            handler.gameObject.SetActive(handler.menuPicker.selected == shopSubMenu.menuName);
+            header.gameObject.SetActive(header.menuPicker.selected == shopSubMenu.menuName);
         }
         
         _buttons = new ArrayList();
@@ -49,19 +49,17 @@ public class ShopListRenderer : MonoBehaviour
             menuItems.Add(menuItem);
         }
         
-        int digit = 0;
+        int counter = 0;
         
         string resource = Singleton<ResourceManager>.Instance.GetResourceByName("paddingItem");
         GameObject item = NGUITools.AddChild(columnOne, (GameObject)Resources.Load(resource, typeof(GameObject)));
         // Children get counting name prefixes: 95 for the leading padding, then 96, 97 and so on
         // for each entry.
-        item.name = (digit + 95) + item.name;
-        digit++;
+        item.name = (counter + 95) + item.name;
+        counter++;
         
         foreach(BaseEntry menuItem in menuItems)
         {
-            item = null;
-            
             resource = Singleton<ResourceManager>.Instance.GetResourceByName(menuItem.id);
             item = NGUITools.AddChild(columnOne, (GameObject)Resources.Load(resource, typeof(GameObject)));
             
@@ -101,21 +99,21 @@ public class ShopListRenderer : MonoBehaviour
             if(item != null)
             {
                 _buttons.Add(item);
-                item.name = (digit + 95) + item.name;
-                digit++;
+                item.name = (counter + 95) + item.name;
+                counter++;
             }
         }
         
         resource = Singleton<ResourceManager>.Instance.GetResourceByName("paddingItem");
         item = NGUITools.AddChild(columnOne, (GameObject)Resources.Load(resource, typeof(GameObject)));
-        item.name = (digit + 95) + item.name;
+        item.name = (counter + 95) + item.name;
         // The trailing padding is stretched ten times vertically to leave space at the end.
         item.transform.localScale = new Vector3(1, 10, 1);
-        digit++;
+        counter++;
         
-        UIRelativeTable table2 = GetComponentInChildren<UIRelativeTable>();
+        UIRelativeTable relativeTable = GetComponentInChildren<UIRelativeTable>();
         // Relayout is requested only after every child has been added.
-        table2.repositionNow = true;
+        relativeTable.repositionNow = true;
         NELogger.Log("Shop list " + shopSubMenu.menuName + ": " + string.Join(", ", menuItems.ToArray()));
     }
 

@@ -15,8 +15,8 @@ public class ShopPopup : BasePopup
 	private List<ShopListRenderer> shopListRenderers;
 	private ShopListItemRenderer itemRendererSelected;
 	
-	private UILabel label;
-	private UILabel label2;
+	private UILabel nameLabel;
+	private UILabel descriptionLabel;
 	private GameObject equip;
 	private GameObject buyPrice;
 	private GameObject unequip;
@@ -25,7 +25,7 @@ public class ShopPopup : BasePopup
 	private GameObject locked;
 	private UIDelegateButton equipButton;
 	private UIBuyButton buyButton;
-	private UIBuyButton buyButton2;
+	private UIBuyButton buyPriceButton;
 	private UIDelegateButton unequipButton;
 	private GameObject itemDescriptionUpgradePanel;
 	private GameObject itemDescriptionUpgradePanel2;
@@ -52,7 +52,7 @@ public class ShopPopup : BasePopup
 		
 		//populate menu and content
 		ArrayList shopListMenuNames = new ArrayList() {
-			VarConsts.SHOP_MENU_POWerUps_NAME,
+			VarConsts.SHOP_MENU_POWERUPS_NAME,
 			VarConsts.SHOP_MENU_CHARACTERS_NAME,
 			VarConsts.SHOP_MENU_SKIN_NAME
 		};
@@ -81,7 +81,7 @@ public class ShopPopup : BasePopup
 		{
 			MenuGroup menu = MenuManager.Instance.GetMenuByName(shopListMenuName);
 			GameObject newShopListMenuRenderer = NGUITools.AddChild(menuContent, ResourceManager.Instance.GetByName(VarConsts.SHOP_LIST_PREFAB_NAME));
-			newShopListMenuRenderer.transform.localPosition = new Vector3((float) sliderX, (float) sliderY, 0.0f);
+			newShopListMenuRenderer.transform.localPosition = new Vector3(sliderX, sliderY, 0.0f);
 			sliderX += offsetX;
 			
 			ShopListRenderer shopListRenderer = newShopListMenuRenderer.GetComponent<ShopListRenderer>();
@@ -91,19 +91,19 @@ public class ShopPopup : BasePopup
 			shopListRenderers.Add(shopListRenderer);
 		}
 		
-		EventManager.Instance.DispatchEvent(new InteractionEvent(InteractionEvent.MENU_OPENED, VarConsts.SHOP_MENU_POWerUps_NAME));
+		EventManager.Instance.DispatchEvent(new InteractionEvent(InteractionEvent.MENU_OPENED, VarConsts.SHOP_MENU_POWERUPS_NAME));
 		
-		_OnSelectMenu(VarConsts.SHOP_MENU_POWerUps_NAME);
+		_OnSelectMenu(VarConsts.SHOP_MENU_POWERUPS_NAME);
 		
 		//setup DescriptionPanel
 		GameObject descriptionPanel = ObjectFinder.FindChildByName(gameObject, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_NAME);
-		label = ObjectFinder.FindInChildrenByName<UILabel>(descriptionPanel, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_LABEL_NAME);
-		label2 = ObjectFinder.FindInChildrenByName<UILabel>(descriptionPanel, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_LABEL02_NAME);
+		nameLabel = ObjectFinder.FindInChildrenByName<UILabel>(descriptionPanel, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_LABEL_NAME);
+		descriptionLabel = ObjectFinder.FindInChildrenByName<UILabel>(descriptionPanel, VarConsts.LEVEL_SCORE_POPUP_UI_INGNORE_DESCRIPTION_PANEL_LABEL02_NAME);
 		
 		equip = ObjectFinder.FindChildByName(descriptionPanel, VarConsts.SHOP_FOCUS_EQUIP_BUTTON_NAME);
 		buyButton = equip.GetComponent<UIBuyButton>();
 		buyPrice = ObjectFinder.FindChildByName(descriptionPanel, VarConsts.SHOP_FOCUS_BUY_BUTTON_NAME);
-		buyButton2 = buyPrice.GetComponent<UIBuyButton>();
+		buyPriceButton = buyPrice.GetComponent<UIBuyButton>();
 		unequip = ObjectFinder.FindChildByName(descriptionPanel, VarConsts.SHOP_FOCUS_UNEQUID_BUTTON_NAME);
 		purchased = ObjectFinder.FindChildByName(descriptionPanel, VarConsts.SHOP_FOCUS_PURCHASED_LABEL_NAME);
 		soldOut = ObjectFinder.FindChildByName(descriptionPanel, VarConsts.SHOP_FOCUS_SOLD_OUT_LABEL_NAME);
@@ -208,8 +208,8 @@ public class ShopPopup : BasePopup
 		itemDescriptionImagePanel.SetActive(false);
 		if(itemRenderer != null)
 		{			
-			label.text = itemRenderer.shopItem.itemName;
-			label2.text = itemRenderer.shopItem.itemDescription;
+			nameLabel.text = itemRenderer.shopItem.itemName;
+			descriptionLabel.text = itemRenderer.shopItem.itemDescription;
 			
 			if(itemRenderer.shopItem is BuyableShopItem)
 			{
@@ -234,7 +234,7 @@ public class ShopPopup : BasePopup
 					{
 						equip.SetActive(false);
 						buyPrice.SetActive(true);
-						buyButton2.SetLabelText(buyPriceValue.ToString());
+						buyPriceButton.SetLabelText(buyPriceValue.ToString());
 					}
 				} else {
 					buyPrice.SetActive(false);
@@ -306,8 +306,8 @@ public class ShopPopup : BasePopup
 		}
 		else
 		{
-			label.text = LanguageManager.Instance.GetById(VarConsts.SHOP_FOCUS_NO_ITEM_SELECTED_TEXT_ID);
-			label2.text = LanguageManager.Instance.GetById(VarConsts.SHOP_FOCUS_NO_ITEM_SELECTED_DESCRIPTION_TEXT_ID);
+			nameLabel.text = LanguageManager.Instance.GetById(VarConsts.SHOP_FOCUS_NO_ITEM_SELECTED_TEXT_ID);
+			descriptionLabel.text = LanguageManager.Instance.GetById(VarConsts.SHOP_FOCUS_NO_ITEM_SELECTED_DESCRIPTION_TEXT_ID);
 			itemDescriptionUpgradePanel2.SetActive(false);
 			itemDescriptionUpgradePanel.SetActive(false);
 			buyPrice.SetActive(false);

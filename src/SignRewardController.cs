@@ -4,19 +4,19 @@ using Items;
 
 public class SignRewardController : MonoBehaviour {
     
-    private SignReward[] childs;
+    private SignReward[] rewards;
 
 	public void Init (TaskRewardData info) {
-        childs =
+        rewards =
             this.gameObject.GetComponentsInChildren<SignReward>();
 
-        for (int index = 0; index < childs.Length; index++) {
-            childs [index].Init();
-            childs[index].SetActive (((index + 1) < info.signRewardLevel) ? true : false);
-            childs[index].coinLabel.text = info.signCoinReward[(index+1)].ToString();
+        for (int index = 0; index < rewards.Length; index++) {
+            rewards [index].Init();
+            rewards[index].SetActive ((index + 1) < info.signRewardLevel);
+            rewards[index].coinLabel.text = info.signCoinReward[(index+1)].ToString();
         }
-        childs [info.signRewardLevel - 1].SetToday ();
-        childs [info.signRewardLevel - 1].SetActive(
+        rewards [info.signRewardLevel - 1].SetToday ();
+        rewards [info.signRewardLevel - 1].SetActive(
             Singleton<VarManager>.Instance.GetVar<bool>(VarConstants.SIGN_IN_TODAY));
     }
 

@@ -45,9 +45,9 @@ public class StatisticsItemRenderer : MenuItemRenderer
         }
     }
 
-    public override void SetData(Social.BaseEntry eventObject)
+    public override void SetData(Social.BaseEntry item)
     {
-        base.SetData(eventObject);
+        base.SetData(item);
 
         Singleton<EventManager>.Instance.AddEventListener(statisticsItem.varName, _HandlevarChange);
 
@@ -58,8 +58,7 @@ public class StatisticsItemRenderer : MenuItemRenderer
     public override GameObject[] GetColliderContainers()
     {
         // The whole row is the only drag-scroll target.
-        GameObject[] colliderContainers = new GameObject[]{gameObject};        
-        return colliderContainers;
+        return new GameObject[]{gameObject};
     }
 
 

@@ -23,14 +23,12 @@ public class SubMenu : MonoBehaviour {
 
 		int counter = 0;
 		foreach (BaseEntry item in subMenu.menuItems) {
-			GameObject obj = null;
-
 			if (item is ActiveItem && !(item as ActiveItem).isActive) {
 				continue;
 			}
 
 			string objName = ResourceManager.Instance.GetResourceByName(item.id);
-			obj = NGUITools.AddChild(this.gameObject, Resources.Load(objName, typeof(GameObject)) as GameObject);
+			GameObject obj = NGUITools.AddChild(this.gameObject, Resources.Load(objName, typeof(GameObject)) as GameObject);
 
 			if (obj == null) {
 				NELogger.Log("MenuRenderer - createSubMenu, item == null" + item);

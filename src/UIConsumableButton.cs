@@ -135,15 +135,12 @@ public class UIConsumableButton : MonoBehaviour {
 	/// 0.6 s.
 	/// </summary>
 	IEnumerator _BlinkButtonToIndicateInsufficientCoins(int cycles) {
-		float dimDuration = INSUF_COINS_ANIM_CYCLE_DURATION;
-		
-		yield return new WaitForSeconds(dimDuration);
+		yield return new WaitForSeconds(INSUF_COINS_ANIM_CYCLE_DURATION);
 		
 		bool dimTransition = false;
 		// Dims only when the first widget is at exactly full alpha; any other value brightens.
 		if (_widgets.Length > 0) {
-			float currentAlpha = _widgets[0].alpha;
-			if (currentAlpha == 1f) {
+			if (_widgets[0].alpha == 1f) {
 				dimTransition = true;
 			}
 		}

@@ -138,16 +138,15 @@ public class UILifeFlag : UIVarOutput {
 		hash = new Hashtable();
 		hash.Add("time", 0.5f);
 		hash.Add("islocal", true);
-		// Same as FLAG_DOWN_POS_Y.
-		hash.Add("y", -30);
+		hash.Add("y", FLAG_DOWN_POS_Y);
 		hash.Add("easetype", "easeOutElastic");
 		iTween.MoveTo(gameObject, hash);
 	}
 	
 	void _FlagDown() {
-		Vector3 bubbleVec = gameObject.transform.localPosition;
-		bubbleVec.y = -30;
-		gameObject.transform.localPosition = bubbleVec;
+		Vector3 flagPosition = gameObject.transform.localPosition;
+		flagPosition.y = FLAG_DOWN_POS_Y;
+		gameObject.transform.localPosition = flagPosition;
 	}
 	
 	/// <summary>

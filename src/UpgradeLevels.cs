@@ -59,8 +59,7 @@ public class UpgradeLevels : MonoBehaviour {
 		int level = VarManager.Instance.GetVar<int>(currentVarName);
 		for (int i = 0; i < levels.Length; i++)
 		{
-			UpgradeLevel levelGameObject = levels[i];
-			levelGameObject.IsOn = level > i;
+			levels[i].IsOn = level > i;
 		}
 	}
 }

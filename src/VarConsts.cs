@@ -37,7 +37,7 @@ public class VarConsts
 
 	// The shop's three lists are menus the start builds: the upgrades (the power-ups' levels), the
 	// staff (the characters) and the houses (the skins).
-	public static readonly string SHOP_MENU_POWerUps_NAME = Text.StringTable.UpgradesMenu();
+	public static readonly string SHOP_MENU_POWERUPS_NAME = Text.StringTable.UpgradesMenu();
 	public static readonly string SHOP_MENU_CHARACTERS_NAME = Text.StringTable.StaffMenu();
 	public static readonly string SHOP_MENU_SKIN_NAME = Text.StringTable.ShopMenu();
 	public const string SHOP_STATE_POPUP = "SHOP_STATE_POPUP";

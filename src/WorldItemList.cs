@@ -94,7 +94,7 @@ public class WorldItemList : MonoBehaviour {
 
         _worldCard = ObjectFinder.FindChildByName( gameObject, StringTable.worldItemCardName() );
         _sprite = _worldCard.GetComponent<UISprite>();
-        GameObject wolrdDiplomaButton = ObjectFinder.FindChildByName( gameObject, StringTable.worldDiplomaButtonName() );
+        GameObject worldDiplomaButton = ObjectFinder.FindChildByName( gameObject, StringTable.worldDiplomaButtonName() );
 
         // The diploma button gets a handler only when the previous-world flag exists and is false.
         // Otherwise it is hidden, and _openDiplomaButton stays null, so
@@ -103,22 +103,22 @@ public class WorldItemList : MonoBehaviour {
             Singleton<VarManager>.Instance.HasVar( StringTable.var_previousWorldUnlocked() ) &&
             !Singleton<VarManager>.Instance.GetVar<bool>( StringTable.var_previousWorldUnlocked() )
         ) {
-                    _openDiplomaButton = wolrdDiplomaButton.AddComponent<UIDelegateButton>();
+                    _openDiplomaButton = worldDiplomaButton.AddComponent<UIDelegateButton>();
                 _openDiplomaButton.Release += _HandleOpenDiplomaButtonRelease;
         }
         else {
-            wolrdDiplomaButton.SetActive(false);
+            worldDiplomaButton.SetActive(false);
         }
 
         _namePlate = ObjectFinder.FindInChildrenByName<UIPanel>( gameObject, StringTable.namePlateName() );
 
-        float cardop        = _worldCard.transform.localPosition.y;
-        float cardHeight    = _sprite.height;
-        float npy           = _namePlate.transform.localPosition.y;
-        float npch          = _namePlate.baseClipRegion.w;
+        float cardY               = _worldCard.transform.localPosition.y;
+        float cardHeight          = _sprite.height;
+        float namePlateY          = _namePlate.transform.localPosition.y;
+        float namePlateClipHeight = _namePlate.baseClipRegion.w;
         // Captured once from the starting layout. Example: card height 400, card y 10, clip height
         // 300, plate y -20 gives 400 - 10 - (300 + 20) = 70.
-        _offset       = cardHeight - cardop - (npch - npy);
+        _offset       = cardHeight - cardY - (namePlateClipHeight - namePlateY);
         _subMenu            = _namePlate.gameObject.GetComponentInChildren<SubMenu>();
         _uiRelativeTable    = _subMenu.gameObject.GetComponent<UIRelativeTable>();
 
@@ -138,7 +138,7 @@ public class WorldItemList : MonoBehaviour {
         _TweenHeightParam(80f, StringTable.tableHeightUpdateName());
     }
 
-    private void _TweenHeightParam(float heightParam, string val = "") {
+    private void _TweenHeightParam(float heightParam, string tweenName = "") {
         if (!_awake) { _Init(); }
 
         // Stops all tweens on this object first, so a refresh and a reposition tween never drive
@@ -155,8 +155,8 @@ public class WorldItemList : MonoBehaviour {
         options.Add( StringTable.oncomplete(), StringTable.heightControllerOnComplete() );
         options.Add( StringTable.oncompletetarget(), gameObject );
         // Only a named tween gets an update target. The reposition tween passes an empty name.
-        if (!String.IsNullOrEmpty(val)) {
-            options.Add( StringTable.name(), val );
+        if (!String.IsNullOrEmpty(tweenName)) {
+            options.Add( StringTable.name(), tweenName );
             options.Add( StringTable.onupdatetarget(), gameObject );
         }
 
@@ -167,13 +167,12 @@ public class WorldItemList : MonoBehaviour {
     /// Sets the card height and sizes the name plate clip to match. Example: height 400, plate y
     /// -20, offset 70 gives a clip of 310 centred at -155, so its top edge stays put.
     /// </summary>
-    private void _HandleTableHeightUpdate(float f) {
-        float height = f;
+    private void _HandleTableHeightUpdate(float height) {
         // The cast drops any fraction of the tweened value.
-        _sprite.height = (int)f;
+        _sprite.height = (int)height;
 
-        float npy = _namePlate.transform.localPosition.y;
-        float totalHeight = height + npy - _offset;
+        float namePlateY = _namePlate.transform.localPosition.y;
+        float totalHeight = height + namePlateY - _offset;
 
         DiplomaRenderer diploma = _uiRelativeTable.GetComponentInChildren<DiplomaRenderer>();
         if (diploma != null && diploma.sealVisible) {
@@ -356,16 +355,16 @@ public class WorldItemList : MonoBehaviour {
         }
     }
 
-    private void _UpdateContainerHeight(EventData f) {
+    private void _UpdateContainerHeight(EventData e) {
         // Re-applies the current height, so the clip picks up a change in seal visibility.
         _HandleTableHeightUpdate(_sprite.height);
     }
 
-    private void _HandleWorldCompleted(ProgressItem f) {
+    private void _HandleWorldCompleted(ProgressItem item) {
         _RefreshTable();
     }
 
-    private void _UpdateDiplomaContents(EventData f) {
+    private void _UpdateDiplomaContents(EventData e) {
         // Once the world's final level is completed, every tracked mission is finished and its
         // renderer removed.
         if (_world.finalLevelCompleted && _finishedMissionRenderers != null && _finishedMissionRenderers.Count > 0) {
@@ -382,24 +381,24 @@ public class WorldItemList : MonoBehaviour {
 
     private void _HandleTableReposition() {
         // Conditional for adding the extra size.
-        Bounds b = NGUIMath.CalculateRelativeWidgetBounds ( _worldCard.transform, _uiRelativeTable.transform );
-        Vector3 localScale = (Vector3)_sprite.localSize;
+        Bounds bounds = NGUIMath.CalculateRelativeWidgetBounds ( _worldCard.transform, _uiRelativeTable.transform );
+        Vector3 size = _sprite.localSize;
         DiplomaRenderer diploma = _uiRelativeTable.GetComponentInChildren<DiplomaRenderer>();
         if (diploma != null && diploma.sealVisible) {
             // Example: bounds of 300 give a target height of 338 with the seal and 380 without.
-            localScale.y = b.size.y + _borderBottomPxPart;
+            size.y = bounds.size.y + _borderBottomPxPart;
         }
         else {
-            localScale.y = b.size.y + _borderBottomPx;
+            size.y = bounds.size.y + _borderBottomPx;
         }
-        _TweenHeightParam(localScale.y, string.Empty);
+        _TweenHeightParam(size.y, string.Empty);
     }
 
-    private void _HandleWorldMissionAssigned(EventData f) {
+    private void _HandleWorldMissionAssigned(EventData e) {
         _RefreshTable();
     }
 
-    private void _HandlePreviousWorldUnlockChange(EventData f) {
+    private void _HandlePreviousWorldUnlockChange(EventData e) {
         if (_openDiplomaButton != null) {
             // Only a button created in _Init is toggled. It shows while the flag exists and is
             // false.

@@ -35,13 +35,13 @@ public class WorldItemListContainer : MonoBehaviour {
         _InstantiateLevelItemLists();
         // Positions at the current world before listening, so the first frame already shows the
         // right card.
-        _HandleCurrentWorldChange((float)Singleton<WorldManager>.Instance.currentWorldIndex);
-        Singleton<EventManager>.Instance.AddEventListener(StringTable.worldItemListsUpdateEvent(), _HandleCurrentWorldChange);
+        _HandleCurrentWorldChange(Singleton<WorldManager>.Instance.currentWorldIndex);
+        Singleton<EventManager>.Instance.AddEventListener(StringTable.worldItemListsUpdateEvent(), _HandleWorldItemListsUpdate);
     }
 
     void OnDestroy() {
         if (Singleton<EventManager>.exists) {
-            Singleton<EventManager>.Instance.RemoveEventListener(StringTable.worldItemListsUpdateEvent(), _HandleCurrentWorldChange);
+            Singleton<EventManager>.Instance.RemoveEventListener(StringTable.worldItemListsUpdateEvent(), _HandleWorldItemListsUpdate);
         }
     }
 
@@ -60,9 +60,9 @@ public class WorldItemListContainer : MonoBehaviour {
             World world = Singleton<WorldManager>.Instance.GetWorldByName(worldName);
             // The slot comes from the count of cards created, not the world's position. A failed
             // instantiation shifts every later card one slot left.
-            GameObject lic = _InstantiateWorldItemList(count * _itemWidth);
-            if (lic  != null) {
-                WorldItemList wil = lic.GetComponent<WorldItemList>();
+            GameObject listObject = _InstantiateWorldItemList(count * _itemWidth);
+            if (listObject  != null) {
+                WorldItemList wil = listObject.GetComponent<WorldItemList>();
                 if (wil) {
                     // Setting world hooks its events and starts its height refresh before the
                     // card's own Start.
@@ -99,7 +99,7 @@ public class WorldItemListContainer : MonoBehaviour {
     /// The update event only refreshes every card's table and leaves the container position as it
     /// is.
     /// </summary>
-    private void _HandleCurrentWorldChange(EventData f) {
+    private void _HandleWorldItemListsUpdate(EventData e) {
         UpdateLists();
     }
 }

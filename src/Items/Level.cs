@@ -47,8 +47,7 @@ namespace Items
             {
                 for (int i = 0; i < _effects.Count; i++)
                 {
-                    Social.LevelEffect effect = _effects[i];
-                    effect.SetToTarget();
+                    _effects[i].SetToTarget();
                 }
             }
 
